@@ -1,0 +1,1438 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml;
+using System.IO;
+using System.Xml.Serialization;
+using System.ComponentModel;
+using System.Reflection;
+
+
+namespace A
+{
+    public sealed class DJ : AJ
+    {
+
+        private XmlNode currentNode;
+
+        private XmlDocument document;
+        internal string go = "";
+
+        public DJ(XmlDocument e)
+        {
+            this.document = e;
+            this.go = "";
+        }
+
+        public DJ()
+        {
+            this.document = new XmlDocument();
+            this.go = "";
+        }
+
+        /// <summary>
+        /// True for a document with no nodes at all. A lone declaration or comment counts as
+        /// content.
+        /// </summary>
+        public bool D
+        {
+            get
+            {
+
+                return this.document.ChildNodes.Count == 0;
+
+            }
+        }
+
+
+
+        /// <summary>
+        /// Serializes the object and copies the inner XML of its root into the current node,
+        /// replacing its content. The full serialized text, including the wrapping element, is
+        /// returned. A null object returns an empty string and leaves the node unchanged.
+        /// </summary>
+        public string E<T>(T edu)
+        {
+            if (edu == null)
+            {
+                return string.Empty;
+            }
+            try
+            {
+                XmlSerializer xml = new XmlSerializer(typeof(T));
+                StringWriter sw = new StringWriter();
+
+                using (XmlWriter writer = XmlWriter.Create(sw))
+                {
+                    xml.Serialize(writer, edu);
+                    string str = sw.ToString();
+                    XmlDocument xdoc = new XmlDocument();
+                    xdoc.LoadXml(str);
+                    XmlNode node = xdoc.DocumentElement;
+                    currentNode.InnerXml = node.InnerXml;
+                    return str;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Only the message and inner exception are kept; the original exception type is
+                // not.
+                throw new Exception(ex.Message, ex.InnerException);
+            }
+        }
+
+        public void F<T>(T edu)
+        {
+            if (edu == null)
+            {
+                return;
+            }
+            try
+            {
+                XmlSerializer xml = new XmlSerializer(typeof(T));
+                StringReader sr = new StringReader(this.currentNode.OuterXml);
+                using (XmlReader reader = XmlReader.Create(sr))
+                {
+                    object obj = xml.Deserialize(reader);
+
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message, ex.InnerException);
+            }
+        }
+
+        /// <summary>
+        /// X clears the current node first, then the document is replaced. currentNode still refers
+        /// to the cleared node of the old document.
+        /// </summary>
+        public void B()
+        {
+            X();
+            this.document = new XmlDocument();
+            this.go = "";
+        }
+
+        public void C()
+        {
+            this.currentNode.InnerXml = "";
+        }
+
+        public XmlNode R
+        {
+            get
+            {
+                return this.currentNode;
+            }
+            set
+            {
+                this.currentNode = value;
+            }
+        }
+
+        public XmlDocument TB()
+        {
+            return this.document;
+        }
+
+        /// <summary>
+        /// The file path used by N() and O(). Null assignments are ignored, so a null never
+        /// replaces a set path.
+        /// </summary>
+        public string M
+        {
+            get
+            {
+                return this.go;
+            }
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+                this.go = value;
+            }
+        }
+
+        /// <summary>
+        /// A null path is ignored and nothing is saved. Otherwise the path is remembered for later
+        /// N() calls.
+        /// </summary>
+        public void N(string s)
+        {
+            if (s == null)
+            {
+                return;
+            }
+            this.go = s;
+            this.N();
+        }
+
+        public void N()
+        {
+            this.document.Save(this.go);
+        }
+
+        /// <summary>
+        /// The path is stored in go before any checks, so a null or missing path still replaces the
+        /// saved file name. Null is the one exception, since M's setter is not used here. False
+        /// means no load happened.
+        /// </summary>
+        public bool O(string s)
+        {
+            bool ret = false;
+            this.go = s;
+            if (s == null)
+            {
+                return ret;
+            }
+            if (!System.IO.File.Exists(s))
+            {
+                return ret;
+            }
+            try
+            {
+                ret = this.O();
+            }
+            catch
+            {
+
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Loads the file named by M into the current document and moves the current node to the
+        /// new root. Any exception is swallowed and reported as false.
+        /// </summary>
+        public bool O()
+        {
+            bool ret = false;
+            try
+            {
+
+                // A null resolver stops the loader from fetching external DTDs or entities the
+                // file refers to.
+                this.document.XmlResolver = null;
+                this.document.Load(this.M);
+
+                if (this.currentNode == null)
+                {
+
+                    this.currentNode = this.document.DocumentElement;
+                }
+                else
+                {
+
+                    // The node held before the load is emptied before the current node moves to
+                    // the new root.
+                    this.currentNode.RemoveAll();
+                    this.currentNode = this.document.DocumentElement;
+                }
+
+                ret = true;
+
+            }
+            catch (System.Exception)
+            {
+
+            }
+            return ret;
+        }
+
+        public string L
+        {
+            get
+            {
+
+                return this.K(this.currentNode.Name);
+            }
+        }
+
+        public string P
+        {
+            get
+            {
+                string val = "";
+                if (this.document != null)
+                {
+
+                    val = this.document.OuterXml;
+                }
+                return val;
+            }
+            // Replaces the whole document with the given XML text. If parsing fails, both document
+            // and current node become null, and later calls that use them will throw.
+            set
+            {
+                try
+                {
+                    if (this.document != null)
+                    {
+
+                        if (this.document.DocumentElement != null)
+                        {
+
+
+                            // The old content is only cleared when the document already has a root
+                            // element, so currentNode is expected to be set whenever a root
+                            // exists.
+                            this.document.RemoveAll();
+                            this.currentNode.RemoveAll();
+                        }
+                        this.document.XmlResolver = null;
+                        this.document.LoadXml(value);
+                        this.currentNode = this.document.DocumentElement;
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    this.document = null;
+                    this.currentNode = null;
+                }
+            }
+        }
+
+        public string Q
+        {
+            get
+            {
+                string val = "";
+                if (this.document != null)
+                {
+                    // The null check covers the document, but the current node is read regardless.
+                    val = this.currentNode.InnerXml;
+                }
+                return val;
+            }
+            // Replaces the markup under the current node. A failure here also nulls both the
+            // document and the current node, not just this node.
+            set
+            {
+                try
+                {
+                    if (this.document != null)
+                    {
+
+                        this.currentNode.InnerXml = value;
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    this.document = null;
+                    this.currentNode = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the GUID attribute of the current node. A missing attribute gives Guid.Empty,
+        /// while a malformed value throws.
+        /// </summary>
+        public Guid S
+        {
+            get
+            {
+                string str = "";
+                XmlAttribute attribute = this.currentNode.Attributes["GUID"];
+                if (attribute == null)
+                {
+
+                    return new Guid();
+                }
+                str = attribute.Value;
+                return (Guid)TypeDescriptor.GetConverter(typeof(Guid)).ConvertFromString(str);
+            }
+        }
+
+        /// <summary>
+        /// An empty XPath is not a valid expression, so this call fails inside MB and returns null.
+        /// </summary>
+        public AJ MB(string strNewChildTagName, Guid guid_type)
+        {
+            return this.MB("", strNewChildTagName, guid_type);
+        }
+
+        /// <summary>
+        /// Creates the element at document level, not under the current node, and makes it current.
+        /// A document already holding a root element rejects a second one, and that exception is
+        /// swallowed here. Either way, this wrapper is returned.
+        /// </summary>
+        public AJ LB(string strNewChildTagName)
+        {
+            
+            try
+            {
+
+                
+                
+                this.currentNode = this.document.CreateNode(XmlNodeType.Element, this.J(strNewChildTagName), "");
+                XmlNode node = this.document.AppendChild(this.currentNode);
+            }
+            catch (System.Exception ex)
+            {
+
+            }
+            return this;
+        }
+
+        /// <summary>
+        /// Appends a new child under the first node matched by the XPath and returns a wrapper
+        /// sharing this document and file path. The tag name is used without J encoding. A missing
+        /// parent or bad name gives null.
+        /// </summary>
+        public AJ NB(string Abs_XPath, string strNewChildTagName)
+        {
+            
+            try
+            {
+
+                DJ ret = new DJ(this.document);
+                XmlNode pNode = this.document.SelectSingleNode(Abs_XPath);
+                XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
+                
+                XmlNode CNode = pNode.AppendChild(childNode);
+                ret.R = childNode;
+                ret.go = this.go;
+                return ret;
+            }
+            catch (System.Exception ex)
+            {
+
+            }
+            return null;
+        }
+
+
+        /// <summary>
+        /// Same as NB, but the new child also gets a GUID attribute written by the Guid type
+        /// converter.
+        /// </summary>
+        public AJ MB(string Abs_XPath, string strNewChildTagName, Guid guid_type)
+        {
+            
+            try
+            {
+
+                DJ ret = new DJ(this.document);
+                XmlNode pNode = this.document.SelectSingleNode(Abs_XPath);
+                XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
+                XmlAttribute nAtt = this.document.CreateAttribute("GUID");
+
+                string val = TypeDescriptor.GetConverter(guid_type.GetType()).ConvertToString(guid_type);
+                nAtt.Value = val;
+
+                XmlAttribute nNewAtt = childNode.Attributes.Append(nAtt);
+                XmlNode CNode = pNode.AppendChild(childNode);
+                ret.R = childNode;
+                ret.go = this.go;
+                return ret;
+            }
+            catch (System.Exception ex)
+            {
+
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Wraps each direct element child in its own DJ over the same document. Comments and text
+        /// are skipped. The wrappers do not carry the file path.
+        /// </summary>
+        public ZI A()
+        {
+            
+            CJ ret = new CJ();
+
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+
+            foreach (XmlNode node in nodeList)
+            {
+                if (node.NodeType == XmlNodeType.Element)
+                {
+                    DJ xe = new DJ(this.document);
+                    xe.R = node;
+                   
+                    ret.Add(xe);
+                }
+            }
+            return ret;
+        }
+
+        public AJ FB(string strTagPath)
+        {
+            return this.EB("/", strTagPath);
+        }
+
+        public AJ EB(string strTagName)
+        {
+            return this.EB("//", strTagName);
+        }
+
+        /// <summary>
+        /// The prefix is joined to the name as raw XPath: "/" anchors at the root and "//" searches
+        /// anywhere. The tag name is not encoded with J here, so callers must pass the stored form.
+        /// </summary>
+        public AJ EB(string strInvalidPath, string strTagName)
+        {
+            DJ ret = new DJ(this.document);
+            string s_XpathInfo = strInvalidPath + strTagName;
+            XmlNode node = this.document.SelectSingleNode(s_XpathInfo);
+            if (node == null)
+            {
+
+                // Returns null, not an empty wrapper, when nothing matches.
+                return null;
+            }
+            ret.R = node;
+            ret.go = this.go;
+
+            return ret;
+        }
+
+        /// <summary>
+        /// Exact, case-sensitive match on the attribute's qualified name.
+        /// </summary>
+        public bool G(string strAttrName)
+        {
+
+
+            XmlAttributeCollection attList = this.currentNode.Attributes;
+
+            foreach (XmlAttribute att in attList)
+            {
+                if (att.Name.Equals(strAttrName))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// When the child is missing and adding is allowed, a new element is appended under the
+        /// current node.
+        /// </summary>
+        public AJ GB(string strTagName, bool ifNotFoundThenAdd)
+        {
+            AJ ret_node = this.GB(strTagName);
+
+            if (ret_node == null)
+            {
+                if (ifNotFoundThenAdd)
+                {
+                    ret_node = this.OB(strTagName);
+                }
+            }
+
+            return ret_node;
+        }
+
+        /// <summary>
+        /// Returns only the first direct element child whose encoded name matches, ignoring case.
+        /// Deeper levels are not searched, and null means no match.
+        /// </summary>
+        public AJ GB(string strTagName)
+        {
+            DJ ret = null;
+            string str_TagName_To_Find = this.J(strTagName).ToLower();
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+            foreach (XmlNode node in nodeList)
+            {
+                if (node.NodeType == XmlNodeType.Element)
+                {
+                    if (str_TagName_To_Find == node.Name.ToLower())
+                    {
+                        ret = new DJ(this.document);
+                        ret.R = node;
+                        ret.go = this.go;
+                        return ret;
+                    }
+
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Walks a slash-separated path of child names one level at a time. It stops at the first
+        /// empty segment, so a path starting with "/" returns this node unchanged. For "a//b", only
+        /// "a" is followed.
+        /// </summary>
+        public AJ HB(string partXPath)
+        {
+            AJ ret = this;
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+            string[] as_tNodeName = partXPath.Split(new char[] { '/' });
+            foreach (string s_tNodeName in as_tNodeName)
+            {
+                if (s_tNodeName.Length.Equals(0))
+                {
+                    break;
+                }
+                // When a step fails, ret becomes null, and that null is what the method returns.
+                ret = ret.GB(s_tNodeName);
+                if (ret == null)
+                {
+
+                    break;
+                }
+                
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// Like HB(string), but when ifNotFoundThenAdd is set, missing levels are created along the
+        /// way. For "a/b", where only "a" exists, "b" is appended under "a" and returned.
+        /// </summary>
+        public AJ HB(string partXPath, bool ifNotFoundThenAdd)
+        {
+
+            AJ ret = this;
+            AJ n_pNode = null;
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+            string[] as_tNodeName = partXPath.Split(new char[] { '/' });
+            foreach (string s_tNodeName in as_tNodeName)
+            {
+                if (s_tNodeName.Length.Equals(0))
+                {
+                    break;
+                }
+                n_pNode = ret.GB(s_tNodeName);
+                if (n_pNode == null)
+                {
+
+                    if (!ifNotFoundThenAdd)
+                    {
+                        break;
+                    }
+                    else
+                    {
+                        n_pNode = ret.OB(s_tNodeName);
+                        if (n_pNode != null)
+                        {
+                            ret = n_pNode;
+                            continue;
+                        }
+                        
+                        return null;
+                    }
+                }
+                ret = n_pNode;
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// The name is encoded with J before the search, so callers pass the raw name. It returns
+        /// null when no descendant at any depth matches.
+        /// </summary>
+        public AJ IB(string r_nodeName)
+        {
+            DJ _ret = null;
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+            XmlNode resultNode = this.FindDescendant(this.currentNode.ChildNodes, this.J(r_nodeName));
+
+            if (resultNode != null)
+            {
+
+                _ret = new DJ(this.document);
+                _ret.R = resultNode;
+                _ret.go = this.go;
+
+                return _ret;
+            }
+
+            return null;
+
+        }
+
+        /// <summary>
+        /// Depth-first, pre-order search of element nodes for a case-insensitive name match. It
+        /// returns the first hit, and a parent is checked before its children. Non-element nodes
+        /// and their subtrees are skipped.
+        /// </summary>
+        private XmlNode FindDescendant(XmlNodeList list, string r_nodeName)
+        {
+            XmlNode returnNode = null;
+
+            foreach (XmlNode node in list)
+            {
+                if (node.NodeType == XmlNodeType.Element)
+                {
+
+                    // The comparison uses the current culture, so the result can depend on the
+                    // thread culture.
+                    if (r_nodeName.Equals(node.Name, StringComparison.CurrentCultureIgnoreCase))
+                    {
+                        returnNode = node;
+                        break;
+                    }
+                    else
+                    {
+                        returnNode = this.FindDescendant(node.ChildNodes, r_nodeName);
+                        if (returnNode != null)
+                        {
+                            break;
+                        }
+                    }
+
+                }
+            }
+            return returnNode;
+        }
+
+        public void U()
+        {
+            this.currentNode.RemoveAll();
+
+        }
+
+        /// <summary>
+        /// Detaches the current node from its parent, but the wrapper keeps pointing at it. A node
+        /// without a parent is left as is, and errors are swallowed.
+        /// </summary>
+        public void V()
+        {
+            try
+            {
+                XmlNode parentNode = this.currentNode.ParentNode;
+                if (parentNode != null)
+                {
+
+                    XmlNode childNode = parentNode.RemoveChild(this.currentNode);
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// The given node must be a direct child of the current node, or RemoveChild throws.
+        /// </summary>
+        public void W(AJ Xf_node)
+        {
+            XmlNode x2 = this.currentNode.RemoveChild(Xf_node.R);
+
+        }
+
+        /// <summary>
+        /// Drops every attribute and all child content of the current node. Any failure is
+        /// swallowed.
+        /// </summary>
+        public void X()
+        {
+            try
+            {
+                if (this.currentNode.Attributes.Count > 0)
+                {
+
+                    this.currentNode.Attributes.RemoveAll();
+                }
+
+                this.currentNode.InnerText = "";
+                this.currentNode.InnerXml = "";
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Removes only the first attribute with an exact name match. The loop must stop right
+        /// after RemoveAt, because the collection changes under the enumerator.
+        /// </summary>
+        public void Y(string attrName)
+        {
+
+            int i = 0;
+            foreach (XmlAttribute att in this.currentNode.Attributes)
+            {
+                if (att.Name == attrName)
+                {
+
+                    XmlAttribute toRemove = this.currentNode.Attributes.RemoveAt(i);
+                    break;
+                }
+                i++;
+            }
+        }
+
+        /// <summary>
+        /// Collects only direct comment children, not comments at deeper levels, in document order.
+        /// </summary>
+        public ArrayList T()
+        {
+            ArrayList r_obj = new ArrayList();
+
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+
+
+            foreach (var node in nodeList)
+            {
+                var xmlNode = node as XmlNode;
+
+                if (xmlNode.NodeType == XmlNodeType.Comment)
+                {
+
+                    int n_index = r_obj.Add(xmlNode.Value);
+                }
+
+            }
+
+            return r_obj;
+
+
+        }
+
+        public void Z(string strCommentValue)
+        {
+            XmlComment cmnt = this.document.CreateComment(strCommentValue);
+            XmlNode node = this.currentNode.AppendChild(cmnt);
+
+        }
+
+        public void AB(string atrrirbuteName)
+        {
+            XmlAttribute attr = this.document.CreateAttribute(atrrirbuteName);
+            XmlAttribute att0 = this.currentNode.Attributes.Append(attr);
+        }
+
+        /// <summary>
+        /// The tag name is not encoded with J, and the text is escaped by InnerText.
+        /// </summary>
+        public void BB(string strChildNodeTagName, string sTextNodeValue)
+        {
+            XmlElement element = this.document.CreateElement(strChildNodeTagName);
+            element.InnerText = sTextNodeValue;
+            XmlNode node = this.currentNode.AppendChild(element);
+            
+        }
+
+        /// <summary>
+        /// The instruction is appended at document level, after whatever nodes the document already
+        /// holds.
+        /// </summary>
+        public AJ KB(string strProcessingInstructionTarget, string strProcessingInstructionData)
+        {
+            XmlProcessingInstruction process = this.document.CreateProcessingInstruction(strProcessingInstructionTarget, strProcessingInstructionData);
+            XmlNode node = this.document.AppendChild(process);
+            return this;
+
+        }
+
+        /// <summary>
+        /// A declaration is only accepted as the first node of a document, so this must be called
+        /// before any other node is added.
+        /// </summary>
+        public AJ JB()
+        {
+
+
+            XmlDeclaration dclrtn = this.document.CreateXmlDeclaration("1.0", null, null);
+            XmlNode node = this.document.AppendChild(dclrtn);
+            return this;
+
+        }
+
+        /// <summary>
+        /// Collects only direct text children. CDATA sections and whitespace nodes have other node
+        /// types and are not included.
+        /// </summary>
+        public ArrayList CB()
+        {
+            ArrayList r_obj = new ArrayList();
+
+            XmlNodeList nodeList = this.currentNode.ChildNodes;
+
+
+            foreach (var node in nodeList)
+            {
+                var xmlNode = node as XmlNode;
+
+                if (xmlNode.NodeType == XmlNodeType.Text)
+                {
+
+                    int n_index = r_obj.Add(xmlNode.Value);
+                }
+
+            }
+
+            return r_obj;
+
+
+        }
+
+        public void DB(string strTextNodeValue)
+        {
+            XmlText ntext = this.document.CreateTextNode(strTextNodeValue);
+            XmlNode node = this.currentNode.AppendChild(ntext);
+
+
+        }
+
+        /// <summary>
+        /// Appends a new element under the current node, with its name encoded through J. The
+        /// returned wrapper shares the document and path.
+        /// </summary>
+        public AJ OB(string strTagName)
+        {
+
+            DJ newNode = new DJ(this.document);
+            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.J(strTagName), "");
+
+            XmlNode node = this.currentNode.AppendChild(childNode);
+            newNode.R = childNode;
+            newNode.go = this.go;
+            return newNode;
+        }
+
+        /// <summary>
+        /// The GUID string is stored as given, without checking its format.
+        /// </summary>
+        public AJ OB(string strTagName, string strGUID)
+        {
+            DJ newNode = new DJ(this.document);
+            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.J(strTagName), "");
+            XmlAttribute attrib = document.CreateAttribute("GUID");
+            attrib.Value = strGUID;
+            XmlAttribute attrib_Added = childNode.Attributes.Append(attrib);
+            XmlNode node = this.currentNode.AppendChild(childNode);
+            newNode.R = childNode;
+            newNode.go = this.go;
+            return newNode;
+        }
+
+        public AJ OB(string strTagName, Guid strGUID)
+        {
+            DJ newNode = new DJ(this.document);
+            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.J(strTagName), "");
+            XmlAttribute attrib = document.CreateAttribute("GUID");
+            string guidStr = "";
+
+            guidStr = TypeDescriptor.GetConverter(strGUID.GetType()).ConvertToString(strGUID);
+
+            attrib.Value = guidStr;
+            XmlAttribute attrib_Added = childNode.Attributes.Append(attrib);
+            XmlNode node = this.currentNode.AppendChild(childNode);
+            newNode.R = childNode;
+            newNode.go = this.go;
+            return newNode;
+        }
+
+        /// <summary>
+        /// The node must belong to this document, or AppendChild throws. The child wrapper takes
+        /// over this wrapper's file path.
+        /// </summary>
+        public AJ PB(AJ childNode)
+        {
+            
+            XmlNode node = this.currentNode.AppendChild(childNode.R);
+
+            childNode.M = this.go;
+            return childNode;
+        }
+
+        /// <summary>
+        /// Makes a name usable as an XML element name by spelling awkward characters out as words,
+        /// e.g. "a b-c" becomes "aSPACEbHIPHENc". GB, IB and OB pass names through here, so callers
+        /// give the raw name.
+        /// </summary>
+        public string J(string nodeName)
+        {
+            string r_nodeName = nodeName.Replace("^", "HAT");
+            r_nodeName = r_nodeName.Replace("&", "AND");
+            r_nodeName = r_nodeName.Replace("-", "HIPHEN");
+            r_nodeName = r_nodeName.Replace("=", "EQUAL");
+            r_nodeName = r_nodeName.Replace("%", "PERC");
+            r_nodeName = r_nodeName.Replace("+", "PLUS");
+            r_nodeName = r_nodeName.Replace("~", "TILDA");
+            r_nodeName = r_nodeName.Replace("@", "AT");
+            r_nodeName = r_nodeName.Replace("<", "LT");
+            r_nodeName = r_nodeName.Replace(">", "GT");
+            r_nodeName = r_nodeName.Replace("?", "QUE");
+            r_nodeName = r_nodeName.Replace(",", "COMMA");
+            r_nodeName = r_nodeName.Replace(" ", "SPACE");
+            r_nodeName = r_nodeName.Replace("*", "STAR");
+            r_nodeName = r_nodeName.Replace("!", "BANG");
+
+            // A colon is always replaced, because a colon in an element name would be read as a
+            // namespace prefix.
+            r_nodeName = r_nodeName.Replace(":", "COLON");
+
+            // The characters from here down are only handled when the name starts with them. When
+            // it does, every occurrence is replaced, not just the first: "(x)" becomes "OBx)".
+            if (r_nodeName.IndexOf(";") == 0)
+            {
+                r_nodeName = r_nodeName.Replace(";", "SEMI");
+            }
+
+            if (r_nodeName.IndexOf("(") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("(", "OB");
+            }
+
+            if (r_nodeName.IndexOf(")") == 0)
+            {
+                r_nodeName = r_nodeName.Replace(")", "CB");
+            }
+
+            if (r_nodeName.IndexOf("'") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("'", "APOS");
+            }
+
+            if (r_nodeName.IndexOf("\"") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("\"", "QUOT");
+            }
+
+            if (r_nodeName.IndexOf(".") == 0)
+            {
+                r_nodeName = r_nodeName.Replace(".", "DOT");
+            }
+
+            if (r_nodeName.IndexOf("$") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("$", "DOLAR");
+            }
+
+            if (r_nodeName.IndexOf("/") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("/", "FSLASH");
+            }
+
+            if (r_nodeName.IndexOf("|") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("|", "PIPE");
+            }
+
+            if (r_nodeName.IndexOf("\\") == 0)
+            {
+                r_nodeName = r_nodeName.Replace("\\", "BSLASH");
+            }
+
+
+            return r_nodeName;
+        }
+
+        /// <summary>
+        /// Turns the words J produced back into characters. It replaces every occurrence of each
+        /// word wherever it appears, in this fixed order.
+        /// </summary>
+        public string K(string xmlEncodedNodeName)
+        {
+            string r_nodeName = xmlEncodedNodeName.Replace("HAT", "^");
+            r_nodeName = r_nodeName.Replace("AND", "&");
+            r_nodeName = r_nodeName.Replace("HIPHEN", "-");
+            r_nodeName = r_nodeName.Replace("EQUAL", "=");
+            r_nodeName = r_nodeName.Replace("PERC", "%");
+            r_nodeName = r_nodeName.Replace("PLUS", "+");
+            r_nodeName = r_nodeName.Replace("TILDA", "~");
+            r_nodeName = r_nodeName.Replace("AT", "@");
+            r_nodeName = r_nodeName.Replace("LT", "<");
+            r_nodeName = r_nodeName.Replace("GT", ">");
+            r_nodeName = r_nodeName.Replace("QUE", "?");
+            r_nodeName = r_nodeName.Replace("COMMA", ",");
+            r_nodeName = r_nodeName.Replace("SPACE", " ");
+            r_nodeName = r_nodeName.Replace("STAR", "*");
+            r_nodeName = r_nodeName.Replace("BANG", "!");
+
+            r_nodeName = r_nodeName.Replace("COLON", ":");
+            r_nodeName = r_nodeName.Replace("SEMI", ";");
+            r_nodeName = r_nodeName.Replace("OB", "(");
+            r_nodeName = r_nodeName.Replace("CB", ")");
+
+            r_nodeName = r_nodeName.Replace("APOS", "'");
+            r_nodeName = r_nodeName.Replace("QUOT", "\"");
+            r_nodeName = r_nodeName.Replace("DOT", ".");
+            r_nodeName = r_nodeName.Replace("DOLAR", "$");
+            r_nodeName = r_nodeName.Replace("FSLASH", "/");
+            r_nodeName = r_nodeName.Replace("PIPE", "|");
+            r_nodeName = r_nodeName.Replace("BSLASH", "\\");
+
+            return r_nodeName;
+        }
+
+        /// <summary>
+        /// A null value writes nothing and leaves any existing attribute in place. Appending an
+        /// attribute whose name already exists replaces the old one, so this acts as a set.
+        /// </summary>
+        public void SB(string strAttrName, object objatrVal)
+        {
+            if (objatrVal == null)
+            {
+
+                return;
+            }
+            XmlAttribute attrib = document.CreateAttribute(strAttrName);
+            string objStr = TypeDescriptor.GetConverter(objatrVal.GetType()).ConvertToString(objatrVal);
+
+            attrib.Value = objStr;
+            XmlAttribute attrib_Added = this.currentNode.Attributes.Append(attrib);
+
+        }
+
+        public int UB
+        {
+            get
+            {
+
+                return this.currentNode.Attributes.Count;
+            }
+        }
+
+        /// <summary>
+        /// Each attribute value is converted to T, and one value that does not convert throws out
+        /// of the whole call.
+        /// </summary>
+        public ArrayList VB<T>()
+        {
+            ArrayList rtn = new ArrayList();
+            foreach (XmlAttribute attrib in this.currentNode.Attributes)
+            {
+                int i = rtn.Add((T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(attrib.Value));
+
+            }
+
+            return rtn;
+        }
+
+        public List<T> WB<T>()
+        {
+            List<T> rtn = new List<T>();
+            foreach (XmlAttribute attrib in this.currentNode.Attributes)
+            {
+
+                rtn.Add((T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(attrib.Value));
+
+            }
+
+            return rtn;
+        }
+
+        /// <summary>
+        /// Returns attribute names only. T is not used.
+        /// </summary>
+        public ArrayList XB<T>()
+        {
+            ArrayList rtn = new ArrayList();
+            foreach (XmlAttribute attrib in this.currentNode.Attributes)
+            {
+
+                int i = rtn.Add(attrib.Name);
+
+            }
+
+            return rtn;
+        }
+
+        /// <summary>
+        /// Reading a missing attribute gives null. Setting null is ignored by SB.
+        /// </summary>
+        public string this[string att]
+        {
+            get
+            {
+                return this.QB<string>(att);
+            }
+            set
+            {
+                this.SB(att, value);
+            }
+        }
+
+        /// <summary>
+        /// A missing attribute and a value that fails to convert both give default(T), so the two
+        /// cases cannot be told apart.
+        /// </summary>
+        public T QB<T>(string strAttrName)
+        {
+
+            string strAttVal = "";
+            try
+            {
+                XmlAttribute attribute = this.currentNode.Attributes[strAttrName];
+                if (attribute == null)
+                {
+
+                    return default(T);
+                }
+                strAttVal = attribute.Value;
+                return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(strAttVal);
+            }
+            catch
+            {
+                return default(T);
+            }
+
+        }
+
+        public T QB<T>(string strAttrName, T defaultValue)
+        {
+            string strAttVal = "";
+            try
+            {
+                XmlAttribute attribute = this.currentNode.Attributes[strAttrName];
+                if (attribute == null)
+                {
+
+                    return defaultValue;
+                }
+                strAttVal = attribute.Value;
+                return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(strAttVal);
+            }
+            catch
+            {
+                return defaultValue;
+            }
+        }
+
+        /// <summary>
+        /// For the type object, the raw attribute string is returned unconverted. A missing
+        /// attribute or a failed conversion gives null.
+        /// </summary>
+        public object QB(Type type, string attributeNameToRead)
+        {
+            string Val = "";
+
+            try
+            {
+                XmlAttribute attrib = this.currentNode.Attributes[attributeNameToRead];
+                if (attrib == null)
+                {
+
+                    return null;
+                }
+                Val = attrib.Value;
+
+                if (type.Equals(typeof(object)))
+                { return Val; }
+
+                return TypeDescriptor.GetConverter(type).ConvertFromString(Val);
+            }
+            catch
+            {
+                return null;
+            }
+
+        }
+
+        public object QB(Type type, string attributeNameToRead, object defaultObject)
+        {
+            string Val = "";
+
+            try
+            {
+                XmlAttribute attrib = this.currentNode.Attributes[attributeNameToRead];
+                if (attrib == null)
+                {
+
+                    return defaultObject;
+                }
+                Val = attrib.Value;
+
+                if (type.Equals(typeof(object)))
+                { return Val; }
+
+                return TypeDescriptor.GetConverter(type).ConvertFromString(Val);
+            }
+            catch
+            {
+                return defaultObject;
+            }
+
+        }
+
+        /// <summary>
+        /// Writes readable and writable properties as attributes of the current node, using the
+        /// property name and its type-converter string. Null values are skipped. An array becomes
+        /// one new child element named after the property, and each item's properties are written
+        /// onto that same child. Any exception stops the mapping partway, silently.
+        /// </summary>
+        public void H(object objToMap)
+        {
+            string nodeName = "";
+            object objVal = null;
+            PropertyInfo[] infos = null;
+            try
+            {
+                if (objToMap == null)
+                {
+
+                    return;
+                }
+                infos = objToMap.GetType().GetProperties();
+                if (infos == null)
+                {
+                    return;
+                }
+
+
+                foreach (PropertyInfo info in infos)
+                {
+
+                    
+                    if (info.CanWrite && info.CanRead)
+                    {
+                        if (!info.PropertyType.ToString().Equals("LocalScript"))
+                        {
+                            if (!info.PropertyType.ToString().Equals("Server"))
+                            {
+                                nodeName = info.Name;
+                                objVal = info.GetValue(objToMap, null);
+                                if (objVal != null)
+                                {
+                                    if (info.PropertyType.IsArray)
+                                    {
+
+                                        AJ newNode = this.OB(info.Name);
+
+                                        // All items write onto one node, so a later item's
+                                        // property replaces an earlier item's attribute of the
+                                        // same name.
+                                        foreach (object value in objVal as Array)
+                                        {
+                                            newNode.H(value);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        this.SB(nodeName, objVal);
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                }
+            }
+            catch (System.Exception ex)
+            {
+
+            }
+
+
+        }
+
+        /// <summary>
+        /// Fills the object's properties from same-named attributes of the current node. Properties
+        /// without a matching attribute keep their values. Errors stop the mapping silently.
+        /// </summary>
+        public void I(object objToMapTo)
+        {
+            PropertyInfo[] infos = null;
+            PropertyInfo pi = null;
+            try
+            {
+                if (objToMapTo == null)
+                {
+
+                    return;
+                }
+                infos = objToMapTo.GetType().GetProperties();
+                if (infos == null)
+                {
+                    return;
+                }
+
+
+                foreach (PropertyInfo info in infos)
+                {
+
+                    pi = info;
+                    
+                    if (info.CanWrite && info.CanRead)
+                    {
+                        if (!info.PropertyType.ToString().Equals("LocalScript"))
+                        {
+                            if (!info.PropertyType.ToString().Equals("Server"))
+                            {
+                                
+                                {
+                                    if (info.PropertyType.IsArray)
+                                    {
+                                        
+                                        AJ chNode = this.GB(info.Name);
+                                        if (chNode != null)
+                                        {
+                                            ZI ret_node = chNode.A();
+
+                                            if (ret_node.Count > 0)
+                                            {
+
+                                                // The count comes from a "Count" attribute on this
+                                                // node, not on the array's child element. A missing
+                                                // Count attribute gives null here, and the cast then
+                                                // throws, ending the whole mapping.
+                                                int i_len = (int)QB(typeof(int), "Count");
+                                                if (ret_node.Count > 0)
+                                                {
+                                                    // Items are only mapped when the child element count
+                                                    // equals the stored count exactly.
+                                                    if (ret_node.Count == i_len)
+                                                    {
+                                                        for (int i = 0; i < i_len; i++)
+                                                        {
+                                                            object val = info.GetValue(objToMapTo, new object[] { i });
+                                                            ret_node[i].I(val);
+                                                        }
+                                                    }
+
+
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        
+                                        if (G(pi.Name))
+                                        {
+                                            
+                                            Type t = pi.PropertyType;
+
+                                            object val = null;
+                                            if (t.Equals(typeof(string)))
+                                            {
+                                                val = new string(' ', 1);
+                                            }
+                                            else
+                                            {
+                                                val = System.Activator.CreateInstance(t);
+                                            }
+                                            // The value read here replaces the placeholder set
+                                            // above. A value that fails to convert becomes null,
+                                            // and for a value-type property SetValue then throws,
+                                            // ending the mapping.
+                                            val = QB(t, pi.Name);
+                                            info.SetValue(objToMapTo, val, null);
+                                        }
+
+
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                }
+            }
+            catch (System.Exception ex)
+            {
+
+            }
+
+
+        }
+
+    }
+}

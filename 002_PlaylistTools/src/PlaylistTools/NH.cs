@@ -1,0 +1,3044 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Un4seen.Bass;
+using Un4seen.Bass.AddOn.Fx;
+
+namespace PlaylistTools
+{
+    public sealed partial class NH : Form
+    {
+        private const String vendor_email = "registration@example.com";
+        private const String vendor_code = "BASS-REGISTRATION-KEY";
+
+        private System.ComponentModel.IContainer components;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripMenuItem toolStripMenuItem3;
+        private ToolStripMenuItem toolStripMenuItem4;
+        private StatusStrip statusStrip1;
+        private ToolStripStatusLabel m_totalsStatusLabel;
+        private SH m_playlistGrid;
+        private ToolStripMenuItem saveasToolStripMenuItem;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripMenuItem toolStripMenuItem5;
+        private ToolStripMenuItem toolStripMenuItem6;
+        private ToolStripMenuItem toolStripMenuItem7;
+        private ToolStripMenuItem toolStripMenuItem8;
+        private ContextMenuStrip contextMenuStrip1;
+        private ToolStripMenuItem typeToolStripMenuItem;
+        private ToolStripMenuItem toolStripMenuItem9;
+        private ToolStripMenuItem toolStripMenuItem10;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripMenuItem toolStripMenuItem11;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripStatusLabel m_previewToolStripStatusLabel;
+        private ToolStripMenuItem toolStripMenuItem12;
+        private ToolStripMenuItem toolStripMenuItem13;
+        private ToolStripSeparator toolStripSeparator5;
+        private ToolStripMenuItem toolStripMenuItem14;
+        private ToolStripMenuItem toolStripMenuItem15;
+        private ToolStripMenuItem toolStripMenuItem16;
+        private ToolStripSeparator toolStripSeparator6;
+        private ToolStripMenuItem toolStripMenuItem17;
+        private ToolStripMenuItem toolStripMenuItem18;
+        private ToolStripMenuItem toolStripMenuItem19;
+        private ToolStripMenuItem toolStripMenuItem20;
+        private ToolStripSeparator toolStripSeparator7;
+        private ToolStripMenuItem toolStripMenuItem21;
+        private ToolStripSeparator toolStripSeparator8;
+        private ToolStripMenuItem toolStripMenuItem22;
+        private DataGridViewTextBoxColumn trackColumn;
+        private DataGridViewTextBoxColumn fileColumn;
+        private DataGridViewTextBoxColumn bpmColumn;
+        private DataGridViewTextBoxColumn folderColumn;
+        private ToolStripMenuItem toolStripMenuItem23;
+        private ToolStripMenuItem toolStripMenuItem24;
+        private HelpProvider helpProvider1;
+        private ToolStripMenuItem toolStripMenuItem25;
+        private ToolStripSeparator toolStripSeparator9;
+        private ToolStripMenuItem toolStripMenuItem26;
+        private Timer updateTimer;
+        private ToolStripMenuItem toolStripMenuItem27;
+        private ToolStripSeparator toolStripSeparator10;
+        private ToolStripMenuItem toolStripMenuItem28;
+
+        public String nce_copy_dir = "";
+        public String nce_playlist = "";
+        public String nce_target_dir = "";
+        public String nce_app_data_dir = "";
+        public String nce_conf_file = "";
+        public String wmplayerLocation = "";
+        public String cache_clipBoard = "";
+        public String userSupportedTypes = "";
+        public String wavefilepath = "";
+
+        /// <summary>
+        /// Beat detection defaults: BPM range 10 to 90, a 20-second window, and the whole file
+        /// scanned.
+        /// </summary>
+        public float ang_startbpm = 10.0f;
+        public float ang_stopbpm = 90.0f;
+        public float ang_windowsecs = 20.0f;
+        public bool ang_fullfile = true;
+
+        public double ang_shift = 0.0;
+        /// <summary>
+        /// A length of 3600 seconds covers one hour when only part of a file is scanned.
+        /// </summary>
+        public double ang_length = 3600.0;
+
+        public string glob_bassLib = "";
+
+        public bool reopenLastPlaylist;
+        public bool playlistChanging;
+        public bool copyTracks = true;
+        public bool UpdateMissingonLoad;
+        public bool Cleanup;
+        public bool UnusualFile;
+        public bool fileDropped;
+        public bool populatingSlots;
+        public bool showFullPaths;
+
+        public List<string> libraryFolders = new List<string>();
+        public NI m_playlistMacro;
+        public UI m_previewTimer;
+        public SI m_applicationRegistry;
+        public TinyTrack m_configuration = new TinyTrackDocument().psCreateRoot("Configuration");
+
+        private DRAGTYPE dragType;
+        private Rectangle dragAllowedThreshold;
+        private int rowLocation;
+        private int rowDestination;
+        private Dictionary<int, string> glob_pluginlist;
+        private bool glob_startBass;
+        private string beatFileOut = "";
+        private List<string> tagData = new List<string>();
+
+        /// <summary>
+        /// A first argument that psCheckFile accepts is remembered as the playlist to open. The
+        /// load itself waits until the form's Load event, after the settings are read.
+        /// </summary>
+        public NH(String[] acmdl)
+        {
+            try
+            {
+                InitializeComponent();
+                InitializeBASS();
+
+                if (acmdl.GetLength(0) > 0)
+                {
+                    if (NI.psCheckFile(acmdl[0]))
+                    {
+                        fileDropped = true;
+                        nce_playlist = acmdl[0];
+                        nce_target_dir = Path.GetDirectoryName(nce_playlist);
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        private void NH_Load(Object sender, EventArgs e)
+        {
+            try
+            {
+                m_applicationRegistry = new SI(this);
+                m_applicationRegistry.LoadFormLocation(true, true, this.Name);
+
+                // The settings must be read before a file from the command line is opened.
+                // Otherwise the relink and cleanup options would still hold their defaults.
+                bool lastFileLoadedOk = loadConfiguration();
+
+                if (fileDropped)
+                {
+                    openPlaylistFile(nce_playlist, false);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private DialogResult HandlePlaylistChanged()
+        {
+            DialogResult dr = DialogResult.Yes;
+
+            try
+            {
+                // The default button is Cancel, so pressing Enter in the prompt neither saves nor
+                // discards.
+                if (m_playlistMacro.IsChanged)
+                {
+                    dr = MessageBox.Show(this, "Playlist changed, save changes?", "Playlist Changed", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
+                    if (dr == DialogResult.Yes)
+                    {
+                        m_playlistMacro.SavePlaylist(UnusualFile, false, true);
+                    }
+                }
+            }
+            catch
+            {
+            }
+            // Yes is returned when nothing was changed, so callers go on without asking.
+            return dr;
+        }
+
+        private void NH_FormClosing(Object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                // Cancel keeps the form open and BASS loaded. Window position and settings are
+                // saved either way.
+                if (HandlePlaylistChanged() == DialogResult.Cancel)
+                {
+                    e.Cancel = true;
+                }
+                else
+                {
+                    FreeBASS();
+                }
+
+                m_applicationRegistry.SaveFormLocation(this.Name);
+
+                bool lastFileSavedOk = saveConfiguration();
+            }
+            catch
+            {
+            }
+        }
+
+        private void InitializeBASS()
+        {
+            try
+            {
+                //first register the license info
+                BassNet.Registration(vendor_email, vendor_code);
+
+                // The native BASS libraries must match the process bitness, so they are loaded
+                // from the x64 or x86 subfolder.
+                if (Utils.Is64Bit)
+                {
+                    glob_bassLib = System.IO.Path.Combine(Application.StartupPath, "x64");
+                }
+                else
+                {
+                    glob_bassLib = System.IO.Path.Combine(Application.StartupPath, "x86");
+                }
+
+                // Preload the Bass and BassFx libraries dynamically and which must be first!
+                bool c_bass = Bass.LoadMe(glob_bassLib);
+
+                bool c_bassfx = BassFx.LoadMe(glob_bassLib);
+
+                glob_pluginlist = Bass.BASS_PluginLoadDirectory(glob_bassLib);
+
+                // Initialize BASS on the default device at 44.1kHz
+                if (Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero))
+                {
+                    //set global flag to say bass was started
+                    glob_startBass = true;
+                }
+
+                m_playlistMacro = new NI();
+                m_previewTimer = new UI(statusStrip1, m_previewToolStripStatusLabel);
+
+                initializeFormState();
+
+                // LocalUserAppDataPath creates a folder for this version. It is removed and its
+                // parent used, so the settings file is shared across versions. Directory.Delete
+                // throws if that folder is not empty, and the outer catch then skips the rest of
+                // this setup.
+                String dir = Application.LocalUserAppDataPath;
+
+                Directory.Delete(dir);
+
+                nce_app_data_dir = Directory.GetParent(dir).FullName;
+
+                File.SetAttributes(nce_app_data_dir, FileAttributes.Normal);
+
+                nce_conf_file = nce_app_data_dir + "\\ralbeno.xml";
+
+                // Typing the track column as int makes it sort numerically, so 10 sorts after 9
+                // and not after 1.
+                m_playlistGrid.Columns["VP_TRACK"].ValueType = typeof(int);
+
+                m_playlistMacro.PlaylistChanged += new NI.PlaylistChangedHander(PlaylistChanged);
+                m_playlistMacro.PlaylisTypeChanged += new NI.PlaylistTypeChangedHander(PlaylisTypeChanged);
+                m_playlistMacro.BanksLoadedChanged += new NI.BanksLoadedHander(BanksChanged);
+
+                // The context menu is built once, copying the main track menu. Names, text and
+                // shortcuts are copied, and each copy forwards its click to the item of the same
+                // name.
+                if (contextMenuStrip1.Items.Count == 0)
+                {
+                    List<ToolStripItem> contextItems = new List<ToolStripItem>();
+                    foreach (ToolStripItem item in saveasToolStripMenuItem.DropDownItems)
+                    {
+                        try
+                        {
+                            switch (item.GetType().ToString())
+                            {
+                                case "System.Windows.Forms.ToolStripMenuItem":
+                                    ToolStripMenuItem contextItem = new ToolStripMenuItem();
+                                    contextItem.Text = item.Text;
+                                    contextItem.Enabled = item.Enabled;
+                                    contextItem.Name = item.Name;
+                                    contextItem.Size = item.Size;
+                                    contextItem.ShortcutKeys = (item as ToolStripMenuItem).ShortcutKeys;
+                                    contextItem.Click += new EventHandler(ContextMenuItem_Click);
+                                    contextItem.MouseEnter += new EventHandler(ContextMenuItem_MouseEnter);
+                                    contextItem.MouseLeave += new EventHandler(MenuStrip_MouseLeave);
+                                    contextItems.Add(contextItem);
+                                    break;
+                                case "System.Windows.Forms.ToolStripSeparator":
+                                    contextItems.Add(new ToolStripSeparator());
+                                    break;
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    contextMenuStrip1.Items.AddRange(contextItems.ToArray());
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void FreeBASS()
+        {
+            try
+            {
+                try
+                {
+                    Bass.FreeMe();
+                }
+                catch
+                {
+                }
+
+                try
+                {
+                    BassFx.FreeMe();
+                }
+                catch
+                {
+                }
+
+                // Each plugin handle loaded from the library folder is freed separately before
+                // BASS itself is freed.
+                foreach (int plugin in glob_pluginlist.Keys)
+                {
+                    try
+                    {
+                        bool success = Bass.BASS_PluginFree(plugin);
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                Bass.BASS_Free();
+            }
+            catch
+            {
+            }
+        }
+
+        private void BanksChanged()
+        {
+            // A bank change runs Save As without saving or reloading, only to pick the new file
+            // and type.
+            SaveAs(false);
+        }
+
+        private void PlaylistChanged(bool changed)
+        {
+        }
+
+        private void PlaylisTypeChanged(NI.PLAYLISTTYPE ptype)
+        {
+            try
+            {
+                // The type item is available only for DDL playlists.
+                typeToolStripMenuItem.Enabled = ptype == NI.PLAYLISTTYPE.PLAYLIST_DDL;
+            }
+            catch
+            {
+            }
+        }
+
+        private void ContextMenuItem_MouseEnter(object sender, EventArgs e)
+        {
+            try
+            {
+                // The hover text is read from the Tag of the original main-menu item, because the
+                // copies have no Tag.
+                ToolStripMenuItem gr = saveasToolStripMenuItem.DropDownItems[(sender as ToolStripMenuItem).Name] as ToolStripMenuItem;
+                if (gr != null)
+                {
+                    m_previewTimer.PreviewText = gr.Tag as string;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void MenuStrip_MouseLeave(object sender, EventArgs e)
+        {
+            try
+            {
+                m_previewTimer.FinishPreview();
+            }
+            catch
+            {
+            }
+        }
+
+        private void ContextMenuItem_Click(object sender, EventArgs e)
+        {
+            // The clicked copy and the original share a Name, so the click runs the original's
+            // handler.
+            saveasToolStripMenuItem.DropDownItems[(sender as ToolStripMenuItem).Name].PerformClick();
+        }
+
+        public bool loadConfiguration()
+        {
+            bool loadedOk = true;
+            string lastPlaylist = "";
+
+            // A missing or unreadable settings file leaves every field at its default.
+            if (m_configuration.psLoad(nce_conf_file))
+            {
+                TinyTrack settings = m_configuration.psGetChild("Settings");
+                if (settings != null)
+                {
+                    try
+                    {
+                        lastPlaylist = settings.psGetData<string>("LastPlaylist", "");
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        copyTracks = settings.psGetData<bool>("CopyTracks", true);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        UpdateMissingonLoad = settings.psGetData<bool>("UpdateMissingOnLoad", false);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        Cleanup = settings.psGetData<bool>("Cleanup", false);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        UnusualFile = settings.psGetData<bool>("UnusualFile", false);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        showFullPaths = settings.psGetData<bool>("ShowFullPaths", false);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        reopenLastPlaylist = settings.psGetData<bool>("ReopenLastPlaylist", false);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        wmplayerLocation = settings.psGetData<string>("PlayerPath", "");
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        wavefilepath = settings.psGetData<string>("BeatFileFolder", "");
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        userSupportedTypes = settings.psGetData<string>("SupportedTypes", "");
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        nce_copy_dir = settings.psGetData<string>("CopyFolder", "");
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        nce_target_dir = settings.psGetData<string>("PlaylistFolder", "");
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        ang_startbpm = settings.psGetData<float>("StartBpm", 10.0f);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        ang_stopbpm = settings.psGetData<float>("StopBpm", 90.0f);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        ang_windowsecs = settings.psGetData<float>("WindowSeconds", 20.0f);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        ang_fullfile = settings.psGetData<bool>("FullFile", true);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        ang_shift = settings.psGetData<double>("Shift", 0.0);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                    try
+                    {
+                        ang_length = settings.psGetData<double>("Length", 0.0);
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                }
+
+                // Empty folder paths are skipped. Folders are appended to libraryFolders without
+                // clearing it first.
+                TinyTrack folders = m_configuration.psGetChild("LibraryFolders");
+                if (folders != null)
+                {
+                    try
+                    {
+                        TinyTrackList folderNodes = folders.psChildTree();
+                        if (folderNodes != null)
+                        {
+                            foreach (TinyTrack folderNode in folderNodes)
+                            {
+                                string folder = folderNode.psGetData<string>("Path", "");
+                                if (!string.IsNullOrEmpty(folder))
+                                {
+                                    libraryFolders.Add(folder);
+                                }
+                            }
+                        }
+                    }
+                    catch
+                    {
+                        loadedOk = false;
+                    }
+                }
+            }
+
+            m_playlistGrid.ShowFullPaths = showFullPaths;
+
+            // Holding Ctrl at startup skips reopening the last playlist. If any setting failed to
+            // load, the playlist is not reopened either.
+            if (reopenLastPlaylist && loadedOk && !string.IsNullOrEmpty(lastPlaylist))
+            {
+                if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
+                {
+                    nce_playlist = lastPlaylist;
+                    openPlaylistFile(nce_playlist, false);
+                }
+            }
+            return loadedOk;
+        }
+
+        public bool saveConfiguration()
+        {
+            bool savedOk = true;
+
+            TinyTrack settings = m_configuration.psGetChild("Settings", true);
+            if (settings != null)
+            {
+                // The Settings node is cleared and written again, so keys no longer written
+                // disappear from the file.
+                settings.psClearTree();
+                // LastPlaylist is stored only when the playlist exists on disk, so an unsaved new
+                // list does not replace the last one.
+                if (File.Exists(m_playlistMacro.PlaylistFile))
+                {
+                    try
+                    {
+                        settings.psSetData("LastPlaylist", m_playlistMacro.PlaylistFile);
+                    }
+                    catch
+                    {
+                        savedOk = false;
+                    }
+                }
+                try
+                {
+                    settings.psSetData("CopyTracks", copyTracks);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("UpdateMissingOnLoad", UpdateMissingonLoad);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("Cleanup", Cleanup);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("UnusualFile", UnusualFile);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("ShowFullPaths", showFullPaths);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("ReopenLastPlaylist", reopenLastPlaylist);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("PlayerPath", wmplayerLocation);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("BeatFileFolder", wavefilepath);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("SupportedTypes", userSupportedTypes);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("CopyFolder", nce_copy_dir);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("PlaylistFolder", nce_target_dir);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("StartBpm", ang_startbpm);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("StopBpm", ang_stopbpm);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("WindowSeconds", ang_windowsecs);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("FullFile", ang_fullfile);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("Shift", ang_shift);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+                try
+                {
+                    settings.psSetData("Length", ang_length);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+            }
+
+            TinyTrack folders = m_configuration.psGetChild("LibraryFolders", true);
+            if (folders != null)
+            {
+                folders.psClearTree();
+                try
+                {
+                    foreach (string folder in libraryFolders)
+                    {
+                        TinyTrack folderNode = folders.psAddNode("Folder");
+                        if (folderNode != null)
+                        {
+                            folderNode.psSetData("Path", folder);
+                        }
+                    }
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+            }
+
+            // The file is written only if every value was set. One failure keeps the previous file
+            // on disk.
+            if (savedOk)
+            {
+                try
+                {
+                    m_configuration.psSave(nce_conf_file);
+                }
+                catch
+                {
+                    savedOk = false;
+                }
+            }
+            return savedOk;
+        }
+
+        /// <summary>
+        /// Format version units as a string
+        /// </summary>
+        /// <param name="doVersion"></param>
+        /// <returns></returns>
+        public string FormatVersion(bool doVersion = false)
+        {
+            string strProgramBits = "";
+
+            // IntPtr.Size is 8 in a 64-bit process, giving 64, and 4 in a 32-bit one, giving 32.
+            int appBits = (IntPtr.Size) * 8;
+
+            Version appVersion = new Version(this.ProductVersion);
+
+            string versionstring = "Version: " + appVersion.ToString();
+
+            strProgramBits = versionstring.Substring(0, versionstring.Length - 2);
+
+            if (doVersion)
+            {
+                strProgramBits = strProgramBits + " (" + appBits.ToString() + " Bits)";
+            }
+
+            return strProgramBits;
+        }
+
+        /// <summary>
+        /// Initialize the controls in the form with their default states
+        /// </summary>
+        private void initializeFormState()
+        {
+            this.Text = "Playlist Tools";
+            m_previewTimer.PreviewText = "";
+        }
+
+        private void applyFormText(String playlistFile)
+        {
+            // A trailing "*" marks unsaved changes.
+            this.Text = "Playlist Tools " + FormatVersion(false) + " - " + playlistFile + (m_playlistMacro.IsChanged ? "*" : "");
+        }
+
+        public bool UpdateMissingSlots(NI plm, GI theslot = null)
+        {
+            bool changedPlaylist = false;
+
+            // Holding Ctrl forces a new search. Every track is searched again, found or not, and
+            // computer-managed playlists are searched too.
+            bool ResearchPath = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+            try
+            {
+                try
+                {
+                    m_previewTimer.PreviewText = "Finding missing tracks...";
+
+                    foreach (string searchdir in libraryFolders)
+                    {
+                        // Without Ctrl, computer-managed playlists are never relinked. The break
+                        // leaves the folder loop before any search.
+                        if (plm.IsComputerManaged && !ResearchPath)
+                        {
+                            break;
+                        }
+
+                        foreach (GI slot in plm)
+                        {
+                            if (!slot.Found || ResearchPath)
+                            {
+                                // An exact filename match anywhere under the library folder wins
+                                // first. Only the first hit is used, so with duplicates the choice
+                                // depends on the order Directory.GetFiles returns.
+                                List<string> results = new List<string>(Directory.GetFiles(searchdir, slot.Filename, SearchOption.AllDirectories));
+                                if (results.Count > 0)
+                                {
+                                    slot.FullPath = results[0];
+                                    slot.Found = true;
+                                    slot.Changed = true;
+                                    // Clearing cid and tid drops the identifiers tied to the old
+                                    // file, so they are not carried over to the relinked path.
+                                    slot.cid = Guid.Empty;
+                                    slot.tid = Guid.Empty;
+                                    plm.IsChanged = true;
+                                    changedPlaylist = true;
+                                }
+                                else
+                                {
+                                    bool fndFile = false;
+                                    // A wildcard of the track's own extension, for example
+                                    // "*.mp3". Only candidates of the same type are compared in
+                                    // the fuzzy passes.
+                                    String origExtension = "*" + Path.GetExtension(slot.FullPath);
+
+                                    List<string> candidatefiles;
+
+                                    //Look in the track's own folder first
+                                    if (Directory.Exists(slot.Folder + "\\"))
+                                    {
+                                        // Fuzzy pass. Names are lower-cased and passed through
+                                        // psReplaceKeywords on both sides before comparing. The
+                                        // track's own folder is tried before the whole library
+                                        // tree.
+                                        String shortfilename = VP_INFO.psReplaceKeywords(slot.Filename.ToLower());
+                                        candidatefiles = new List<string>(Directory.GetFiles(slot.Folder + "\\", origExtension));
+                                        foreach (string kfile in candidatefiles)
+                                        {
+                                            if (shortfilename == VP_INFO.psReplaceKeywords(Path.GetFileName(kfile).ToLower()))
+                                            {
+                                                slot.FullPath = kfile;
+                                                fndFile = true;
+                                                changedPlaylist = true;
+                                                break;
+                                            }
+                                        }
+                                    }
+
+                                    if (!fndFile)
+                                    {
+                                        String shortfilename = VP_INFO.psReplaceKeywords(slot.Filename.ToLower());
+                                        candidatefiles = new List<string>(Directory.GetFiles(searchdir, origExtension, SearchOption.AllDirectories));
+                                        foreach (string kfile in candidatefiles)
+                                        {
+                                            String candidateKeyword = kfile;
+                                            String kwf = VP_INFO.psReplaceKeywords(Path.GetFileName(candidateKeyword).ToLower());
+
+                                            if (shortfilename == kwf)
+                                            {
+                                                slot.FullPath = candidateKeyword;
+                                                fndFile = true;
+                                                changedPlaylist = true;
+                                                break;
+                                            }
+                                        }
+                                    }
+
+                                    if (fndFile)
+                                    {
+                                        plm.IsChanged = true;
+                                        slot.Found = true;
+                                        slot.Changed = true;
+                                        slot.cid = Guid.Empty;
+                                        slot.tid = Guid.Empty;
+                                        changedPlaylist = true;
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // Refreshes even when nothing changed, passing theslot so the row the user
+                    // started from stays selected.
+                    populateSlots(theslot);
+                }
+                catch
+                {
+                }
+            }
+            finally
+            {
+                m_previewTimer.FinishPreview();
+            }
+            return changedPlaylist;
+        }
+
+        private void OpenToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Menu actions are ignored while a cell is being edited, so the edit is never left
+            // half-applied.
+            if (m_playlistGrid.IsCurrentCellInEditMode) { return; }
+
+            m_previewTimer.FinishPreview();
+
+            if (m_playlistMacro.IsChanged)
+            {
+                if (HandlePlaylistChanged() == DialogResult.Cancel)
+                {
+                    return;
+                }
+            }
+
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.CheckPathExists = true;
+            openFileDialog.Filter = "DJ PlaylistFile Files (*.m3u,*.ddl,*.txt)|*.m3u;*.ddl;*.txt";
+            openFileDialog.FilterIndex = 0;
+            openFileDialog.Title = "Open DJ PlaylistFile File...";
+
+            //Disable multi-select
+            openFileDialog.Multiselect = false;
+
+            DialogResult result = openFileDialog.ShowDialog(this);
+
+            if (result == DialogResult.Cancel)
+                return; //The user escaped
+
+            nce_playlist = openFileDialog.FileName.Trim();
+            nce_target_dir = Path.GetDirectoryName(nce_playlist);
+
+            openPlaylistFile(nce_playlist, false);
+        }
+
+        /// <summary>
+        /// Open the playlist file located on the path: <paramref name="path" />
+        /// </summary>
+        /// <param name="path">Directory+Filename where the file will be found</param>
+        public void openPlaylistFile(string path, bool ignoreCheckChanges = false)
+        {
+            // When ignoreCheckChanges is false, the playlist is cleared and read from path. When
+            // it is true, nothing is reloaded: the path comes from the current playlist and the
+            // in-memory slots are kept. Editing a file name in the grid relies on this.
+            if (!ignoreCheckChanges)
+            {
+                m_playlistMacro.clean();
+                m_playlistMacro.PlaylistFile = path;
+            }
+            else
+            {
+                path = m_playlistMacro.PlaylistFile;
+            }
+
+            if (!ignoreCheckChanges)
+            {
+                try
+                {
+                    m_playlistMacro.LoadPlaylist();
+                }
+                catch (Exception ex)
+                {
+                    // A load failure shows the message and resets the title. The grid is not
+                    // refilled here.
+                    string msg = ex.Message;
+                    DialogResult result = MessageBox.Show(msg, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    initializeFormState();
+                    return;
+                }
+            }
+
+            using (WaitCursor wc = new WaitCursor())
+            {
+                try
+                {
+                    // The relink pass always runs on the ignoreCheckChanges path. On a normal open
+                    // it runs only when the option is on and the playlist is not computer-managed.
+                    if (ignoreCheckChanges || (UpdateMissingonLoad && !m_playlistMacro.IsComputerManaged))
+                    {
+                        bool changedPlaylist = UpdateMissingSlots(m_playlistMacro, null);
+
+                        // Cleanup saves at once after relinking, without asking.
+                        if (Cleanup)
+                        {
+                            m_playlistMacro.SavePlaylist(UnusualFile, false, true);
+                        }
+                        m_playlistMacro.Changed = true;
+                    }
+                    if (!string.IsNullOrEmpty(path))
+                    {
+                        applyFormText(path);
+                    }
+
+                    populateSlots();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        //Method to display the information contained in the playlist
+        void populateSlots(GI slotFound = null)
+        {
+            using (WaitCursor wc = new WaitCursor())
+            {
+                try
+                {
+                    // Guards against re-entry. Focus, selection and scroll changes made while the
+                    // grid is refilled can raise events that call back into populateSlots. The
+                    // flag is cleared on both the normal path and the catch path, so one failure
+                    // cannot block all later refreshes.
+                    if (populatingSlots)
+                    {
+                        return;
+                    }
+                    populatingSlots = true;
+
+                    DataGridViewSelectedRowCollection lastSelected = m_playlistGrid.SelectedRows;
+                    int lastSelectedIndex = lastSelected.Count > 0 ? lastSelected[0].Index : -1;
+                    // The first visible row is kept so the view does not jump back to the top
+                    // after a refresh.
+                    int firstDisplayed = m_playlistGrid.FirstDisplayedScrollingRowIndex;
+
+                    m_playlistGrid.SuspendLayout();
+
+                    m_playlistGrid.Rows.Clear();
+
+                    m_playlistMacro.psClearPlaylistTotals();
+                    int position = 1;
+                    TimeSpan total = new TimeSpan();
+
+                    foreach (GI slot in m_playlistMacro)
+                    {
+                        int index = m_playlistGrid.Rows.Add();
+
+                        var r = m_playlistGrid.Rows[index];
+
+                        m_playlistGrid.Rows[index].Tag = slot;
+
+                        m_playlistGrid.Rows[index].Cells[0].Value = position;
+                        m_playlistGrid.Rows[index].Cells[1].Value = slot.Filename;
+                        m_playlistGrid.Rows[index].Cells[2].Value = slot.VP_BPM;
+                        m_playlistGrid.Rows[index].Cells[3].Value = slot.Folder;
+
+                        string tmpLength = slot.VP_LT;
+                        if (!string.IsNullOrEmpty(tmpLength))
+                        {
+                            if (!tmpLength.Equals("[unknown]"))
+                            {
+                                // Lengths of five characters or fewer, such as "3:45", get "0:0:"
+                                // put in front before TimeSpan.Parse; longer values are parsed as
+                                // they stand. Empty lengths and the literal "[unknown]" are
+                                // skipped, so those tracks add nothing to the total.
+                                TimeSpan trackTime = TimeSpan.Parse(slot.VP_LT.Length > 5 ? slot.VP_LT : "0:0:" + slot.VP_LT);
+
+                                total = total.Add(trackTime);
+                            }
+                        }
+
+                        if (!slot.Found)
+                        {
+                            m_playlistGrid.Rows[index].Cells[1].Style.ForeColor = Color.DarkRed;
+                            m_playlistGrid.Rows[index].Cells[1].Style.BackColor = Color.LightYellow;
+                        }
+
+                        // Duplicate colouring is applied after missing colouring, so a track that
+                        // is both shows as a duplicate.
+                        if (slot.Duplicate)
+                        {
+                            m_playlistGrid.Rows[index].Cells[1].Style.ForeColor = Color.DarkViolet;
+                            m_playlistGrid.Rows[index].Cells[1].Style.BackColor = Color.Linen;
+                        }
+
+                        // A given slot is re-selected by identity. Otherwise the previously
+                        // selected row index is re-selected.
+                        if (slotFound != null)
+                        {
+                            GI lineSlot = r.Tag as GI;
+                            if (lineSlot != null)
+                            {
+                                if (lineSlot.Equals(slotFound))
+                                {
+                                    r.Selected = true;
+                                    m_playlistGrid.CurrentCell = r.Cells[0];
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (lastSelectedIndex != -1 && index == lastSelectedIndex)
+                            {
+                                r.Selected = true;
+                                m_playlistGrid.CurrentCell = r.Cells[0];
+                            }
+                        }
+                        position++;
+                    }
+
+                    if (firstDisplayed >= 0)
+                    {
+                        if (m_playlistGrid.RowCount > 0)
+                        {
+                            // The grid was rebuilt, so the saved scroll row may now be past the
+                            // end. For example, if it was 40 and only 30 rows remain, it is
+                            // clamped to 29. The RowCount check stops the value dropping to -1 on
+                            // an empty grid.
+                            m_playlistGrid.FirstDisplayedScrollingRowIndex = Math.Min(firstDisplayed, m_playlistGrid.Rows.Count - 1);
+                        }
+                    }
+
+                    m_playlistGrid.ResumeLayout();
+
+                    String managedSaved = "It is available for saving in the ddj format.";
+                    String managedNew = "It is available for saving in the xml format.";
+                    String editedStr = "Playlist unsaved, it is not saved anywhere.";
+                    String savedformat = "Supported tools available for saving in both xml and ddj format.";
+                    String noPlaylist = "Unable to open playlist file...";
+
+                    // The missing-library-folder note is added only to the plain saved-format
+                    // message.
+                    if (libraryFolders.Count == 0)
+                    {
+                        savedformat += " You haven't browsed to your the library folder for your DJ software, until this is done updating missing files will not work!";
+                    }
+
+                    // Status checks run in order and the first match wins. An empty grid always
+                    // reports that the playlist could not be opened.
+                    if (m_playlistGrid.RowCount == 0)
+                    {
+                        m_previewTimer.StatusText = noPlaylist;
+                    }
+                    else if (!m_playlistMacro.IsChanged && !m_playlistMacro.IsValid && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
+                    {
+                        m_previewTimer.StatusText = managedNew;
+                    }
+                    else if (!m_playlistMacro.IsChanged && !m_playlistMacro.Changed && !m_playlistMacro.IsComputerManaged)
+                    {
+                        m_previewTimer.StatusText = savedformat;
+                    }
+                    else if (m_playlistMacro.IsValid && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
+                    {
+                        m_previewTimer.StatusText = managedSaved;
+                    }
+                    else if (m_playlistMacro.IsChanged)
+                    {
+                        m_previewTimer.StatusText = editedStr;
+                    }
+
+                    // Math.Round on the total minutes rounds halves to the even number. For
+                    // example, 61 min 30 s (61.5) shows as 62, and 62 min 30 s (62.5) also shows
+                    // as 62.
+                    m_totalsStatusLabel.Text = "Items: " + total.ToString() + "  Duration: " + Math.Round(total.TotalMinutes) + " Minutes";
+                    applyFormText(m_playlistMacro.PlaylistFile);
+                    m_playlistGrid.Focus();
+                    populatingSlots = false;
+                }
+                catch
+                {
+                    populatingSlots = false;
+                }
+            }
+        }
+
+        private void ExitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_playlistGrid.IsCurrentCellInEditMode) { return; }
+            Close();
+        }
+
+        private void UpdateMissingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                using (WaitCursor wc = new WaitCursor())
+                {
+                    DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                    if (selectedRows.Count > 0)
+                    {
+                        DataGridViewRow selectedRow = selectedRows[0];
+                        GI slot = selectedRow.Tag as GI;
+
+                        bool changedPlaylist = UpdateMissingSlots(m_playlistMacro, slot);
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void MenuStripSetup_Click(object sender, EventArgs e)
+        {
+            if (m_playlistGrid.IsCurrentCellInEditMode)
+            {
+                return;
+            }
+
+            ListOptionMenu frmOptions = null;
+            try
+            {
+                try
+                {
+                    frmOptions = new ListOptionMenu();
+                    frmOptions.CopyTracks = copyTracks;
+                    frmOptions.UpdateMissingonLoad = UpdateMissingonLoad;
+                    frmOptions.Cleanup = Cleanup;
+                    frmOptions.UnusualFile = UnusualFile;
+                    frmOptions.ReopenLastPlaylist = reopenLastPlaylist;
+                    frmOptions.ShowFullPaths = showFullPaths;
+                    frmOptions.StartupPath = nce_target_dir;
+                    frmOptions.PlayerPath = wmplayerLocation;
+                    frmOptions.SupportedTypes = userSupportedTypes;
+                    VP_INFO.psCopyList<string>(libraryFolders, frmOptions.Updatepaths);
+
+                    // Cancel keeps every current setting. Only OK copies values back and saves the
+                    // file.
+                    if (frmOptions.ShowDialog(this) == DialogResult.Cancel)
+                    {
+                        return;
+                    }
+
+                    copyTracks = frmOptions.CopyTracks;
+                    UpdateMissingonLoad = frmOptions.UpdateMissingonLoad;
+                    Cleanup = frmOptions.Cleanup;
+                    UnusualFile = frmOptions.UnusualFile;
+                    wmplayerLocation = frmOptions.PlayerPath;
+                    reopenLastPlaylist = frmOptions.ReopenLastPlaylist;
+                    userSupportedTypes = frmOptions.SupportedTypes;
+                    showFullPaths = frmOptions.ShowFullPaths;
+                    // The library folders are copied back from the options dialog, replacing the
+                    // list.
+                    VP_INFO.psCopyList<string>(frmOptions.Updatepaths, libraryFolders);
+
+                    m_playlistGrid.ShowFullPaths = showFullPaths;
+
+                    bool slotsaved = saveConfiguration();
+                }
+                catch
+                {
+                }
+            }
+            finally
+            {
+                if (frmOptions != null)
+                {
+                    frmOptions.Close();
+                }
+            }
+        }
+
+        private void CopyTracksToFolder_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                m_previewTimer.FinishPreview();
+
+                using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
+                {
+                    // Uses the last copy folder, falling back to the playlist folder.
+                    folderDialog.SelectedPath = !string.IsNullOrEmpty(nce_copy_dir) ? nce_copy_dir : nce_target_dir;
+                    folderDialog.ShowNewFolderButton = true;
+                    folderDialog.Description = "Choose the folder to copy the playlist tracks to";
+
+                    if (FolderBrowserHelper.psShowDialog(folderDialog, this) == DialogResult.Cancel)
+                    {
+                        return;
+                    }
+
+                    nce_copy_dir = folderDialog.SelectedPath;
+
+                    GI currentSlot = null;
+                    int copiedCount = 0;
+                    try
+                    {
+                        foreach (GI slot in m_playlistMacro)
+                        {
+                            bool skipFile = false;
+                            string targetFile = nce_copy_dir + "\\" + slot.Filename;
+                            currentSlot = slot;
+
+                            if (File.Exists(targetFile))
+                            {
+                                DialogResult answer = MessageBox.Show(this, "The file " + slot.Filename + " already exists in " + nce_copy_dir + ", do you want to overwrite it?", "File Exists", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                                if (answer == DialogResult.Cancel)
+                                {
+                                    // Cancel stops the whole copy at this track. Files already
+                                    // copied stay in the target folder.
+                                    return;
+                                }
+                                if (answer == DialogResult.No)
+                                {
+                                    skipFile = true;
+                                }
+                            }
+
+                            if (!skipFile)
+                            {
+                                // Each copied file gets a timestamp one minute later than the one
+                                // before: the first gets now, the second now+1 min, and so on.
+                                // Sorting the target folder by date then keeps the playlist order.
+                                // A skipped file does not advance copiedCount, so the times have
+                                // no gaps.
+                                DateTime stamp = DateTime.Now.AddMinutes(copiedCount);
+                                File.Copy(slot.FullPath, targetFile, true);
+                                File.SetCreationTime(targetFile, stamp);
+                                File.SetLastWriteTime(targetFile, stamp);
+                                File.SetLastAccessTime(targetFile, stamp);
+                                copiedCount++;
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        DialogResult result = MessageBox.Show(this, "Unable to copy " + currentSlot.FullPath + ": " + ex.Message, "Copy Failed");
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void SaveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_playlistGrid.IsCurrentCellInEditMode)
+            {
+                return;
+            }
+
+            m_previewTimer.FinishPreview();
+            m_playlistMacro.SavePlaylist(UnusualFile, false, false);
+            populateSlots();
+        }
+
+        private void NH_DragDrop(object sender, DragEventArgs e)
+        {
+            try
+            {
+                if (playlistChanging)
+                {
+                    return;
+                }
+
+                // For a playlist drop only the first file is used.
+                List<String> files = new List<String>((String[])e.Data.GetData(DataFormats.FileDrop, false));
+                if (dragType == DRAGTYPE.DRAGTYPE_PLAYLISTFILE)
+                {
+                    string acceptFile = files[0];
+                    if (NI.psCheckFile(acceptFile))
+                    {
+                        // Unsaved changes are offered for saving before the dropped playlist
+                        // replaces the current one. Cancel keeps the current playlist.
+                        if (m_playlistMacro.IsChanged)
+                        {
+                            if (HandlePlaylistChanged() == DialogResult.Cancel)
+                            {
+                                return;
+                            }
+                        }
+
+                        nce_playlist = acceptFile;
+                        nce_target_dir = Path.GetDirectoryName(nce_playlist);
+                        openPlaylistFile(nce_playlist, false);
+                    }
+                }
+                else if (dragType == DRAGTYPE.DRAGTYPE_FROMWMP)
+                {
+                    try
+                    {
+                        Point p;
+                        Point pm = new Point(e.X, e.Y);
+                        p = m_playlistGrid.PointToClient(pm);
+                        int colidx = m_playlistGrid.HitTest(p.X, p.Y).ColumnIndex;
+                        int clickrow = m_playlistGrid.HitTest(p.X, p.Y).RowIndex;
+                        bool dragout = false;
+
+                        // The hit test gives -1 both above the rows and below them. Only a point
+                        // with positive Y counts as below, and the new tracks are then appended.
+                        if (clickrow == -1)
+                        {
+                            if (p.Y > 0)
+                            {
+                                dragout = true;
+                            }
+                        }
+
+                        foreach (String file in files)
+                        {
+                            if (File.Exists(file))
+                            {
+                                GI newslot = new GI(file, true);
+                                if (dragout)
+                                {
+                                    m_playlistMacro.psAddSlot(newslot);
+                                }
+                                else
+                                {
+                                    // clickrow is increased after each insert, so several dropped
+                                    // files land one after another in the order they were given,
+                                    // not reversed.
+                                    m_playlistMacro.psInsertSlot(clickrow++, newslot);
+                                }
+                            }
+                        }
+                        populateSlots();
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch
+            {
+            }
+            // Runs on every exit path except the early return on playlistChanging, so a stale drag
+            // type is not reused.
+            dragType = DRAGTYPE.DRAGTYPE_NONE;
+        }
+
+        private void NH_DragEnter(object sender, DragEventArgs e)
+        {
+            try
+            {
+                if (playlistChanging)
+                {
+                    return;
+                }
+
+                e.Effect = DragDropEffects.None;
+
+                if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                {
+                    String[] files = e.Data.GetData(DataFormats.FileDrop, false) as String[];
+                    dragType = DRAGTYPE.DRAGTYPE_NONE;
+
+                    if (files != null)
+                    {
+                        List<String> typeList = new List<String>(files);
+
+                        // A single file that psCheckFile accepts is treated as a playlist to open,
+                        // not as a track to add.
+                        if (typeList.Count == 1)
+                        {
+                            if (NI.psCheckFile(typeList[0]))
+                            {
+                                e.Effect = DragDropEffects.Copy;
+                                dragType = DRAGTYPE.DRAGTYPE_PLAYLISTFILE;
+                                return;
+                            }
+                        }
+
+                        bool isplaylistscreen = true;
+                        foreach (String file in typeList)
+                        {
+                            String ext = Path.GetExtension(file).ToLower();
+
+                            // .mp3, .aif and .wav are always accepted as tracks.
+                            switch (ext)
+                            {
+                                case ".mp3":
+                                case ".aif":
+                                case ".wav":
+                                    break;
+                                default:
+                                    // Other extensions must match an entry of the comma-separated
+                                    // user list, ignoring case, with the leading dot. For example,
+                                    // ".flac" matches "FLAC"-cased files. One file that fails this
+                                    // check rejects the whole drop.
+                                    List<String> usrTypesList = new List<String>(userSupportedTypes.Split(','));
+
+                                    if (usrTypesList.Count > 0)
+                                    {
+                                        bool getout = false;
+                                        foreach (String usrType in usrTypesList)
+                                        {
+                                            if (ext.Equals(usrType, StringComparison.CurrentCultureIgnoreCase))
+                                            {
+                                                getout = true;
+                                                break;
+                                            }
+                                        }
+                                        if (!getout)
+                                        {
+                                            isplaylistscreen = false;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        isplaylistscreen = false;
+                                    }
+                                    break;
+                            }
+                        }
+
+                        if (isplaylistscreen)
+                        {
+                            e.Effect = DragDropEffects.Copy;
+                            dragType = DRAGTYPE.DRAGTYPE_FROMWMP;
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void menuStrip_MouseEnter(object sender, EventArgs e)
+        {
+            m_previewTimer.PreviewText = "";
+        }
+
+        private void menuStrip_MouseLeave(object sender, EventArgs e)
+        {
+            m_previewTimer.FinishPreview();
+        }
+
+        private void statusStrip_MouseEnter(object sender, EventArgs e)
+        {
+            m_previewTimer.PreviewText = "";
+        }
+
+        private void statusStrip_MouseLeave(object sender, EventArgs e)
+        {
+            m_previewTimer.FinishPreview();
+        }
+
+        private void playlistGrid_MouseEnter(object sender, EventArgs e)
+        {
+            m_previewTimer.PreviewText = "";
+        }
+
+        private void playlistGrid_MouseLeave(object sender, EventArgs e)
+        {
+            m_previewTimer.FinishPreview();
+        }
+
+        private void m_playlistGrid_DoubleClick(object sender, EventArgs e)
+        {
+            BrowseToolStripMenuItem_Click(null, null);
+        }
+
+        private void MenuStripInsertSongs_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                if (selectedRows.Count > 0)
+                {
+                    DataGridViewRow gr = selectedRows[0];
+                    GI slot = gr.Tag as GI;
+
+                    if (slot == null)
+                    {
+                        return;
+                    }
+
+                    // Nothing is removed unless the user confirms.
+                    DialogResult dlgr = MessageBox.Show(this, "Are You Sure?", "Confirm Delete", MessageBoxButtons.OKCancel);
+                    if (dlgr == DialogResult.Cancel)
+                    {
+                        return;
+                    }
+
+                    m_playlistMacro.remove(slot);
+                    m_playlistMacro.IsChanged = true;
+
+                    // DDL playlists also keep the track in a node tree. The matching node is found
+                    // by resolving its relative VP_FILE against the playlist folder and comparing
+                    // it to the slot path, ignoring case. Only the first match is deleted.
+                    if (m_playlistMacro.ListType == NI.PLAYLISTTYPE.PLAYLIST_DDL)
+                    {
+                        String filedir = System.IO.Path.GetDirectoryName(m_playlistMacro.PlaylistFile);
+                        TinyTrack Node = m_playlistMacro.VP_DATA.psFindNode("List of Tracks");
+                        if (Node != null)
+                        {
+                            TinyTrackList Nodes = Node.psChildTree();
+                            if (Nodes != null)
+                            {
+                                foreach (TinyTrack node in Nodes)
+                                {
+                                    String relpath = node.psGetData<string>("VP_FILE", "");
+
+                                    string fullpath = Path.Combine(filedir, relpath);
+                                    string usepath = Path.GetFullPath(fullpath);
+                                    if (usepath.Equals(slot.FullPath, StringComparison.CurrentCultureIgnoreCase))
+                                    {
+                                        node.psDeleteNode();
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    populateSlots();
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void MenuStripCopySongsto_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                // Both the player path and the track are quoted, so spaces in either path survive
+                // the command line.
+                string wmpblocation = "\"" + wmplayerLocation + "\"";
+
+                string commandparam = "";
+                m_previewTimer.FinishPreview();
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                if (selectedRows.Count > 0)
+                {
+                    DataGridViewRow selectedRow = selectedRows[0];
+                    GI slot = selectedRow.Tag as GI;
+
+                    commandparam = "\"" + slot.FullPath + "\"";
+
+                    Process process = Process.Start(wmpblocation, commandparam);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void WindowsMediaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.CurrentCell.IsInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                m_playlistMacro.SavePlaylist(UnusualFile, true, false);
+            }
+            catch
+            {
+            }
+        }
+
+        private void MenuStrip4_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                // Only computer-managed playlists are handed to the program associated with their
+                // extension.
+                if (!m_playlistMacro.IsComputerManaged)
+                {
+                    DialogResult result = MessageBox.Show(this, "Playlist needs to be saved in an E()J format first!", "Save Playlist", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+
+                string doccument = m_playlistMacro.PlaylistFile;
+                VP_EXTENSION r_CDJ = new VP_EXTENSION();
+                String savepath = r_CDJ.VP_EXTENSION_LIST(Path.GetExtension(doccument));
+
+                // An empty result means no program is associated with that extension.
+                if (savepath.Length > 0)
+                {
+                    Process process = Process.Start(savepath, '"' + doccument + '"');
+                }
+                else
+                {
+                    DialogResult result = MessageBox.Show(this, "Saved playlist has no program associated with it!", "Choose save location", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void BrowseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                if (selectedRows.Count == 0)
+                {
+                    return;
+                }
+
+                DataGridViewRow selectedRow = selectedRows[0];
+                GI slot = selectedRow.Tag as GI;
+
+                if (slot == null)
+                {
+                    return;
+                }
+
+                // A missing track is reported, and no associated program is launched.
+                if (!File.Exists(slot.FullPath))
+                {
+                    DialogResult result = MessageBox.Show(this, "Cannot do this, file not found!", "No file found", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+
+                VP_EXTENSION r_CDJ = new VP_EXTENSION();
+                String savepath = r_CDJ.VP_EXTENSION_LIST(Path.GetExtension(slot.FullPath));
+
+                if (savepath.Length > 0)
+                {
+                    Process process = Process.Start(savepath, '"' + slot.FullPath + '"');
+                }
+                else
+                {
+                    DialogResult result = MessageBox.Show(this, "Load track has no program associated with it!", "Choose load location");
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void TrackMenu_DropDownOpening(object sender, EventArgs e)
+        {
+            try
+            {
+                RefreshMenuSelections();
+            }
+            catch
+            {
+            }
+        }
+
+        private void MyDrag(DragDropEffects dgType, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo gridCell = m_playlistGrid.HitTest(e.X, e.Y);
+
+            if (gridCell.RowIndex >= 0)
+            {
+                DataGridViewRow dgr = m_playlistGrid.Rows[gridCell.RowIndex];
+                GI slot = dgr.Tag as GI;
+                if (slot != null)
+                {
+                    String filename = slot.FullPath;
+
+                    StringCollection stringcol = new StringCollection();
+                    int away = stringcol.Add(filename);
+                    DataObject dgData = new DataObject();
+                    dgData.SetData(DataFormats.FileDrop, stringcol);
+                    dgData.SetFileDropList(stringcol);
+                    DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, dgType);
+                }
+            }
+        }
+
+        private void MouseMove_Handler(object sender, MouseEventArgs e)
+        {
+            if (Control.ModifierKeys == Keys.Shift)
+            {
+                if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
+                {
+                    // A Shift-drag reorders only one row. With more than one row selected it does
+                    // nothing.
+                    if (m_playlistGrid.SelectedRowCollection.Count > 1)
+                    {
+                        return;
+                    }
+                    // playlistChanging marks a drag started from this grid. The form's DragEnter
+                    // and DragDrop then ignore it, so the tracks are not added back to the same
+                    // list.
+                    playlistChanging = true;
+                    m_playlistGrid.AllowDrop = true;
+                    MyDrag(DragDropEffects.Move, e);
+                    return;
+                }
+            }
+
+            // The Alt key flips the stored copyTracks choice for this drag only.
+            bool mDoCopyTracks = copyTracks;
+
+            playlistChanging = true;
+
+            // Let the altkey flip the direction of the drag.  The Shift Key Jumps to the other behaviour all together
+            if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
+            {
+                mDoCopyTracks = !mDoCopyTracks;
+            }
+
+            if (mDoCopyTracks)
+            {
+                // A copy drag carries only the file of the row under the mouse.
+                MyDrag(DragDropEffects.Copy, e);
+                return;
+            }
+
+            // A whole-list drag is offered only when the playlist exists on disk and has tracks.
+            if (File.Exists(m_playlistMacro.PlaylistFile))
+            {
+                if (m_playlistMacro.Count > 0)
+                {
+                    DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRowCollection;
+                    StringCollection stringcol = new StringCollection();
+
+                    // A single selected row drags every track in the playlist. A multi-row
+                    // selection drags just those rows.
+                    if (selectedRows.Count == 1)
+                    {
+                        m_playlistMacro.ForEach((GI slot) => { int away = stringcol.Add(slot.FullPath); });
+                    }
+                    else
+                    {
+                        foreach (DataGridViewRow dgr in selectedRows)
+                        {
+                            GI slot = dgr.Tag as GI;
+                            if (slot != null)
+                            {
+                                int away = stringcol.Add(slot.FullPath);
+                            }
+                        }
+                    }
+
+                    DataObject dgData = new DataObject();
+                    dgData.SetData(DataFormats.FileDrop, stringcol);
+                    dgData.SetFileDropList(stringcol);
+                    DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, DragDropEffects.Copy);
+                }
+            }
+        }
+
+        private void m_playlistGrid_DragOver(object sender, DragEventArgs e)
+        {
+            if (Control.ModifierKeys == Keys.Shift)
+            {
+                e.Effect = DragDropEffects.Move;
+            }
+        }
+
+        private void m_playlistGrid_DragDrop(object sender, DragEventArgs e)
+        {
+            if (Control.ModifierKeys == Keys.Shift)
+            {
+                Point p = m_playlistGrid.PointToClient(new Point(e.X, e.Y));
+                rowDestination = m_playlistGrid.HitTest(p.X, p.Y).RowIndex;
+                if (e.Effect == DragDropEffects.Move)
+                {
+                    object sel = e.Data.GetData(typeof(DataGridViewRow));
+
+                    // Take the slot out first, then insert it. Moving a row down shifts every
+                    // later index by one, and the checks below work on the already-shortened list.
+                    GI theslottodigandinsert = m_playlistMacro.psGetSlot(rowLocation);
+
+                    m_playlistMacro.psRemoveSlot(rowLocation);
+
+                    // A drop below the last row hits no row (index -1), so the slot goes to the
+                    // end.
+                    if (rowDestination == -1)
+                    {
+                        m_playlistMacro.psAddSlot(theslottodigandinsert);
+                    }
+                    else if (rowLocation < rowDestination)
+                    {
+                        // After the removal the list is one shorter, so a destination on the old
+                        // last row is now past the end. For example, with 5 rows, moving row 1 to
+                        // row 4 leaves Count 4, and since 4 > 3 the slot is appended.
+                        if (rowDestination > m_playlistMacro.Count - 1)
+                        {
+                            m_playlistMacro.psAddSlot(theslottodigandinsert);
+                        }
+                        else
+                        {
+                            m_playlistMacro.psInsertSlot(rowDestination, theslottodigandinsert);
+                        }
+                    }
+                    else
+                    {
+                        m_playlistMacro.psInsertSlot(rowDestination, theslottodigandinsert);
+                    }
+                    m_playlistGrid.AllowDrop = false;
+                    populateSlots();
+                }
+            }
+        }
+
+        private void RemoveHendles_MouseDown(Object sender, MouseEventArgs e)
+        {
+            try
+            {
+                if (e.Button == MouseButtons.Left)
+                {
+                    if (Control.ModifierKeys == Keys.Shift)
+                    {
+                        rowLocation = m_playlistGrid.HitTest(e.X, e.Y).RowIndex;
+                        if (rowLocation != -1)
+                        {
+                            Size dragSize = SystemInformation.DragSize;
+                            // Create a rectangle using the DragSize, with the mouse position being
+                            // at the center of the rectangle.
+                            dragAllowedThreshold = new Rectangle(new Point(e.X - (dragSize.Width / 2), e.Y - (dragSize.Height / 2)), dragSize);
+                            return;
+                        }
+                    }
+                }
+
+                if (e.Button == MouseButtons.Right)
+                {
+                    // This will ensure the row right clicked on the desired row!!!!  Order is important.  Move first then change selection.
+                    var hit = m_playlistGrid.HitTest(e.X, e.Y);
+                    // The selection is cleared and moved to the row under the cursor before the
+                    // context menu opens, so menu actions act on that row. A click on no row gives
+                    // index -1 and the catch ends the handler.
+                    m_playlistGrid.ClearSelection();
+                    m_playlistGrid.Rows[hit.RowIndex].Selected = true;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void m_playlistGrid_MouseUp(object sender, MouseEventArgs e)
+        {
+            // While Shift is held the drag flag stays set, because a Shift reorder may still be in
+            // progress.
+            if (Control.ModifierKeys == Keys.Shift)
+            {
+                return;
+            }
+            playlistChanging = false;
+        }
+
+        private void NH_KeyUp(object sender, EventArgs e)
+        {
+            Keys keys = Control.ModifierKeys;
+        }
+
+        private void NH_KeyDown(object sender, EventArgs e)
+        {
+            playlistChanging = false;
+        }
+
+        private void TestPopText(object sender, EventArgs e)
+        {
+        }
+
+        private void NH_DragOver(object sender, DragEventArgs e)
+        {
+        }
+
+        public void findMissing(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                if (m_playlistMacro.Count > 0)
+                {
+                    if (m_playlistMacro.IsComputerManaged)
+                    {
+                        // Applies only to computer-managed playlists. Other lists are left
+                        // unchanged.
+                        m_playlistMacro.pssetallDestinations();
+                        populateSlots();
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void copyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                if (File.Exists(m_playlistMacro.PlaylistFile))
+                {
+                    if (m_playlistMacro.Count > 0)
+                    {
+                        if (m_playlistGrid.CurrentCell.IsInEditMode)
+                        {
+                            return;
+                        }
+
+                        DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                        if (selectedRows.Count > 0)
+                        {
+                            DataGridViewRow selectedRow = selectedRows[0];
+
+                            DataGridViewCell playlistCell = selectedRow.Cells[1];
+
+                            // Keeps the name from before the edit, so Tab, Escape or a blank or
+                            // unchanged entry can restore it.
+                            cache_clipBoard = (String)playlistCell.Value;
+                            m_playlistGrid.CurrentCell = playlistCell;
+                            m_playlistGrid.BeginEdit(false);
+
+                            TextBox tb = m_playlistGrid.EditingControl as TextBox;
+                            if (tb != null)
+                            {
+                                tb.SelectAll();
+                            }
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private bool parsePlaylistMenuKeyDown(ref Message m, Keys keyData)
+        {
+            bool done = false;
+            try
+            {
+                // 0x100 and 0x104 are WM_KEYDOWN and WM_SYSKEYDOWN. Every other message is left to
+                // normal processing.
+                if (m.Msg != 0x100 && m.Msg != 0x104)
+                {
+                    return false;
+                }
+
+                if (m_playlistGrid.RowCount == 0)
+                {
+                    return false;
+                }
+
+                // These shortcuts only apply while a cell is in edit mode. Otherwise the keys pass
+                // through unchanged.
+                if (m_playlistGrid.CurrentCell.IsInEditMode)
+                {
+                    DataGridViewSelectedRowCollection sel = m_playlistGrid.SelectedRows;
+                    DataGridViewRow gr = sel[0];
+                    DataGridViewCell dgc = gr.Cells[1];
+                    GI slot = gr.Tag as GI;
+                    TextBox tbox = null;
+                    switch (keyData)
+                    {
+                        case Keys.V | Keys.Control:
+                            // Paste only acts on text clipboard content. Other formats fall
+                            // through with done left false.
+                            if (!Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)) break;
+                            String text = Clipboard.GetDataObject().GetData(DataFormats.Text).ToString();
+                            m_playlistGrid.CurrentCell = dgc;
+                            dgc.Value = text;
+                            m_playlistGrid.RefreshEdit();
+                            tbox = m_playlistGrid.EditingControl as TextBox;
+                            if (tbox != null)
+                            {
+                                tbox.SelectionStart = 0;
+                                tbox.SelectionLength = 0;
+                            }
+                            done = true;
+                            // The pasted text replaces the whole cell, and the caret goes to the
+                            // start.
+                            break;
+                        case Keys.C | Keys.Control:
+                            tbox = m_playlistGrid.EditingControl as TextBox;
+                            if (tbox == null) break;
+                            String copyText = tbox.SelectedText;
+                            Clipboard.SetText(copyText);
+                            done = true;
+                            break;
+                        case Keys.A | Keys.Control:
+                            tbox = m_playlistGrid.EditingControl as TextBox;
+                            if (tbox == null) break;
+                            tbox.SelectAll();
+                            done = true;
+                            break;
+                        case Keys.X | Keys.Control:
+                            tbox = m_playlistGrid.EditingControl as TextBox;
+                            if (tbox == null) break;
+                            String text2 = tbox.Text;
+                            text2 = text2.Remove(tbox.SelectionStart, tbox.SelectionLength);
+                            tbox.Text = text2;
+                            done = true;
+                            break;
+                        case Keys.B | Keys.Control:
+                            break;
+                        case Keys.W | Keys.Control:
+                            break;
+                        case Keys.Home:
+                            tbox = m_playlistGrid.EditingControl as TextBox;
+                            if (tbox == null) break;
+                            tbox.SelectionStart = 0;
+                            tbox.SelectionLength = 0;
+                            done = true;
+                            break;
+                        case Keys.End:
+                            tbox = m_playlistGrid.EditingControl as TextBox;
+                            if (tbox == null) break;
+                            tbox.SelectionStart = tbox.TextLength;
+                            tbox.SelectionLength = 0;
+                            done = true;
+                            break;
+                        case Keys.Return:
+                        case Keys.Tab:
+                        case Keys.Escape:
+                            // Return, Tab and Escape all end the edit and restore full-row
+                            // selection before handling each key.
+                            bool autoSale = m_playlistGrid.EndEdit();
+                            m_playlistGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                            switch (keyData)
+                            {
+                                case Keys.Return:
+                                    using (new WaitCursor())
+                                    {
+                                        String candidateFile = (String)dgc.Value;
+                                        String targetDir = Path.GetDirectoryName(candidateFile);
+                                        String candidateFilename = Path.GetFileName(candidateFile);
+                                        String possibleFile = "";
+
+                                        // Both parts are empty when the edited text is blank, so
+                                        // the cached original name is put back.
+                                        if (string.IsNullOrEmpty(targetDir) && string.IsNullOrEmpty(candidateFilename))
+                                        {
+                                            dgc.Value = cache_clipBoard;
+                                            autoSale = m_playlistGrid.RefreshEdit();
+                                            return true;
+                                        }
+
+                                        if (string.IsNullOrEmpty(targetDir))
+                                        {
+                                            // A bare file name with no folder is taken as a rename
+                                            // within the slot's current folder.
+                                            possibleFile = Path.GetDirectoryName(slot.FullPath) + "\\" + candidateFile;
+                                        }
+                                        else
+                                        {
+                                            possibleFile = targetDir + "\\" + candidateFilename;
+                                        }
+
+                                        // If the edit gives the same path, ignoring case, it is a
+                                        // no-op. The original text is restored and nothing is
+                                        // marked changed.
+                                        if (possibleFile.Equals(slot.FullPath, StringComparison.CurrentCultureIgnoreCase))
+                                        {
+                                            dgc.Value = cache_clipBoard;
+                                            autoSale = m_playlistGrid.RefreshEdit();
+                                            return true;
+                                        }
+
+                                        slot.FullPath = possibleFile;
+                                        m_playlistMacro.IsChanged = true;
+                                        // An empty path with true reuses the current playlist file
+                                        // and skips the load. This triggers the relink pass and a
+                                        // refresh for the edited slot.
+                                        openPlaylistFile("", true);
+                                        slot.cid = Guid.Empty;
+                                        slot.tid = Guid.Empty;
+                                    }
+                                    done = true;
+                                    break;
+
+                                // Tab and Escape throw the edit away by putting back the name
+                                // cached when editing began.
+                                case Keys.Tab:
+                                case Keys.Escape:
+                                    using (new WaitCursor())
+                                    {
+                                        dgc.Value = cache_clipBoard;
+                                        autoSale = m_playlistGrid.RefreshEdit();
+                                    }
+                                    done = true;
+                                    break;
+                                default:
+                                    break;
+                            }
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return done;
+        }
+
+        private void AddToPlaylist(object sender, EventArgs e)
+        {
+            try
+            {
+                GI slot = null;
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog.CheckPathExists = true;
+                openFileDialog.Filter = "All files (*.*)|*.*";
+                openFileDialog.FilterIndex = 0;
+                openFileDialog.Title = "Add to playlist";
+
+                //Enable multi-select
+                openFileDialog.Multiselect = true;
+
+                if (!string.IsNullOrEmpty(m_playlistMacro.PlaylistFile))
+                {
+                    if (m_playlistGrid.RowCount > 0)
+                    {
+                        DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                        DataGridViewRow selectedRow = selectedRows[0];
+                        slot = selectedRow.Tag as GI;
+                        String dirname = slot.Folder;
+                        if (dirname != null)
+                        {
+                            openFileDialog.InitialDirectory = dirname + "\\";
+                        }
+                    }
+                }
+
+                DialogResult result = openFileDialog.ShowDialog(this);
+
+                if (result == DialogResult.Cancel)
+                    return; //The user escaped
+
+                // Only files that still exist are appended, in the order the dialog returns them.
+                foreach (string openfile in openFileDialog.FileNames)
+                {
+                    if (File.Exists(openfile))
+                    {
+                        slot = new GI(openfile, true);
+                        m_playlistMacro.psAddSlot(slot);
+                    }
+                }
+                populateSlots();
+            }
+            catch
+            {
+            }
+        }
+
+        private void ChangeFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog.CheckPathExists = true;
+                openFileDialog.Filter = "All files (*.*)|*.*";
+                openFileDialog.FilterIndex = 0;
+                openFileDialog.Title = "Choose Original File";
+
+                //Disable multi-select
+                openFileDialog.Multiselect = false;
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                DataGridViewRow selectedRow = selectedRows[0];
+                GI slot = selectedRow.Tag as GI;
+                String dirname = slot.Folder;
+                if (dirname != null)
+                {
+                    openFileDialog.InitialDirectory = dirname + "\\";
+                }
+
+                DialogResult result = openFileDialog.ShowDialog(this);
+
+                if (result == DialogResult.Cancel)
+                    return; //The user escaped
+
+                // Choosing a new file clears the old identifiers and marks the track found and the
+                // list changed.
+                if (File.Exists(openFileDialog.FileName))
+                {
+                    slot.cid = Guid.Empty;
+                    slot.tid = Guid.Empty;
+                    slot.FullPath = openFileDialog.FileName;
+                    slot.Found = true;
+                    m_playlistMacro.IsChanged = true;
+                    m_playlistMacro.Changed = true;
+                    populateSlots(slot);
+                }
+                m_playlistGrid.Focus();
+            }
+            catch
+            {
+            }
+        }
+
+        private void VP_SLOT_TO_UP_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                DataGridViewRow gr = selectedRows[0];
+                GI slot = gr.Tag as GI;
+                // The slot is selected again after the refresh, so it stays highlighted at its new
+                // place.
+                int newlocation = m_playlistMacro.Up(slot);
+                populateSlots(slot);
+            }
+            catch
+            {
+            }
+        }
+
+        private void m_playlist_down_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                DataGridViewRow gr = selectedRows[0];
+                GI slot = gr.Tag as GI;
+                int newlocation = m_playlistMacro.Down(slot);
+                populateSlots(slot);
+            }
+            catch
+            {
+            }
+        }
+
+        private void ControlHelpEvent(object sender, EventArgs e)
+        {
+            Help.ShowHelp(m_playlistGrid, "PlaylistTools.chm");
+        }
+
+        private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PopAbout dlg = new PopAbout(); //Define a new form
+            DialogResult dr = dlg.ShowDialog(this);
+        }
+
+        private void MenuItem_MouseEnter(object sender, EventArgs e)
+        {
+            try
+            {
+                ToolStripMenuItem gr = sender as ToolStripMenuItem;
+                if (gr != null)
+                {
+                    m_previewTimer.PreviewText = gr.Tag as string;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void MenuStripItem_MouseLeave(object sender, EventArgs e)
+        {
+            m_previewTimer.FinishPreview();
+        }
+
+        private void SaveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveAs(true);
+        }
+
+        private void SaveAs(bool reload = true)
+        {
+            try
+            {
+                m_previewTimer.FinishPreview();
+
+                SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+                saveFileDialog1.Filter = "DJ PlaylistFile Files (*.m3u,*.ddl,*.txt)|*.m3u;*.ddl;*.txt";
+                saveFileDialog1.FilterIndex = 0;
+                saveFileDialog1.Title = "Create new Playlist";
+                saveFileDialog1.DefaultExt = "";
+                saveFileDialog1.AddExtension = false;
+                saveFileDialog1.OverwritePrompt = true;
+
+                // Starts the dialog in the current playlist's folder, or the default folder for a
+                // new list.
+                saveFileDialog1.InitialDirectory = !string.IsNullOrEmpty(m_playlistMacro.PlaylistFile) ? Path.GetDirectoryName(m_playlistMacro.PlaylistFile) : "";
+
+                saveFileDialog1.FileName = Path.GetFileName(m_playlistMacro.PlaylistFile);
+
+                saveFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(SaveCancel);
+
+                saveFileDialog1.ShowHelp = true;
+                saveFileDialog1.HelpRequest += new EventHandler(PlaylistTypeHelp);
+
+                DialogResult result = saveFileDialog1.ShowDialog(this);
+
+                if (result == DialogResult.Cancel)
+                    return; //The user escaped
+
+                String neworkingfilename = saveFileDialog1.FileName;
+                String neworkingfileext = Path.GetExtension(neworkingfilename).ToLower();
+                // The extension chosen sets the playlist type. Any other extension leaves the
+                // playlist file unchanged.
+                switch (neworkingfileext)
+                {
+                    case ".ddl":
+                        m_playlistMacro.ListType = NI.PLAYLISTTYPE.PLAYLIST_DDL;
+                        break;
+                    case ".m3u":
+                        m_playlistMacro.ListType = NI.PLAYLISTTYPE.PLAYLIST_M3U;
+                        break;
+                    default:
+                        FailExtension();
+                        return;
+                }
+
+                m_playlistMacro.PlaylistFile = neworkingfilename;
+
+                // With reload false only the file name and type are set. Nothing is written or
+                // reopened.
+                if (reload)
+                {
+                    m_playlistMacro.SavePlaylist(UnusualFile, false, false);
+                    openPlaylistFile(neworkingfilename, false);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void PlaylistTypeHelp(object sender, EventArgs e)
+        {
+            Help.ShowHelp(m_playlistGrid, "PlaylistTools.chm", "control_play.htm");
+        }
+
+        private void SaveCancel(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            try
+            {
+                SaveFileDialog dsave = sender as SaveFileDialog;
+                if (dsave != null)
+                {
+                    String namein = dsave.FileName.ToLower();
+
+                    String extension = Path.GetExtension(namein);
+
+                    // Cancelling FileOk keeps the save dialog open, so a name other than .ddl or
+                    // .m3u can be corrected there.
+                    switch (extension)
+                    {
+                        case ".ddl":
+                        case ".m3u":
+                            break;
+                        default:
+                            e.Cancel = true;
+                            FailExtension();
+                            break;
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void FailExtension()
+        {
+            DialogResult result = MessageBox.Show(this, "File not supported, please enter a supported playlist format (.ddl, .m3u)", "Fail Extension Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+
+        private void RefreshMenuSelections()
+        {
+            try
+            {
+                DataGridViewSelectedRowCollection selectedRows = null;
+                DataGridViewRow selectedRow = null;
+                GI slot = null;
+
+                bool DoubleExists = false;
+                bool SelectSong = false;
+                bool WmpAllow = false;
+                bool MoveUp = false;
+                bool MoveDown = false;
+                bool SaveCopy = false;
+                bool UnsavedMove = true;
+
+                if (m_playlistGrid.Rows.Count > 0)
+                {
+                    selectedRows = m_playlistGrid.SelectedRows;
+
+                    // Menu items that act on one track are turned off when several rows are
+                    // selected.
+                    UnsavedMove = selectedRows.Count == 1;
+
+                    // When rows exist, this assumes at least one is selected. Otherwise indexing
+                    // throws and the catch leaves every menu item as it was.
+                    selectedRow = selectedRows[0];
+                    slot = selectedRow.Tag as GI;
+
+                    DoubleExists = m_playlistMacro.Count > 0 && slot.Found && m_playlistGrid.Rows.Count > 0;
+                    SelectSong = m_playlistMacro.Count > 0 && m_playlistGrid.Rows.Count > 0;
+                    WmpAllow = m_playlistMacro.Count > 0 && !String.IsNullOrEmpty(wmplayerLocation) && File.Exists(wmplayerLocation);
+                    MoveUp = SelectSong && selectedRow.Index > 0;
+                    MoveDown = SelectSong && selectedRow.Index < m_playlistGrid.RowCount - 1;
+                    // Saving a copy needs a computer-managed playlist with no unsaved edits.
+                    SaveCopy = SelectSong && m_playlistMacro.IsComputerManaged && !m_playlistMacro.IsChanged;
+                    DoubleExists &= UnsavedMove;
+                    SelectSong &= UnsavedMove;
+                    WmpAllow &= UnsavedMove;
+                }
+
+                // Items are looked up by Name in both menus. This works only because the context
+                // menu copies carry the same names as the main menu items.
+                saveasToolStripMenuItem.DropDownItems["ReSampleSelectedTrackToolStripMenuItem"].Enabled = DoubleExists;
+                saveasToolStripMenuItem.DropDownItems["BackToFileManagerToolStripMenuItem"].Enabled = SaveCopy;
+                saveasToolStripMenuItem.DropDownItems["playThisSongToolStripMenuItem"].Enabled = WmpAllow;
+                saveasToolStripMenuItem.DropDownItems["helpToolStripMenuItem"].Enabled = true;
+                saveasToolStripMenuItem.DropDownItems["clearAllMissingTracksToolStripMenuItem"].Enabled = SelectSong;
+                saveasToolStripMenuItem.DropDownItems["addSelectionAndTrackToolStripMenuItem"].Enabled = SelectSong;
+                saveasToolStripMenuItem.DropDownItems["addTracksToolStripMenuItem"].Enabled = SelectSong;
+                saveasToolStripMenuItem.DropDownItems["renameTrackToolStripMenuItem"].Enabled = SelectSong;
+                saveasToolStripMenuItem.DropDownItems["cutSelectedTrackToolStripMenuItem"].Enabled = SelectSong;
+                saveasToolStripMenuItem.DropDownItems["copySelectedTrackToolStripMenuItem"].Enabled = SelectSong;
+                saveasToolStripMenuItem.DropDownItems["removeTracksToolStripMenuItem"].Enabled = WmpAllow;
+                saveasToolStripMenuItem.DropDownItems["UpThisTrackToolStripMenuItem"].Enabled = MoveUp;
+                saveasToolStripMenuItem.DropDownItems["DownThisTrackToolStripMenuItem"].Enabled = MoveDown;
+                saveasToolStripMenuItem.DropDownItems["exploreTrackToolStripMenuItem"].Enabled = DoubleExists;
+                saveasToolStripMenuItem.DropDownItems["openTrackToolStripMenuItem"].Enabled = DoubleExists;
+
+                contextMenuStrip1.Items["ReSampleSelectedTrackToolStripMenuItem"].Enabled = DoubleExists;
+                contextMenuStrip1.Items["BackToFileManagerToolStripMenuItem"].Enabled = SaveCopy;
+                contextMenuStrip1.Items["playThisSongToolStripMenuItem"].Enabled = WmpAllow;
+                contextMenuStrip1.Items["helpToolStripMenuItem"].Enabled = true;
+                contextMenuStrip1.Items["clearAllMissingTracksToolStripMenuItem"].Enabled = SelectSong;
+                contextMenuStrip1.Items["addSelectionAndTrackToolStripMenuItem"].Enabled = SelectSong;
+                contextMenuStrip1.Items["addTracksToolStripMenuItem"].Enabled = SelectSong;
+                contextMenuStrip1.Items["renameTrackToolStripMenuItem"].Enabled = SelectSong;
+                contextMenuStrip1.Items["cutSelectedTrackToolStripMenuItem"].Enabled = SelectSong;
+                contextMenuStrip1.Items["copySelectedTrackToolStripMenuItem"].Enabled = SelectSong;
+                contextMenuStrip1.Items["removeTracksToolStripMenuItem"].Enabled = WmpAllow;
+                contextMenuStrip1.Items["UpThisTrackToolStripMenuItem"].Enabled = MoveUp;
+                contextMenuStrip1.Items["DownThisTrackToolStripMenuItem"].Enabled = MoveDown;
+                contextMenuStrip1.Items["exploreTrackToolStripMenuItem"].Enabled = DoubleExists;
+                contextMenuStrip1.Items["openTrackToolStripMenuItem"].Enabled = DoubleExists;
+            }
+            catch
+            {
+            }
+        }
+
+        private void MyContextMenu_Opening(Object sender, CancelEventArgs e)
+        {
+            RefreshMenuSelections();
+        }
+
+        private void DirectoryExplore_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+
+                if (selectedRows.Count > 0)
+                {
+                    DataGridViewRow selectedRow = selectedRows[0];
+                    GI slot = selectedRow.Tag as GI;
+
+                    String explorer = "explorer";
+                    // "/e,/select," opens Explorer at the file's folder with the file highlighted.
+                    // This runs only for tracks marked found.
+                    String variables = "/e,/select," + slot.FullPath;
+
+                    if (slot.Found)
+                    {
+                        Process process = Process.Start(explorer, variables);
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void FileExplorer_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                m_previewTimer.FinishPreview();
+
+                String explorer = "explorer";
+
+                String variables = "/e,/select," + m_playlistMacro.PlaylistFile;
+
+                if (File.Exists(m_playlistMacro.PlaylistFile))
+                {
+                    Process process = Process.Start(explorer, variables);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void RemoveDuplicatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                bool removedAny = false;
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                m_previewTimer.FinishPreview();
+
+                // Walks backwards so that removing a slot does not shift the index of any slot not
+                // yet checked.
+                for (int index = m_playlistMacro.Count - 1; index >= 0; index--)
+                {
+                    if (m_playlistMacro.psGetSlot(index).Duplicate)
+                    {
+                        m_playlistMacro.psRemoveSlot(index);
+                        removedAny = true;
+                    }
+                }
+
+                if (removedAny)
+                {
+                    populateSlots();
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void FileMenu_DropDownOpening(object sender, EventArgs e)
+        {
+            RefreshFileMenu();
+        }
+
+        private void RefreshFileMenu()
+        {
+            // Save, type and related items need a playlist file name.
+            bool hasPlaylistFile = !string.IsNullOrEmpty(m_playlistMacro.PlaylistFile);
+            toolStripMenuItem6.Enabled = hasPlaylistFile;
+            typeToolStripMenuItem.Enabled = hasPlaylistFile;
+            toolStripMenuItem23.Enabled = hasPlaylistFile;
+        }
+
+        private void newToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DialogResult dr = HandlePlaylistChanged();
+            if (dr == DialogResult.Cancel)
+            {
+                return;
+            }
+            m_playlistMacro.psClearPlaylist();
+            populateSlots();
+        }
+
+        /// <summary>
+        /// Returns the first selected row and clears the selection. Returns null when the grid is
+        /// empty.
+        /// </summary>
+        private object findFirstSlot(bool tsongslot)
+        {
+            if (m_playlistGrid.RowCount > 0)
+            {
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+                DataGridViewRow gr = selectedRows[0];
+                m_playlistGrid.ClearSelection();
+
+                return gr;
+            }
+            return null;
+        }
+
+        private void highlightSlot(Object slotPointer)
+        {
+            DataGridViewRow gr = slotPointer as DataGridViewRow;
+            if (gr != null)
+            {
+                gr.Selected = true;
+                m_playlistGrid.Refresh();
+            }
+        }
+
+        private void Preview_Timer_Tick(object sender, EventArgs e)
+        {
+            // The update timer is started from here, and its tick turns it off again, so the check
+            // runs once per start.
+            updateTimer.Enabled = true;
+        }
+
+        private void UpdateTimer_Tick(Object sender, EventArgs e)
+        {
+            updateTimer.Enabled = false;
+            using (WaitCursor wc = new WaitCursor())
+            {
+                UpdateChecker checker = new UpdateChecker(this.ProductVersion, "https://updates.example/playlisttools/version.xml", "https://updates.example/playlisttools/", "Playlist Tools", "PlaylistTools");
+                checker.StatusChanged += new UpdateChecker.StatusHandler(UpdateStatusChanged);
+                checker.CheckForUpdates(true);
+                // CheckForUpdates returns before this line, so status events are taken only during
+                // the check.
+                checker.StatusChanged -= new UpdateChecker.StatusHandler(UpdateStatusChanged);
+            }
+        }
+
+        private void UpdateStatusChanged(UpdateChecker.CheckState state)
+        {
+            if (state == UpdateChecker.CheckState.Checking)
+            {
+                m_previewTimer.PreviewText = "Checking for updates...";
+                return;
+            }
+            m_previewTimer.FinishPreview();
+        }
+
+        private void DetectBeats()
+        {
+            try
+            {
+                if (m_playlistGrid.IsCurrentCellInEditMode)
+                {
+                    return;
+                }
+
+                DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+                DataGridViewRow slotPointer = selectedRows[0];
+                GI slot = slotPointer.Tag as GI;
+
+                if (slot == null)
+                {
+                    return;
+                }
+
+                // Beats from an earlier run are dropped first.
+                tagData.Clear();
+
+                beatFileOut = Path.ChangeExtension(slot.FullPath, ".debug.txt");
+
+                SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+                saveFileDialog1.Filter = "All files (*.*)|*.*";
+                saveFileDialog1.FilterIndex = 0;
+                saveFileDialog1.Title = "str_Channel_Effects_Save";
+                saveFileDialog1.DefaultExt = ".debug.txt";
+                saveFileDialog1.AddExtension = false;
+                saveFileDialog1.OverwritePrompt = true;
+                saveFileDialog1.InitialDirectory = !String.IsNullOrEmpty(wavefilepath) ? wavefilepath : Path.GetDirectoryName(slot.FullPath);
+                saveFileDialog1.FileName = beatFileOut;
+
+                DialogResult result = saveFileDialog1.ShowDialog(this);
+
+                if (result == DialogResult.Cancel)
+                    return; //The user escaped
+
+                Application.DoEvents();
+
+                // Stops the beat text from overwriting the audio file itself. The comparison
+                // ignores case.
+                if (saveFileDialog1.FileName.ToLower().Equals(slot.FullPath.ToLower()))
+                {
+                    return;
+                }
+
+                beatFileOut = saveFileDialog1.FileName;
+                // The chosen folder becomes the default for the next beat file.
+                wavefilepath = Path.GetDirectoryName(saveFileDialog1.FileName);
+
+                // A decode-only stream is created, since detection reads samples and plays
+                // nothing.
+                int slotHandle = Bass.BASS_StreamCreateFile(slot.FullPath, 0L, 0L, BASSFlag.BASS_STREAM_DECODE);
+
+                if (slotHandle != 0)
+                {
+                    using (WaitCursor wc = new WaitCursor())
+                    {
+                        m_previewTimer.PreviewText = "Detecting Possible BPM!";
+
+                        BPMBEATPROC beatProc = new BPMBEATPROC(OnBeat);
+
+                        bool plss = BassFx.BASS_FX_BPM_BeatCallbackSet(slotHandle, beatProc, IntPtr.Zero);
+
+                        // The stored start BPM, stop BPM and window seconds are applied to this
+                        // stream before the scan.
+                        bool dpss = BassFx.BASS_FX_BPM_BeatSetParameters(slotHandle, ang_startbpm, ang_stopbpm, ang_windowsecs);
+
+                        // A full-file scan covers 0 to 3600 seconds. Otherwise the stored shift
+                        // and length set the range.
+                        double startram = 0.0;
+                        double endram = 3600.0;
+
+                        if (!ang_fullfile)
+                        {
+                            startram = ang_shift;
+                            endram = ang_length;
+                        }
+
+                        bool procss = BassFx.BASS_FX_BPM_BeatDecodeGet(slotHandle, startram, endram, BASSFXBpm.BASS_FX_BPM_BKGRND, beatProc, IntPtr.Zero);
+
+                        bool payoff = BassFx.BASS_FX_BPM_BeatFree(slotHandle);
+                    }
+                }
+                else
+                {
+                    Console.WriteLine("smaple loaded failed with {0}", Bass.BASS_ErrorGetCode());
+                }
+                // Runs on both paths. A zero handle is passed when the stream could not be
+                // created.
+                bool mm = Bass.BASS_StreamFree(slotHandle);
+
+                // One beat position per line, in the order OnBeat reported them. A stream that
+                // failed gives an empty file.
+                File.WriteAllLines(beatFileOut, tagData.ToArray());
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                m_previewTimer.FinishPreview();
+            }
+        }
+
+        private void OnBeat(Int32 handle, double beat, IntPtr user)
+        {
+            // Called by BASS_FX for each detected beat. The position is stored as text and written
+            // out later.
+            tagData.Add(beat.ToString());
+        }
+
+        private void BPM_Click(Object sender, EventArgs e)
+        {
+            DetectBeats();
+        }
+
+        private void BPM_Parameters_Click(object sender, EventArgs e)
+        {
+            BPM_PARAMETERS frmOptions = null;
+            try
+            {
+                try
+                {
+                    frmOptions = new BPM_PARAMETERS();
+
+                    frmOptions.ang_startbpm = ang_startbpm;
+                    frmOptions.ang_stopbpm = ang_stopbpm;
+                    frmOptions.ang_windowsecs = ang_windowsecs;
+
+                    frmOptions.ang_fullfile = ang_fullfile;
+
+                    frmOptions.ang_shift = ang_shift;
+                    frmOptions.ang_length = ang_length;
+
+                    DialogResult result = frmOptions.ShowDialog(this);
+                    // Cancel keeps the current detection settings.
+                    if (result == DialogResult.Cancel)
+                    {
+                        return; //The user escaped
+                    }
+
+                    ang_startbpm = frmOptions.ang_startbpm;
+                    ang_stopbpm = frmOptions.ang_stopbpm;
+                    ang_windowsecs = frmOptions.ang_windowsecs;
+
+                    ang_fullfile = frmOptions.ang_fullfile;
+
+                    ang_shift = frmOptions.ang_shift;
+                    ang_length = frmOptions.ang_length;
+                }
+                catch
+                {
+                }
+            }
+            finally
+            {
+                if (frmOptions != null)
+                {
+                    frmOptions.Close();
+                    frmOptions = null;
+                }
+            }
+        }
+
+        private enum DRAGTYPE
+        {
+            DRAGTYPE_NONE = 0,
+            DRAGTYPE_PLAYLISTFILE = 1,
+            DRAGTYPE_FROMWMP = 2,
+        }
+    }
+}
