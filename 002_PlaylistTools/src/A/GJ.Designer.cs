@@ -351,17 +351,17 @@ namespace A
             object sender,
             EventArgs e)
         {
-            this.fadeInTrackBar.Value = VH.A<int>(
-                (int)this.FadeIn,
+            this.fadeInTrackBar.Value = PlaylistTools.Utilities.Clamp<int>(
                 this.fadeInTrackBar.Minimum,
+                (int)this.FadeIn,
                 this.fadeInTrackBar.Maximum);
-            this.fadeOutTrackBar.Value = VH.A<int>(
-                (int)this.FadeOut,
+            this.fadeOutTrackBar.Value = PlaylistTools.Utilities.Clamp<int>(
                 this.fadeOutTrackBar.Minimum,
+                (int)this.FadeOut,
                 this.fadeOutTrackBar.Maximum);
-            this.fadeOutAfterTrackBar.Value = VH.A<int>(
-                (int)this.FadeOutAfter,
+            this.fadeOutAfterTrackBar.Value = PlaylistTools.Utilities.Clamp<int>(
                 this.fadeOutAfterTrackBar.Minimum,
+                (int)this.FadeOutAfter,
                 this.fadeOutAfterTrackBar.Maximum);
 
             FadeInValueChanged(null, null);
@@ -489,7 +489,7 @@ namespace A
 
             NumberFormatInfo numberFormatInfo = new NumberFormatInfo();
             string decimalSymbol = numberFormatInfo.NumberDecimalSeparator;
-            char keyChar = VH.A(e);
+            char keyChar = PlaylistTools.Utilities.GetKeyChar(e);
             if (decimalSymbol.Equals(keyChar.ToString()))
             {
                 return returnValue;

@@ -436,9 +436,24 @@ namespace A
             {
                 return listType;
             }
+            // PlaylistTypeChanged fires only when the type really changes.
             set
             {
+                bool typeChanged = !(listType == value);
                 listType = value;
+                if (typeChanged && (PlaylistTypeChanged != null))
+                    PlaylistTypeChanged(listType);
+            }
+        }
+
+        /// <summary>
+        /// The XML (.ddl) playlists are the ones managed by the DJ software.
+        /// </summary>
+        public Boolean IsComputerManaged
+        {
+            get
+            {
+                return ListType == PlaylistTypeEnum.Xml;
             }
         }
 

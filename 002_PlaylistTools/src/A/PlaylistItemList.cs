@@ -67,6 +67,64 @@ namespace A
         }
 
         /// <summary>
+        /// Reads PlaylistFile: a .ddl file is the XML form that Save writes, anything else is read
+        /// as M3U lines. Relative paths are taken from the playlist's folder. A file that cannot
+        /// be read throws, and the list ends clean.
+        /// </summary>
+        private void G()
+        {
+            string playlistDirectory = Path.GetDirectoryName(PlaylistFile);
+
+            if (Path.GetExtension(PlaylistFile).Equals(".ddl", StringComparison.CurrentCultureIgnoreCase))
+            {
+                AJ document = new DJ();
+                if (!document.O(PlaylistFile))
+                {
+                    throw new PlaylistException("Unable to read the playlist " + PlaylistFile, null);
+                }
+
+                AJ sequence = document.HB("layout/images");
+                if (sequence != null)
+                {
+                    foreach (AJ media in sequence.A())
+                    {
+                        // Save writes the path relative to the playlist folder with a leading
+                        // backslash, e.g. "\song.mp3".
+                        string itemPath = media.QB<string>("larget", "").Replace('\\', Path.DirectorySeparatorChar);
+                        PlaylistItem item = new PlaylistItem(Path.Combine(playlistDirectory, itemPath.TrimStart(Path.DirectorySeparatorChar)));
+                        item.cid = media.QB<Guid>("pid", Guid.Empty);
+                        item.tid = media.QB<Guid>("TRACK_PID", Guid.Empty);
+                        bool exists = item.Exists;
+                        Add(item);
+                    }
+                }
+
+                PlaylistDocument = document;
+                ListType = PlaylistTypeEnum.Xml;
+            }
+            else
+            {
+                foreach (string line in File.ReadAllLines(PlaylistFile))
+                {
+                    string entry = line.Trim();
+                    if ((entry.Length == 0) || entry.StartsWith("#"))
+                    {
+                        continue;
+                    }
+
+                    PlaylistItem item = new PlaylistItem(Path.Combine(playlistDirectory, entry.Replace('\\', Path.DirectorySeparatorChar)));
+                    bool exists = item.Exists;
+                    Add(item);
+                }
+
+                ListType = PlaylistTypeEnum.M3u;
+            }
+
+            IsDirty = false;
+            Changed = false;
+        }
+
+        /// <summary>
         /// Visits every item rather than stopping early, so that each item's Found flag is
         /// refreshed.
         /// </summary>
@@ -162,7 +220,7 @@ namespace A
                 {
                     string playlistDirectory = Path.GetDirectoryName(PlaylistFile);
 
-                    AJ root = new DJ().KB("playlist", "version").LB("1");
+                    AJ root = new DJ().KB("playlist", "version").LB("playlist");
                     if (root != null)
                     {
                         AJ head = root.OB("data");
@@ -190,7 +248,7 @@ namespace A
                                     AJ media = sequence.OB("image");
                                     if (media != null)
                                     {
-                                        string itemDirectory = Path.GetDirectoryName(VH.A(playlistDirectory, item.FullPath));
+                                        string itemDirectory = Path.GetDirectoryName(PlaylistTools.Utilities.GetRelativePath(playlistDirectory, item.FullPath));
                                         string itemPath = itemDirectory + "\\" + Path.GetFileName(item.FullPath);
                                         media.SB("larget", itemPath);
 

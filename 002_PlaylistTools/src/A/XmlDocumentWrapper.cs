@@ -118,7 +118,7 @@ namespace A
             document.Save(fileName);
         }
 
-        public IXmlItem AddRootChild(string name)
+        public AJ AddRootChild(string name)
         {
             if (name.IndexOf(' ') != -1)
             {
@@ -133,12 +133,12 @@ namespace A
             XmlNode newNode = document.CreateNode(XmlNodeType.Element, name, "");
             lastChildName = name;
             XmlNode res = match.AppendChild(newNode);
-            xnet.Node = newNode;
+            xnet.R = newNode;
             xnet.go = this.fileName;
             return xnet;
         }
 
-        public IXmlItem SelectNode(string XPath)
+        public AJ SelectNode(string XPath)
         {
             if (XPath.IndexOf(' ') != -1)
             {
@@ -150,7 +150,7 @@ namespace A
             // When nothing matches, the cursor becomes null, and every cursor-based call after
             // this fails until Node or SelectNode sets it again.
             currentNode = document.SelectSingleNode(XPath);
-            xnet.Node = currentNode;
+            xnet.R = currentNode;
             xnet.go = this.fileName;
             return xnet;
         }
@@ -190,7 +190,7 @@ namespace A
             XmlNode returnNode = currentNode.AppendChild(newText);
         }
 
-        public IXmlItem AddChild(string name)
+        public AJ AddChild(string name)
         {
             DJ xnet = new DJ(document);
             if (name.IndexOf(' ') != -1)
@@ -202,18 +202,18 @@ namespace A
             XmlNode newNode = document.CreateNode(XmlNodeType.Element, name, "");
             // The cursor stays on the parent, so repeated AddChild calls create siblings.
             XmlNode res = currentNode.AppendChild(newNode);
-            xnet.Node = newNode;
+            xnet.R = newNode;
             xnet.go = this.fileName;
             return xnet;
         }
 
-        public IXmlItem CreateItem(System.Guid id)
+        public AJ CreateItem(System.Guid id)
         {
             string s = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
             DJ xnet = new DJ(document);
             // The node is created but never attached, so it stays out of the saved file until a
             // caller appends it.
-            xnet.Node = document.CreateNode(XmlNodeType.Element, s, "");
+            xnet.R = document.CreateNode(XmlNodeType.Element, s, "");
             xnet.go = this.fileName;
             return xnet;
         }

@@ -335,6 +335,21 @@ namespace PlaylistTools
             HandledResult = base.ProcessCmdKey(ref msg, keyData);
             return HandledResult;
         }
+        /// <summary>
+        /// Shows or hides the folder column, the grid's last column.
+        /// </summary>
+        public bool ShowFullPaths
+        {
+            get
+            {
+                return this.Columns[this.Columns.Count - 1].Visible;
+            }
+            set
+            {
+                this.Columns[this.Columns.Count - 1].Visible = value;
+            }
+        }
+
         public delegate bool CommandKeyHandler(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData);
 
         public delegate void DragStartHandler(object sender, System.Windows.Forms.MouseEventArgs e);

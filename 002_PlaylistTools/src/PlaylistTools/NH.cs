@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using A;
 using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Fx;
 
@@ -25,7 +26,7 @@ namespace PlaylistTools
         private ToolStripMenuItem toolStripMenuItem4;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel m_totalsStatusLabel;
-        private SH m_playlistGrid;
+        private DragDropDataGridView m_playlistGrid;
         private ToolStripMenuItem saveasToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem toolStripMenuItem5;
@@ -108,10 +109,10 @@ namespace PlaylistTools
         public bool showFullPaths;
 
         public List<string> libraryFolders = new List<string>();
-        public NI m_playlistMacro;
+        public PlaylistItemList m_playlistMacro;
         public UI m_previewTimer;
-        public SI m_applicationRegistry;
-        public TinyTrack m_configuration = new TinyTrackDocument().psCreateRoot("Configuration");
+        public XmlFormPlacement m_applicationRegistry;
+        public AJ m_configuration = new DJ().LB("Configuration");
 
         private DRAGTYPE dragType;
         private Rectangle dragAllowedThreshold;
@@ -123,7 +124,7 @@ namespace PlaylistTools
         private List<string> tagData = new List<string>();
 
         /// <summary>
-        /// A first argument that psCheckFile accepts is remembered as the playlist to open. The
+        /// A first argument that IsM3uPlaylist accepts is remembered as the playlist to open. The
         /// load itself waits until the form's Load event, after the settings are read.
         /// </summary>
         public NH(String[] acmdl)
@@ -135,7 +136,7 @@ namespace PlaylistTools
 
                 if (acmdl.GetLength(0) > 0)
                 {
-                    if (NI.psCheckFile(acmdl[0]))
+                    if (PlaylistItemList.IsM3uPlaylist(acmdl[0]))
                     {
                         fileDropped = true;
                         nce_playlist = acmdl[0];
@@ -164,8 +165,8 @@ namespace PlaylistTools
         {
             try
             {
-                m_applicationRegistry = new SI(this);
-                m_applicationRegistry.LoadFormLocation(true, true, this.Name);
+                m_applicationRegistry = new XmlFormPlacement(this, ref m_configuration, nce_conf_file);
+                m_applicationRegistry.Load(this.Name);
 
                 // The settings must be read before a file from the command line is opened.
                 // Otherwise the relink and cleanup options would still hold their defaults.
@@ -189,12 +190,12 @@ namespace PlaylistTools
             {
                 // The default button is Cancel, so pressing Enter in the prompt neither saves nor
                 // discards.
-                if (m_playlistMacro.IsChanged)
+                if (m_playlistMacro.IsDirty)
                 {
                     dr = MessageBox.Show(this, "Playlist changed, save changes?", "Playlist Changed", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
                     if (dr == DialogResult.Yes)
                     {
-                        m_playlistMacro.SavePlaylist(UnusualFile, false, true);
+                        m_playlistMacro.Save(UnusualFile, false, true);
                     }
                 }
             }
@@ -220,7 +221,7 @@ namespace PlaylistTools
                     FreeBASS();
                 }
 
-                m_applicationRegistry.SaveFormLocation(this.Name);
+                m_applicationRegistry.Update(this.Name);
 
                 bool lastFileSavedOk = saveConfiguration();
             }
@@ -261,7 +262,7 @@ namespace PlaylistTools
                     glob_startBass = true;
                 }
 
-                m_playlistMacro = new NI();
+                m_playlistMacro = new PlaylistItemList();
                 m_previewTimer = new UI(statusStrip1, m_previewToolStripStatusLabel);
 
                 initializeFormState();
@@ -284,9 +285,9 @@ namespace PlaylistTools
                 // and not after 1.
                 m_playlistGrid.Columns["VP_TRACK"].ValueType = typeof(int);
 
-                m_playlistMacro.PlaylistChanged += new NI.PlaylistChangedHander(PlaylistChanged);
-                m_playlistMacro.PlaylisTypeChanged += new NI.PlaylistTypeChangedHander(PlaylisTypeChanged);
-                m_playlistMacro.BanksLoadedChanged += new NI.BanksLoadedHander(BanksChanged);
+                m_playlistMacro.DirtyStateChanged += new PlaylistItemList.DirtyStateHandler(PlaylistChanged);
+                m_playlistMacro.PlaylistTypeChanged += new PlaylistItemList.PlaylistTypeHandler(PlaylisTypeChanged);
+                m_playlistMacro.PlaylistFileRequired += new PlaylistItemList.PlaylistFileRequiredHandler(BanksChanged);
 
                 // The context menu is built once, copying the main track menu. Names, text and
                 // shortcuts are copied, and each copy forwards its click to the item of the same
@@ -380,12 +381,12 @@ namespace PlaylistTools
         {
         }
 
-        private void PlaylisTypeChanged(NI.PLAYLISTTYPE ptype)
+        private void PlaylisTypeChanged(PlaylistItemList.PlaylistTypeEnum ptype)
         {
             try
             {
                 // The type item is available only for DDL playlists.
-                typeToolStripMenuItem.Enabled = ptype == NI.PLAYLISTTYPE.PLAYLIST_DDL;
+                typeToolStripMenuItem.Enabled = ptype == PlaylistItemList.PlaylistTypeEnum.Xml;
             }
             catch
             {
@@ -433,14 +434,14 @@ namespace PlaylistTools
             string lastPlaylist = "";
 
             // A missing or unreadable settings file leaves every field at its default.
-            if (m_configuration.psLoad(nce_conf_file))
+            if (m_configuration.O(nce_conf_file))
             {
-                TinyTrack settings = m_configuration.psGetChild("Settings");
+                AJ settings = m_configuration.GB("Settings");
                 if (settings != null)
                 {
                     try
                     {
-                        lastPlaylist = settings.psGetData<string>("LastPlaylist", "");
+                        lastPlaylist = settings.QB<string>("LastPlaylist", "");
                     }
                     catch
                     {
@@ -448,7 +449,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        copyTracks = settings.psGetData<bool>("CopyTracks", true);
+                        copyTracks = settings.QB<bool>("CopyTracks", true);
                     }
                     catch
                     {
@@ -456,7 +457,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        UpdateMissingonLoad = settings.psGetData<bool>("UpdateMissingOnLoad", false);
+                        UpdateMissingonLoad = settings.QB<bool>("UpdateMissingOnLoad", false);
                     }
                     catch
                     {
@@ -464,7 +465,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        Cleanup = settings.psGetData<bool>("Cleanup", false);
+                        Cleanup = settings.QB<bool>("Cleanup", false);
                     }
                     catch
                     {
@@ -472,7 +473,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        UnusualFile = settings.psGetData<bool>("UnusualFile", false);
+                        UnusualFile = settings.QB<bool>("UnusualFile", false);
                     }
                     catch
                     {
@@ -480,7 +481,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        showFullPaths = settings.psGetData<bool>("ShowFullPaths", false);
+                        showFullPaths = settings.QB<bool>("ShowFullPaths", false);
                     }
                     catch
                     {
@@ -488,7 +489,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        reopenLastPlaylist = settings.psGetData<bool>("ReopenLastPlaylist", false);
+                        reopenLastPlaylist = settings.QB<bool>("ReopenLastPlaylist", false);
                     }
                     catch
                     {
@@ -496,7 +497,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        wmplayerLocation = settings.psGetData<string>("PlayerPath", "");
+                        wmplayerLocation = settings.QB<string>("PlayerPath", "");
                     }
                     catch
                     {
@@ -504,7 +505,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        wavefilepath = settings.psGetData<string>("BeatFileFolder", "");
+                        wavefilepath = settings.QB<string>("BeatFileFolder", "");
                     }
                     catch
                     {
@@ -512,7 +513,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        userSupportedTypes = settings.psGetData<string>("SupportedTypes", "");
+                        userSupportedTypes = settings.QB<string>("SupportedTypes", "");
                     }
                     catch
                     {
@@ -520,7 +521,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        nce_copy_dir = settings.psGetData<string>("CopyFolder", "");
+                        nce_copy_dir = settings.QB<string>("CopyFolder", "");
                     }
                     catch
                     {
@@ -528,7 +529,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        nce_target_dir = settings.psGetData<string>("PlaylistFolder", "");
+                        nce_target_dir = settings.QB<string>("PlaylistFolder", "");
                     }
                     catch
                     {
@@ -536,7 +537,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_startbpm = settings.psGetData<float>("StartBpm", 10.0f);
+                        ang_startbpm = settings.QB<float>("StartBpm", 10.0f);
                     }
                     catch
                     {
@@ -544,7 +545,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_stopbpm = settings.psGetData<float>("StopBpm", 90.0f);
+                        ang_stopbpm = settings.QB<float>("StopBpm", 90.0f);
                     }
                     catch
                     {
@@ -552,7 +553,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_windowsecs = settings.psGetData<float>("WindowSeconds", 20.0f);
+                        ang_windowsecs = settings.QB<float>("WindowSeconds", 20.0f);
                     }
                     catch
                     {
@@ -560,7 +561,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_fullfile = settings.psGetData<bool>("FullFile", true);
+                        ang_fullfile = settings.QB<bool>("FullFile", true);
                     }
                     catch
                     {
@@ -568,7 +569,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_shift = settings.psGetData<double>("Shift", 0.0);
+                        ang_shift = settings.QB<double>("Shift", 0.0);
                     }
                     catch
                     {
@@ -576,7 +577,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_length = settings.psGetData<double>("Length", 0.0);
+                        ang_length = settings.QB<double>("Length", 0.0);
                     }
                     catch
                     {
@@ -586,17 +587,17 @@ namespace PlaylistTools
 
                 // Empty folder paths are skipped. Folders are appended to libraryFolders without
                 // clearing it first.
-                TinyTrack folders = m_configuration.psGetChild("LibraryFolders");
+                AJ folders = m_configuration.GB("LibraryFolders");
                 if (folders != null)
                 {
                     try
                     {
-                        TinyTrackList folderNodes = folders.psChildTree();
+                        ZI folderNodes = folders.A();
                         if (folderNodes != null)
                         {
-                            foreach (TinyTrack folderNode in folderNodes)
+                            foreach (AJ folderNode in folderNodes)
                             {
-                                string folder = folderNode.psGetData<string>("Path", "");
+                                string folder = folderNode.QB<string>("Path", "");
                                 if (!string.IsNullOrEmpty(folder))
                                 {
                                     libraryFolders.Add(folder);
@@ -630,19 +631,19 @@ namespace PlaylistTools
         {
             bool savedOk = true;
 
-            TinyTrack settings = m_configuration.psGetChild("Settings", true);
+            AJ settings = m_configuration.GB("Settings", true);
             if (settings != null)
             {
                 // The Settings node is cleared and written again, so keys no longer written
                 // disappear from the file.
-                settings.psClearTree();
+                settings.X();
                 // LastPlaylist is stored only when the playlist exists on disk, so an unsaved new
                 // list does not replace the last one.
                 if (File.Exists(m_playlistMacro.PlaylistFile))
                 {
                     try
                     {
-                        settings.psSetData("LastPlaylist", m_playlistMacro.PlaylistFile);
+                        settings.SB("LastPlaylist", m_playlistMacro.PlaylistFile);
                     }
                     catch
                     {
@@ -651,7 +652,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("CopyTracks", copyTracks);
+                    settings.SB("CopyTracks", copyTracks);
                 }
                 catch
                 {
@@ -659,7 +660,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("UpdateMissingOnLoad", UpdateMissingonLoad);
+                    settings.SB("UpdateMissingOnLoad", UpdateMissingonLoad);
                 }
                 catch
                 {
@@ -667,7 +668,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("Cleanup", Cleanup);
+                    settings.SB("Cleanup", Cleanup);
                 }
                 catch
                 {
@@ -675,7 +676,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("UnusualFile", UnusualFile);
+                    settings.SB("UnusualFile", UnusualFile);
                 }
                 catch
                 {
@@ -683,7 +684,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("ShowFullPaths", showFullPaths);
+                    settings.SB("ShowFullPaths", showFullPaths);
                 }
                 catch
                 {
@@ -691,7 +692,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("ReopenLastPlaylist", reopenLastPlaylist);
+                    settings.SB("ReopenLastPlaylist", reopenLastPlaylist);
                 }
                 catch
                 {
@@ -699,7 +700,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("PlayerPath", wmplayerLocation);
+                    settings.SB("PlayerPath", wmplayerLocation);
                 }
                 catch
                 {
@@ -707,7 +708,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("BeatFileFolder", wavefilepath);
+                    settings.SB("BeatFileFolder", wavefilepath);
                 }
                 catch
                 {
@@ -715,7 +716,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("SupportedTypes", userSupportedTypes);
+                    settings.SB("SupportedTypes", userSupportedTypes);
                 }
                 catch
                 {
@@ -723,7 +724,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("CopyFolder", nce_copy_dir);
+                    settings.SB("CopyFolder", nce_copy_dir);
                 }
                 catch
                 {
@@ -731,7 +732,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("PlaylistFolder", nce_target_dir);
+                    settings.SB("PlaylistFolder", nce_target_dir);
                 }
                 catch
                 {
@@ -739,7 +740,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("StartBpm", ang_startbpm);
+                    settings.SB("StartBpm", ang_startbpm);
                 }
                 catch
                 {
@@ -747,7 +748,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("StopBpm", ang_stopbpm);
+                    settings.SB("StopBpm", ang_stopbpm);
                 }
                 catch
                 {
@@ -755,7 +756,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("WindowSeconds", ang_windowsecs);
+                    settings.SB("WindowSeconds", ang_windowsecs);
                 }
                 catch
                 {
@@ -763,7 +764,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("FullFile", ang_fullfile);
+                    settings.SB("FullFile", ang_fullfile);
                 }
                 catch
                 {
@@ -771,7 +772,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("Shift", ang_shift);
+                    settings.SB("Shift", ang_shift);
                 }
                 catch
                 {
@@ -779,7 +780,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.psSetData("Length", ang_length);
+                    settings.SB("Length", ang_length);
                 }
                 catch
                 {
@@ -787,18 +788,18 @@ namespace PlaylistTools
                 }
             }
 
-            TinyTrack folders = m_configuration.psGetChild("LibraryFolders", true);
+            AJ folders = m_configuration.GB("LibraryFolders", true);
             if (folders != null)
             {
-                folders.psClearTree();
+                folders.X();
                 try
                 {
                     foreach (string folder in libraryFolders)
                     {
-                        TinyTrack folderNode = folders.psAddNode("Folder");
+                        AJ folderNode = folders.OB("Folder");
                         if (folderNode != null)
                         {
-                            folderNode.psSetData("Path", folder);
+                            folderNode.SB("Path", folder);
                         }
                     }
                 }
@@ -814,7 +815,7 @@ namespace PlaylistTools
             {
                 try
                 {
-                    m_configuration.psSave(nce_conf_file);
+                    m_configuration.N(nce_conf_file);
                 }
                 catch
                 {
@@ -862,10 +863,10 @@ namespace PlaylistTools
         private void applyFormText(String playlistFile)
         {
             // A trailing "*" marks unsaved changes.
-            this.Text = "Playlist Tools " + FormatVersion(false) + " - " + playlistFile + (m_playlistMacro.IsChanged ? "*" : "");
+            this.Text = "Playlist Tools " + FormatVersion(false) + " - " + playlistFile + (m_playlistMacro.IsDirty ? "*" : "");
         }
 
-        public bool UpdateMissingSlots(NI plm, GI theslot = null)
+        public bool UpdateMissingSlots(PlaylistItemList plm, PlaylistItem theslot = null)
         {
             bool changedPlaylist = false;
 
@@ -887,14 +888,14 @@ namespace PlaylistTools
                             break;
                         }
 
-                        foreach (GI slot in plm)
+                        foreach (PlaylistItem slot in plm)
                         {
                             if (!slot.Found || ResearchPath)
                             {
                                 // An exact filename match anywhere under the library folder wins
                                 // first. Only the first hit is used, so with duplicates the choice
                                 // depends on the order Directory.GetFiles returns.
-                                List<string> results = new List<string>(Directory.GetFiles(searchdir, slot.Filename, SearchOption.AllDirectories));
+                                List<string> results = new List<string>(Directory.GetFiles(searchdir, slot.FileName, SearchOption.AllDirectories));
                                 if (results.Count > 0)
                                 {
                                     slot.FullPath = results[0];
@@ -904,7 +905,7 @@ namespace PlaylistTools
                                     // file, so they are not carried over to the relinked path.
                                     slot.cid = Guid.Empty;
                                     slot.tid = Guid.Empty;
-                                    plm.IsChanged = true;
+                                    plm.IsDirty = true;
                                     changedPlaylist = true;
                                 }
                                 else
@@ -918,17 +919,17 @@ namespace PlaylistTools
                                     List<string> candidatefiles;
 
                                     //Look in the track's own folder first
-                                    if (Directory.Exists(slot.Folder + "\\"))
+                                    if (Directory.Exists(slot.DirectoryName + "\\"))
                                     {
                                         // Fuzzy pass. Names are lower-cased and passed through
-                                        // psReplaceKeywords on both sides before comparing. The
+                                        // GetPhoneticValue on both sides before comparing. The
                                         // track's own folder is tried before the whole library
                                         // tree.
-                                        String shortfilename = VP_INFO.psReplaceKeywords(slot.Filename.ToLower());
-                                        candidatefiles = new List<string>(Directory.GetFiles(slot.Folder + "\\", origExtension));
+                                        String shortfilename = Utilities.GetPhoneticValue(slot.FileName.ToLower());
+                                        candidatefiles = new List<string>(Directory.GetFiles(slot.DirectoryName + "\\", origExtension));
                                         foreach (string kfile in candidatefiles)
                                         {
-                                            if (shortfilename == VP_INFO.psReplaceKeywords(Path.GetFileName(kfile).ToLower()))
+                                            if (shortfilename == Utilities.GetPhoneticValue(Path.GetFileName(kfile).ToLower()))
                                             {
                                                 slot.FullPath = kfile;
                                                 fndFile = true;
@@ -940,12 +941,12 @@ namespace PlaylistTools
 
                                     if (!fndFile)
                                     {
-                                        String shortfilename = VP_INFO.psReplaceKeywords(slot.Filename.ToLower());
+                                        String shortfilename = Utilities.GetPhoneticValue(slot.FileName.ToLower());
                                         candidatefiles = new List<string>(Directory.GetFiles(searchdir, origExtension, SearchOption.AllDirectories));
                                         foreach (string kfile in candidatefiles)
                                         {
                                             String candidateKeyword = kfile;
-                                            String kwf = VP_INFO.psReplaceKeywords(Path.GetFileName(candidateKeyword).ToLower());
+                                            String kwf = Utilities.GetPhoneticValue(Path.GetFileName(candidateKeyword).ToLower());
 
                                             if (shortfilename == kwf)
                                             {
@@ -959,7 +960,7 @@ namespace PlaylistTools
 
                                     if (fndFile)
                                     {
-                                        plm.IsChanged = true;
+                                        plm.IsDirty = true;
                                         slot.Found = true;
                                         slot.Changed = true;
                                         slot.cid = Guid.Empty;
@@ -994,7 +995,7 @@ namespace PlaylistTools
 
             m_previewTimer.FinishPreview();
 
-            if (m_playlistMacro.IsChanged)
+            if (m_playlistMacro.IsDirty)
             {
                 if (HandlePlaylistChanged() == DialogResult.Cancel)
                 {
@@ -1033,7 +1034,7 @@ namespace PlaylistTools
             // in-memory slots are kept. Editing a file name in the grid relies on this.
             if (!ignoreCheckChanges)
             {
-                m_playlistMacro.clean();
+                m_playlistMacro.Reset();
                 m_playlistMacro.PlaylistFile = path;
             }
             else
@@ -1045,7 +1046,7 @@ namespace PlaylistTools
             {
                 try
                 {
-                    m_playlistMacro.LoadPlaylist();
+                    m_playlistMacro.Open(path);
                 }
                 catch (Exception ex)
                 {
@@ -1071,7 +1072,7 @@ namespace PlaylistTools
                         // Cleanup saves at once after relinking, without asking.
                         if (Cleanup)
                         {
-                            m_playlistMacro.SavePlaylist(UnusualFile, false, true);
+                            m_playlistMacro.Save(UnusualFile, false, true);
                         }
                         m_playlistMacro.Changed = true;
                     }
@@ -1089,7 +1090,7 @@ namespace PlaylistTools
         }
 
         //Method to display the information contained in the playlist
-        void populateSlots(GI slotFound = null)
+        void populateSlots(PlaylistItem slotFound = null)
         {
             using (WaitCursor wc = new WaitCursor())
             {
@@ -1115,11 +1116,11 @@ namespace PlaylistTools
 
                     m_playlistGrid.Rows.Clear();
 
-                    m_playlistMacro.psClearPlaylistTotals();
+                    m_playlistMacro.MarkDuplicates();
                     int position = 1;
                     TimeSpan total = new TimeSpan();
 
-                    foreach (GI slot in m_playlistMacro)
+                    foreach (PlaylistItem slot in m_playlistMacro)
                     {
                         int index = m_playlistGrid.Rows.Add();
 
@@ -1128,11 +1129,11 @@ namespace PlaylistTools
                         m_playlistGrid.Rows[index].Tag = slot;
 
                         m_playlistGrid.Rows[index].Cells[0].Value = position;
-                        m_playlistGrid.Rows[index].Cells[1].Value = slot.Filename;
-                        m_playlistGrid.Rows[index].Cells[2].Value = slot.VP_BPM;
-                        m_playlistGrid.Rows[index].Cells[3].Value = slot.Folder;
+                        m_playlistGrid.Rows[index].Cells[1].Value = slot.FileName;
+                        m_playlistGrid.Rows[index].Cells[2].Value = slot.BitsPerSample;
+                        m_playlistGrid.Rows[index].Cells[3].Value = slot.DirectoryName;
 
-                        string tmpLength = slot.VP_LT;
+                        string tmpLength = slot.DurationString;
                         if (!string.IsNullOrEmpty(tmpLength))
                         {
                             if (!tmpLength.Equals("[unknown]"))
@@ -1141,7 +1142,7 @@ namespace PlaylistTools
                                 // put in front before TimeSpan.Parse; longer values are parsed as
                                 // they stand. Empty lengths and the literal "[unknown]" are
                                 // skipped, so those tracks add nothing to the total.
-                                TimeSpan trackTime = TimeSpan.Parse(slot.VP_LT.Length > 5 ? slot.VP_LT : "0:0:" + slot.VP_LT);
+                                TimeSpan trackTime = TimeSpan.Parse(slot.DurationString.Length > 5 ? slot.DurationString : "0:0:" + slot.DurationString);
 
                                 total = total.Add(trackTime);
                             }
@@ -1165,7 +1166,7 @@ namespace PlaylistTools
                         // selected row index is re-selected.
                         if (slotFound != null)
                         {
-                            GI lineSlot = r.Tag as GI;
+                            PlaylistItem lineSlot = r.Tag as PlaylistItem;
                             if (lineSlot != null)
                             {
                                 if (lineSlot.Equals(slotFound))
@@ -1219,19 +1220,19 @@ namespace PlaylistTools
                     {
                         m_previewTimer.StatusText = noPlaylist;
                     }
-                    else if (!m_playlistMacro.IsChanged && !m_playlistMacro.IsValid && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
+                    else if (!m_playlistMacro.IsDirty && !m_playlistMacro.AllFilesExist && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
                     {
                         m_previewTimer.StatusText = managedNew;
                     }
-                    else if (!m_playlistMacro.IsChanged && !m_playlistMacro.Changed && !m_playlistMacro.IsComputerManaged)
+                    else if (!m_playlistMacro.IsDirty && !m_playlistMacro.Changed && !m_playlistMacro.IsComputerManaged)
                     {
                         m_previewTimer.StatusText = savedformat;
                     }
-                    else if (m_playlistMacro.IsValid && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
+                    else if (m_playlistMacro.AllFilesExist && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
                     {
                         m_previewTimer.StatusText = managedSaved;
                     }
-                    else if (m_playlistMacro.IsChanged)
+                    else if (m_playlistMacro.IsDirty)
                     {
                         m_previewTimer.StatusText = editedStr;
                     }
@@ -1239,7 +1240,7 @@ namespace PlaylistTools
                     // Math.Round on the total minutes rounds halves to the even number. For
                     // example, 61 min 30 s (61.5) shows as 62, and 62 min 30 s (62.5) also shows
                     // as 62.
-                    m_totalsStatusLabel.Text = "Items: " + total.ToString() + "  Duration: " + Math.Round(total.TotalMinutes) + " Minutes";
+                    m_totalsStatusLabel.Text = "Items: " + m_playlistMacro.Count + "  Duration: " + Math.Round(total.TotalMinutes) + " Minutes";
                     applyFormText(m_playlistMacro.PlaylistFile);
                     m_playlistGrid.Focus();
                     populatingSlots = false;
@@ -1275,7 +1276,7 @@ namespace PlaylistTools
                     if (selectedRows.Count > 0)
                     {
                         DataGridViewRow selectedRow = selectedRows[0];
-                        GI slot = selectedRow.Tag as GI;
+                        PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
                         bool changedPlaylist = UpdateMissingSlots(m_playlistMacro, slot);
                     }
@@ -1308,7 +1309,7 @@ namespace PlaylistTools
                     frmOptions.StartupPath = nce_target_dir;
                     frmOptions.PlayerPath = wmplayerLocation;
                     frmOptions.SupportedTypes = userSupportedTypes;
-                    VP_INFO.psCopyList<string>(libraryFolders, frmOptions.Updatepaths);
+                    Utilities.CopyList<string>(libraryFolders, frmOptions.Updatepaths);
 
                     // Cancel keeps every current setting. Only OK copies values back and saves the
                     // file.
@@ -1327,7 +1328,7 @@ namespace PlaylistTools
                     showFullPaths = frmOptions.ShowFullPaths;
                     // The library folders are copied back from the options dialog, replacing the
                     // list.
-                    VP_INFO.psCopyList<string>(frmOptions.Updatepaths, libraryFolders);
+                    Utilities.CopyList<string>(frmOptions.Updatepaths, libraryFolders);
 
                     m_playlistGrid.ShowFullPaths = showFullPaths;
 
@@ -1359,26 +1360,26 @@ namespace PlaylistTools
                     folderDialog.ShowNewFolderButton = true;
                     folderDialog.Description = "Choose the folder to copy the playlist tracks to";
 
-                    if (FolderBrowserHelper.psShowDialog(folderDialog, this) == DialogResult.Cancel)
+                    if (InteropMethods.ShowFolderBrowser(folderDialog, this) == DialogResult.Cancel)
                     {
                         return;
                     }
 
                     nce_copy_dir = folderDialog.SelectedPath;
 
-                    GI currentSlot = null;
+                    PlaylistItem currentSlot = null;
                     int copiedCount = 0;
                     try
                     {
-                        foreach (GI slot in m_playlistMacro)
+                        foreach (PlaylistItem slot in m_playlistMacro)
                         {
                             bool skipFile = false;
-                            string targetFile = nce_copy_dir + "\\" + slot.Filename;
+                            string targetFile = nce_copy_dir + "\\" + slot.FileName;
                             currentSlot = slot;
 
                             if (File.Exists(targetFile))
                             {
-                                DialogResult answer = MessageBox.Show(this, "The file " + slot.Filename + " already exists in " + nce_copy_dir + ", do you want to overwrite it?", "File Exists", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                                DialogResult answer = MessageBox.Show(this, "The file " + slot.FileName + " already exists in " + nce_copy_dir + ", do you want to overwrite it?", "File Exists", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 if (answer == DialogResult.Cancel)
                                 {
                                     // Cancel stops the whole copy at this track. Files already
@@ -1426,7 +1427,7 @@ namespace PlaylistTools
             }
 
             m_previewTimer.FinishPreview();
-            m_playlistMacro.SavePlaylist(UnusualFile, false, false);
+            m_playlistMacro.Save(UnusualFile, false, false);
             populateSlots();
         }
 
@@ -1444,11 +1445,11 @@ namespace PlaylistTools
                 if (dragType == DRAGTYPE.DRAGTYPE_PLAYLISTFILE)
                 {
                     string acceptFile = files[0];
-                    if (NI.psCheckFile(acceptFile))
+                    if (PlaylistItemList.IsM3uPlaylist(acceptFile))
                     {
                         // Unsaved changes are offered for saving before the dropped playlist
                         // replaces the current one. Cancel keeps the current playlist.
-                        if (m_playlistMacro.IsChanged)
+                        if (m_playlistMacro.IsDirty)
                         {
                             if (HandlePlaylistChanged() == DialogResult.Cancel)
                             {
@@ -1486,17 +1487,17 @@ namespace PlaylistTools
                         {
                             if (File.Exists(file))
                             {
-                                GI newslot = new GI(file, true);
+                                PlaylistItem newslot = new PlaylistItem(file, true);
                                 if (dragout)
                                 {
-                                    m_playlistMacro.psAddSlot(newslot);
+                                    m_playlistMacro.AddItem(newslot);
                                 }
                                 else
                                 {
                                     // clickrow is increased after each insert, so several dropped
                                     // files land one after another in the order they were given,
                                     // not reversed.
-                                    m_playlistMacro.psInsertSlot(clickrow++, newslot);
+                                    m_playlistMacro.InsertItem(clickrow++, newslot);
                                 }
                             }
                         }
@@ -1535,11 +1536,11 @@ namespace PlaylistTools
                     {
                         List<String> typeList = new List<String>(files);
 
-                        // A single file that psCheckFile accepts is treated as a playlist to open,
+                        // A single file that IsM3uPlaylist accepts is treated as a playlist to open,
                         // not as a track to add.
                         if (typeList.Count == 1)
                         {
-                            if (NI.psCheckFile(typeList[0]))
+                            if (PlaylistItemList.IsM3uPlaylist(typeList[0]))
                             {
                                 e.Effect = DragDropEffects.Copy;
                                 dragType = DRAGTYPE.DRAGTYPE_PLAYLISTFILE;
@@ -1652,7 +1653,7 @@ namespace PlaylistTools
                 if (selectedRows.Count > 0)
                 {
                     DataGridViewRow gr = selectedRows[0];
-                    GI slot = gr.Tag as GI;
+                    PlaylistItem slot = gr.Tag as PlaylistItem;
 
                     if (slot == null)
                     {
@@ -1666,30 +1667,30 @@ namespace PlaylistTools
                         return;
                     }
 
-                    m_playlistMacro.remove(slot);
-                    m_playlistMacro.IsChanged = true;
+                    m_playlistMacro.RemoveItem(slot);
+                    m_playlistMacro.IsDirty = true;
 
                     // DDL playlists also keep the track in a node tree. The matching node is found
                     // by resolving its relative VP_FILE against the playlist folder and comparing
                     // it to the slot path, ignoring case. Only the first match is deleted.
-                    if (m_playlistMacro.ListType == NI.PLAYLISTTYPE.PLAYLIST_DDL)
+                    if (m_playlistMacro.ListType == PlaylistItemList.PlaylistTypeEnum.Xml)
                     {
                         String filedir = System.IO.Path.GetDirectoryName(m_playlistMacro.PlaylistFile);
-                        TinyTrack Node = m_playlistMacro.VP_DATA.psFindNode("List of Tracks");
+                        AJ Node = m_playlistMacro.PlaylistDocument.IB("List of Tracks");
                         if (Node != null)
                         {
-                            TinyTrackList Nodes = Node.psChildTree();
+                            ZI Nodes = Node.A();
                             if (Nodes != null)
                             {
-                                foreach (TinyTrack node in Nodes)
+                                foreach (AJ node in Nodes)
                                 {
-                                    String relpath = node.psGetData<string>("VP_FILE", "");
+                                    String relpath = node.QB<string>("VP_FILE", "");
 
                                     string fullpath = Path.Combine(filedir, relpath);
                                     string usepath = Path.GetFullPath(fullpath);
                                     if (usepath.Equals(slot.FullPath, StringComparison.CurrentCultureIgnoreCase))
                                     {
-                                        node.psDeleteNode();
+                                        node.V();
                                         break;
                                     }
                                 }
@@ -1726,7 +1727,7 @@ namespace PlaylistTools
                 if (selectedRows.Count > 0)
                 {
                     DataGridViewRow selectedRow = selectedRows[0];
-                    GI slot = selectedRow.Tag as GI;
+                    PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
                     commandparam = "\"" + slot.FullPath + "\"";
 
@@ -1749,7 +1750,7 @@ namespace PlaylistTools
 
                 m_previewTimer.FinishPreview();
 
-                m_playlistMacro.SavePlaylist(UnusualFile, true, false);
+                m_playlistMacro.Save(UnusualFile, true, false);
             }
             catch
             {
@@ -1776,8 +1777,8 @@ namespace PlaylistTools
                 }
 
                 string doccument = m_playlistMacro.PlaylistFile;
-                VP_EXTENSION r_CDJ = new VP_EXTENSION();
-                String savepath = r_CDJ.VP_EXTENSION_LIST(Path.GetExtension(doccument));
+                FileAssociation r_CDJ = new FileAssociation();
+                String savepath = r_CDJ.GetExecutable(Path.GetExtension(doccument));
 
                 // An empty result means no program is associated with that extension.
                 if (savepath.Length > 0)
@@ -1813,7 +1814,7 @@ namespace PlaylistTools
                 }
 
                 DataGridViewRow selectedRow = selectedRows[0];
-                GI slot = selectedRow.Tag as GI;
+                PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
                 if (slot == null)
                 {
@@ -1827,8 +1828,8 @@ namespace PlaylistTools
                     return;
                 }
 
-                VP_EXTENSION r_CDJ = new VP_EXTENSION();
-                String savepath = r_CDJ.VP_EXTENSION_LIST(Path.GetExtension(slot.FullPath));
+                FileAssociation r_CDJ = new FileAssociation();
+                String savepath = r_CDJ.GetExecutable(Path.GetExtension(slot.FullPath));
 
                 if (savepath.Length > 0)
                 {
@@ -1862,7 +1863,7 @@ namespace PlaylistTools
             if (gridCell.RowIndex >= 0)
             {
                 DataGridViewRow dgr = m_playlistGrid.Rows[gridCell.RowIndex];
-                GI slot = dgr.Tag as GI;
+                PlaylistItem slot = dgr.Tag as PlaylistItem;
                 if (slot != null)
                 {
                     String filename = slot.FullPath;
@@ -1929,13 +1930,13 @@ namespace PlaylistTools
                     // selection drags just those rows.
                     if (selectedRows.Count == 1)
                     {
-                        m_playlistMacro.ForEach((GI slot) => { int away = stringcol.Add(slot.FullPath); });
+                        m_playlistMacro.ForEach((PlaylistItem slot) => { int away = stringcol.Add(slot.FullPath); });
                     }
                     else
                     {
                         foreach (DataGridViewRow dgr in selectedRows)
                         {
-                            GI slot = dgr.Tag as GI;
+                            PlaylistItem slot = dgr.Tag as PlaylistItem;
                             if (slot != null)
                             {
                                 int away = stringcol.Add(slot.FullPath);
@@ -1971,15 +1972,15 @@ namespace PlaylistTools
 
                     // Take the slot out first, then insert it. Moving a row down shifts every
                     // later index by one, and the checks below work on the already-shortened list.
-                    GI theslottodigandinsert = m_playlistMacro.psGetSlot(rowLocation);
+                    PlaylistItem theslottodigandinsert = m_playlistMacro[rowLocation];
 
-                    m_playlistMacro.psRemoveSlot(rowLocation);
+                    m_playlistMacro.RemoveItemAt(rowLocation);
 
                     // A drop below the last row hits no row (index -1), so the slot goes to the
                     // end.
                     if (rowDestination == -1)
                     {
-                        m_playlistMacro.psAddSlot(theslottodigandinsert);
+                        m_playlistMacro.AddItem(theslottodigandinsert);
                     }
                     else if (rowLocation < rowDestination)
                     {
@@ -1988,16 +1989,16 @@ namespace PlaylistTools
                         // row 4 leaves Count 4, and since 4 > 3 the slot is appended.
                         if (rowDestination > m_playlistMacro.Count - 1)
                         {
-                            m_playlistMacro.psAddSlot(theslottodigandinsert);
+                            m_playlistMacro.AddItem(theslottodigandinsert);
                         }
                         else
                         {
-                            m_playlistMacro.psInsertSlot(rowDestination, theslottodigandinsert);
+                            m_playlistMacro.InsertItem(rowDestination, theslottodigandinsert);
                         }
                     }
                     else
                     {
-                        m_playlistMacro.psInsertSlot(rowDestination, theslottodigandinsert);
+                        m_playlistMacro.InsertItem(rowDestination, theslottodigandinsert);
                     }
                     m_playlistGrid.AllowDrop = false;
                     populateSlots();
@@ -2087,7 +2088,7 @@ namespace PlaylistTools
                     {
                         // Applies only to computer-managed playlists. Other lists are left
                         // unchanged.
-                        m_playlistMacro.pssetallDestinations();
+                        bool allFound = m_playlistMacro.AllFilesExist;
                         populateSlots();
                     }
                 }
@@ -2169,7 +2170,7 @@ namespace PlaylistTools
                     DataGridViewSelectedRowCollection sel = m_playlistGrid.SelectedRows;
                     DataGridViewRow gr = sel[0];
                     DataGridViewCell dgc = gr.Cells[1];
-                    GI slot = gr.Tag as GI;
+                    PlaylistItem slot = gr.Tag as PlaylistItem;
                     TextBox tbox = null;
                     switch (keyData)
                     {
@@ -2278,7 +2279,7 @@ namespace PlaylistTools
                                         }
 
                                         slot.FullPath = possibleFile;
-                                        m_playlistMacro.IsChanged = true;
+                                        m_playlistMacro.IsDirty = true;
                                         // An empty path with true reuses the current playlist file
                                         // and skips the load. This triggers the relink pass and a
                                         // refresh for the edited slot.
@@ -2319,7 +2320,7 @@ namespace PlaylistTools
         {
             try
             {
-                GI slot = null;
+                PlaylistItem slot = null;
                 if (m_playlistGrid.IsCurrentCellInEditMode)
                 {
                     return;
@@ -2343,8 +2344,8 @@ namespace PlaylistTools
                         DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
                         DataGridViewRow selectedRow = selectedRows[0];
-                        slot = selectedRow.Tag as GI;
-                        String dirname = slot.Folder;
+                        slot = selectedRow.Tag as PlaylistItem;
+                        String dirname = slot.DirectoryName;
                         if (dirname != null)
                         {
                             openFileDialog.InitialDirectory = dirname + "\\";
@@ -2362,8 +2363,8 @@ namespace PlaylistTools
                 {
                     if (File.Exists(openfile))
                     {
-                        slot = new GI(openfile, true);
-                        m_playlistMacro.psAddSlot(slot);
+                        slot = new PlaylistItem(openfile, true);
+                        m_playlistMacro.AddItem(slot);
                     }
                 }
                 populateSlots();
@@ -2396,8 +2397,8 @@ namespace PlaylistTools
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
                 DataGridViewRow selectedRow = selectedRows[0];
-                GI slot = selectedRow.Tag as GI;
-                String dirname = slot.Folder;
+                PlaylistItem slot = selectedRow.Tag as PlaylistItem;
+                String dirname = slot.DirectoryName;
                 if (dirname != null)
                 {
                     openFileDialog.InitialDirectory = dirname + "\\";
@@ -2416,7 +2417,7 @@ namespace PlaylistTools
                     slot.tid = Guid.Empty;
                     slot.FullPath = openFileDialog.FileName;
                     slot.Found = true;
-                    m_playlistMacro.IsChanged = true;
+                    m_playlistMacro.IsDirty = true;
                     m_playlistMacro.Changed = true;
                     populateSlots(slot);
                 }
@@ -2441,10 +2442,10 @@ namespace PlaylistTools
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
                 DataGridViewRow gr = selectedRows[0];
-                GI slot = gr.Tag as GI;
+                PlaylistItem slot = gr.Tag as PlaylistItem;
                 // The slot is selected again after the refresh, so it stays highlighted at its new
                 // place.
-                int newlocation = m_playlistMacro.Up(slot);
+                int newlocation = m_playlistMacro.MoveItemUp(slot);
                 populateSlots(slot);
             }
             catch
@@ -2466,8 +2467,8 @@ namespace PlaylistTools
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
                 DataGridViewRow gr = selectedRows[0];
-                GI slot = gr.Tag as GI;
-                int newlocation = m_playlistMacro.Down(slot);
+                PlaylistItem slot = gr.Tag as PlaylistItem;
+                int newlocation = m_playlistMacro.MoveItemDown(slot);
                 populateSlots(slot);
             }
             catch
@@ -2548,10 +2549,10 @@ namespace PlaylistTools
                 switch (neworkingfileext)
                 {
                     case ".ddl":
-                        m_playlistMacro.ListType = NI.PLAYLISTTYPE.PLAYLIST_DDL;
+                        m_playlistMacro.ListType = PlaylistItemList.PlaylistTypeEnum.Xml;
                         break;
                     case ".m3u":
-                        m_playlistMacro.ListType = NI.PLAYLISTTYPE.PLAYLIST_M3U;
+                        m_playlistMacro.ListType = PlaylistItemList.PlaylistTypeEnum.M3u;
                         break;
                     default:
                         FailExtension();
@@ -2564,7 +2565,7 @@ namespace PlaylistTools
                 // reopened.
                 if (reload)
                 {
-                    m_playlistMacro.SavePlaylist(UnusualFile, false, false);
+                    m_playlistMacro.Save(UnusualFile, false, false);
                     openPlaylistFile(neworkingfilename, false);
                 }
             }
@@ -2619,7 +2620,7 @@ namespace PlaylistTools
             {
                 DataGridViewSelectedRowCollection selectedRows = null;
                 DataGridViewRow selectedRow = null;
-                GI slot = null;
+                PlaylistItem slot = null;
 
                 bool DoubleExists = false;
                 bool SelectSong = false;
@@ -2640,7 +2641,7 @@ namespace PlaylistTools
                     // When rows exist, this assumes at least one is selected. Otherwise indexing
                     // throws and the catch leaves every menu item as it was.
                     selectedRow = selectedRows[0];
-                    slot = selectedRow.Tag as GI;
+                    slot = selectedRow.Tag as PlaylistItem;
 
                     DoubleExists = m_playlistMacro.Count > 0 && slot.Found && m_playlistGrid.Rows.Count > 0;
                     SelectSong = m_playlistMacro.Count > 0 && m_playlistGrid.Rows.Count > 0;
@@ -2648,7 +2649,7 @@ namespace PlaylistTools
                     MoveUp = SelectSong && selectedRow.Index > 0;
                     MoveDown = SelectSong && selectedRow.Index < m_playlistGrid.RowCount - 1;
                     // Saving a copy needs a computer-managed playlist with no unsaved edits.
-                    SaveCopy = SelectSong && m_playlistMacro.IsComputerManaged && !m_playlistMacro.IsChanged;
+                    SaveCopy = SelectSong && m_playlistMacro.IsComputerManaged && !m_playlistMacro.IsDirty;
                     DoubleExists &= UnsavedMove;
                     SelectSong &= UnsavedMove;
                     WmpAllow &= UnsavedMove;
@@ -2714,7 +2715,7 @@ namespace PlaylistTools
                 if (selectedRows.Count > 0)
                 {
                     DataGridViewRow selectedRow = selectedRows[0];
-                    GI slot = selectedRow.Tag as GI;
+                    PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
                     String explorer = "explorer";
                     // "/e,/select," opens Explorer at the file's folder with the file highlighted.
@@ -2768,9 +2769,9 @@ namespace PlaylistTools
                 // yet checked.
                 for (int index = m_playlistMacro.Count - 1; index >= 0; index--)
                 {
-                    if (m_playlistMacro.psGetSlot(index).Duplicate)
+                    if (m_playlistMacro[index].Duplicate)
                     {
-                        m_playlistMacro.psRemoveSlot(index);
+                        m_playlistMacro.RemoveItemAt(index);
                         removedAny = true;
                     }
                 }
@@ -2806,7 +2807,7 @@ namespace PlaylistTools
             {
                 return;
             }
-            m_playlistMacro.psClearPlaylist();
+            m_playlistMacro.ClearPlaylist();
             populateSlots();
         }
 
@@ -2850,17 +2851,17 @@ namespace PlaylistTools
             using (WaitCursor wc = new WaitCursor())
             {
                 UpdateChecker checker = new UpdateChecker(this.ProductVersion, "https://updates.example/playlisttools/version.xml", "https://updates.example/playlisttools/", "Playlist Tools", "PlaylistTools");
-                checker.StatusChanged += new UpdateChecker.StatusHandler(UpdateStatusChanged);
-                checker.CheckForUpdates(true);
+                checker.CheckStateChanged += new UpdateChecker.CheckStateHandler(UpdateStatusChanged);
+                checker.CheckForUpdate(true);
                 // CheckForUpdates returns before this line, so status events are taken only during
                 // the check.
-                checker.StatusChanged -= new UpdateChecker.StatusHandler(UpdateStatusChanged);
+                checker.CheckStateChanged -= new UpdateChecker.CheckStateHandler(UpdateStatusChanged);
             }
         }
 
         private void UpdateStatusChanged(UpdateChecker.CheckState state)
         {
-            if (state == UpdateChecker.CheckState.Checking)
+            if (state == UpdateChecker.CheckState.Started)
             {
                 m_previewTimer.PreviewText = "Checking for updates...";
                 return;
@@ -2879,7 +2880,7 @@ namespace PlaylistTools
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
                 DataGridViewRow slotPointer = selectedRows[0];
-                GI slot = slotPointer.Tag as GI;
+                PlaylistItem slot = slotPointer.Tag as PlaylistItem;
 
                 if (slot == null)
                 {
@@ -2988,21 +2989,21 @@ namespace PlaylistTools
 
         private void BPM_Parameters_Click(object sender, EventArgs e)
         {
-            BPM_PARAMETERS frmOptions = null;
+            GJ frmOptions = null;
             try
             {
                 try
                 {
-                    frmOptions = new BPM_PARAMETERS();
+                    frmOptions = new GJ();
 
-                    frmOptions.ang_startbpm = ang_startbpm;
-                    frmOptions.ang_stopbpm = ang_stopbpm;
-                    frmOptions.ang_windowsecs = ang_windowsecs;
+                    frmOptions.FadeIn = ang_startbpm;
+                    frmOptions.FadeOut = ang_stopbpm;
+                    frmOptions.FadeOutAfter = ang_windowsecs;
 
-                    frmOptions.ang_fullfile = ang_fullfile;
+                    frmOptions.FadeTrackIn = ang_fullfile;
 
-                    frmOptions.ang_shift = ang_shift;
-                    frmOptions.ang_length = ang_length;
+                    frmOptions.TimeFadeOut = ang_shift;
+                    frmOptions.CrossFadeTime = ang_length;
 
                     DialogResult result = frmOptions.ShowDialog(this);
                     // Cancel keeps the current detection settings.
@@ -3011,14 +3012,14 @@ namespace PlaylistTools
                         return; //The user escaped
                     }
 
-                    ang_startbpm = frmOptions.ang_startbpm;
-                    ang_stopbpm = frmOptions.ang_stopbpm;
-                    ang_windowsecs = frmOptions.ang_windowsecs;
+                    ang_startbpm = frmOptions.FadeIn;
+                    ang_stopbpm = frmOptions.FadeOut;
+                    ang_windowsecs = frmOptions.FadeOutAfter;
 
-                    ang_fullfile = frmOptions.ang_fullfile;
+                    ang_fullfile = frmOptions.FadeTrackIn;
 
-                    ang_shift = frmOptions.ang_shift;
-                    ang_length = frmOptions.ang_length;
+                    ang_shift = frmOptions.TimeFadeOut;
+                    ang_length = frmOptions.CrossFadeTime;
                 }
                 catch
                 {

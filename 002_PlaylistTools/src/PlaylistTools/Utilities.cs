@@ -36,9 +36,9 @@ namespace PlaylistTools
             return (0 != val);
         }
         /// <summary>
-        /// Case-insensitive and splits on backslash only. Each parent segment past the common root
-        /// adds one up-level step, each remaining target folder is appended with a separator. Paths
-        /// with no common first segment yield an empty string, since the exception is caught.
+        /// Case-insensitive and splits on backslash and slash. Each parent segment past the common
+        /// root adds one up-level step, each remaining target folder is appended with a separator.
+        /// Paths with no common first segment yield an empty string, since the exception is caught.
         /// </summary>
         public static string GetRelativePath(string Parent, string Target)
         {
@@ -46,8 +46,8 @@ namespace PlaylistTools
             try
             {
                 // Find common root folder
-                string[] parentParts = Parent.ToLower().Split(new char[] { '\\' });
-                string[] tParts = Target.ToLower().Split(new char[] { '\\' });
+                string[] parentParts = Parent.ToLower().Split(new char[] { '\\', '/' });
+                string[] tParts = Target.ToLower().Split(new char[] { '\\', '/' });
                 int shortestLength = (parentParts.Length < tParts.Length) ? parentParts.Length : tParts.Length;
                 int commonFolders = -1;
                 for (int cnt = 0; cnt < shortestLength; cnt++)
