@@ -1,0 +1,247 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using A;
+using Xunit;
+
+namespace PlaylistTools.Tests
+{
+    public class EditingTests
+    {
+        [Fact]
+        public void AddTracks_AppendsTheChosenFile()
+        {
+            using (var d = new Desk())
+            {
+                d.Wav("a.wav");
+                d.Wav("new/d.wav");
+                d.Open(d.M3u("list.m3u", "a.wav"));
+                d.Select(0);
+                using (Kit.Answer(d.At("new/d.wav")))
+                    d.Click("addTracksToolStripMenuItem");
+
+                Assert.Equal(new[] { "a.wav", "d.wav" }, d.Names);
+                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+            }
+        }
+
+        [Fact]
+        public void DropAudioFiles_AppendsThemInTheirOrder()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", d.Wav("a.wav")));
+                DragEventArgs drop = Drag(d, d.Wav("c.wav"), d.Wav("b.wav"));
+                Kit.Call(d.Nh, "NH_DragEnter", d.Nh, drop);
+                Kit.Call(d.Nh, "NH_DragDrop", d.Nh, drop);
+
+                Assert.Equal(new[] { "a.wav", "c.wav", "b.wav" }, d.Names);
+            }
+        }
+
+        [Theory]
+        [InlineData("", DragDropEffects.Copy, "a.wav", "b.mp3")]
+        [InlineData(".ogg,.FLAC", DragDropEffects.Copy, "a.flac")]
+        [InlineData("", DragDropEffects.None, "a.wav", "notes.txt")]
+        [InlineData("", DragDropEffects.Copy, "list.m3u")]
+        public void DragEnter_AcceptsAudioTheUsersTypesAndOnePlaylist(string userTypes, DragDropEffects expected, params string[] files)
+        {
+            using (var d = new Desk())
+            {
+                d.Nh.userSupportedTypes = userTypes;
+                DragEventArgs drag = Drag(d, files.Select(f => f.EndsWith(".m3u") ? d.M3u(f) : d.At(f)).ToArray());
+                Kit.Call(d.Nh, "NH_DragEnter", d.Nh, drag);
+                Assert.Equal(expected, drag.Effect);
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void RemoveTrack_TakesOutTheSelectedRowOnlyWhenConfirmed(bool confirm)
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", "a.wav", "b.wav", "c.wav"));
+                d.Select(1);
+                using (Kit.Answer(act: f => ((Button)(confirm ? f.AcceptButton : f.CancelButton)).PerformClick()))
+                    d.Click("cutSelectedTrackToolStripMenuItem");
+
+                Assert.Equal(confirm ? new[] { "a.wav", "c.wav" } : new[] { "a.wav", "b.wav", "c.wav" }, d.Names);
+                Assert.Equal(confirm, d.Nh.m_playlistMacro.IsDirty);
+            }
+        }
+
+        [Fact]
+        public void MoveUpAndDown_ShiftTheSelectedTrackAndKeepItSelected()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", "a.wav", "b.wav", "c.wav"));
+                d.Select(2);
+                d.Click("UpThisTrackToolStripMenuItem");
+                Assert.Equal(new[] { "a.wav", "c.wav", "b.wav" }, d.Names);
+                Assert.True(d.Grid.Rows[1].Selected);
+
+                d.Click("UpThisTrackToolStripMenuItem");
+                d.Click("DownThisTrackToolStripMenuItem");
+                d.Click("DownThisTrackToolStripMenuItem");
+                Assert.Equal(new[] { "a.wav", "b.wav", "c.wav" }, d.Names);
+                Assert.True(d.Grid.Rows[2].Selected);
+            }
+        }
+
+        [Fact]
+        public void TrackMenu_OffersNoMovePastEitherEnd()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", "a.wav", "b.wav"));
+                ToolStripItem up = Desk.Find(d.Nh.MainMenuStrip.Items, "UpThisTrackToolStripMenuItem");
+                ToolStripItem down = Desk.Find(d.Nh.MainMenuStrip.Items, "DownThisTrackToolStripMenuItem");
+                d.Select(0);
+                Kit.Call(d.Nh, "RefreshMenuSelections");
+                Assert.Equal(new[] { false, true }, new[] { up.Enabled, down.Enabled });
+                d.Select(1);
+                Kit.Call(d.Nh, "RefreshMenuSelections");
+                Assert.Equal(new[] { true, false }, new[] { up.Enabled, down.Enabled });
+            }
+        }
+
+        [Fact]
+        public void RenameByEditing_PointsTheTrackAtTheTypedName()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", d.Wav("a.wav")));
+                d.Wav("b.wav");
+                Edit(d, "b.wav", Keys.Return);
+
+                Assert.Equal(d.At("b.wav"), Path.GetFullPath(d.Nh.m_playlistMacro[0].FullPath));
+                Assert.Equal(new[] { "b.wav" }, d.Names);
+                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+            }
+        }
+
+        [Fact]
+        public void RenameByEditing_EscapeKeepsTheName()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", d.Wav("a.wav")));
+                Edit(d, "b.wav", Keys.Escape);
+
+                Assert.Equal(d.At("a.wav"), d.Nh.m_playlistMacro[0].FullPath);
+                Assert.Equal(new[] { "a.wav" }, d.Names);
+                Assert.False(d.Nh.m_playlistMacro.IsDirty);
+            }
+        }
+
+        [Fact]
+        public void ChangeFile_PointsTheTrackAtTheChosenFile()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", "b.wav"));
+                PlaylistItem item = d.Nh.m_playlistMacro[0];
+                item.cid = Guid.NewGuid();
+                d.Select(0);
+                using (Kit.Answer(d.Wav("moved/b.wav")))
+                    d.Click("addSelectionAndTrackToolStripMenuItem");
+
+                Assert.Equal(new object[] { d.At("moved/b.wav"), true, Guid.Empty }, new object[] { item.FullPath, item.Found, item.cid });
+                Assert.Equal(d.At("moved"), d.Grid.Rows[0].Cells[3].Value);
+                Assert.NotEqual(Color.DarkRed, d.Grid.Rows[0].Cells[1].Style.ForeColor);
+                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+            }
+        }
+
+        [Fact]
+        public void RemoveDuplicates_KeepsTheFirstOfEachPathIgnoringCase()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", "a.wav", "b.wav", "A.WAV", "a.wav"));
+                Assert.Equal(Color.DarkViolet, d.Grid.Rows[2].Cells[1].Style.ForeColor);
+                d.Click("removeTracksToolStripMenuItem");
+
+                Assert.Equal(new[] { "a.wav", "b.wav" }, d.Names);
+            }
+        }
+
+        [Theory]
+        [InlineData(".ddl", true)]
+        [InlineData(".m3u", false)]
+        public void FindMissing_RechecksComputerManagedListsOnly(string form, bool rechecked)
+        {
+            using (var d = new Desk())
+            {
+                d.Open(form == ".ddl" ? d.Ddl("list.ddl", "a.wav") : d.M3u("list.m3u", "a.wav"));
+                d.Wav("a.wav");
+                d.Nh.findMissing(null, EventArgs.Empty);
+
+                Assert.Equal(rechecked, d.Nh.m_playlistMacro[0].Found);
+                Assert.Equal(rechecked, d.Grid.Rows[0].Cells[1].Style.ForeColor != Color.DarkRed);
+            }
+        }
+
+        [Theory]
+        [InlineData(".m3u", "song.wav", null, "lib/sub/song.wav", "lib/sub/song.wav")]
+        [InlineData(".m3u", "the song.wav", null, "lib/the-song.wav", "lib/the-song.wav")]
+        [InlineData(".m3u", "the song.wav", "the_song.wav", "lib/the-song.wav", "the_song.wav")]
+        [InlineData(".m3u", "song.wav", null, "lib/other.wav", null)]
+        [InlineData(".ddl", "song.wav", null, "lib/sub/song.wav", null)]
+        public void UpdateMissingSlots_RelinksByNameThenBySoundOwnFolderFirst(string form, string missing, string besideIt, string inLibrary, string expected)
+        {
+            using (var d = new Desk())
+            {
+                d.Wav(inLibrary);
+                if (besideIt != null)
+                    d.Wav(besideIt);
+                d.Open(form == ".ddl" ? d.Ddl("list.ddl", missing) : d.M3u("list.m3u", missing));
+                d.Nh.libraryFolders.Add(d.At("lib"));
+                bool changed = d.Nh.UpdateMissingSlots(d.Nh.m_playlistMacro);
+
+                PlaylistItem item = d.Nh.m_playlistMacro[0];
+                Assert.Equal(d.At(expected ?? missing), Path.GetFullPath(item.FullPath));
+                bool relinked = expected != null;
+                Assert.Equal(new[] { relinked, relinked, relinked }, new[] { changed, item.Found, d.Nh.m_playlistMacro.IsDirty });
+            }
+        }
+
+        [Fact]
+        public void CopyTracks_StampsTheCopiesOneMinuteApartInPlaylistOrder()
+        {
+            using (var d = new Desk())
+            {
+                d.Wav("b.wav");
+                d.Wav("a.wav");
+                d.Wav("c.wav");
+                d.Open(d.M3u("list.m3u", "c.wav", "a.wav", "b.wav"));
+                d.Nh.nce_copy_dir = Directory.CreateDirectory(d.At("usb")).FullName;
+                using (Kit.Answer())
+                    d.Click("copySelectedTrackToolStripMenuItem");
+
+                DateTime[] stamps = new[] { "c.wav", "a.wav", "b.wav" }.Select(n => File.GetLastWriteTime(d.At("usb/" + n))).ToArray();
+                Assert.Equal(new[] { 60.0, 60.0 }, new[] { stamps[1] - stamps[0], stamps[2] - stamps[1] }.Select(t => Math.Round(t.TotalSeconds)));
+            }
+        }
+
+        private static DragEventArgs Drag(Desk d, params string[] files)
+        {
+            // At the grid's foot, below its rows: the drop hits no row.
+            Point at = d.Grid.PointToScreen(new Point(5, d.Grid.Height - 5));
+            return new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.None);
+        }
+
+        private static void Edit(Desk d, string typed, Keys key)
+        {
+            d.Select(0);
+            d.Click("renameTrackToolStripMenuItem");
+            d.Grid.EditingControl.Text = typed;
+            Kit.Call(d.Grid, "ProcessCmdKey", Message.Create(IntPtr.Zero, 0x100, IntPtr.Zero, IntPtr.Zero), key);
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using A;
+using Xunit;
+
+namespace PlaylistTools.Tests
+{
+    public class SettingsAndBeatTests
+    {
+        [Fact]
+        public void OptionsPlacementAndLastPlaylist_AreKeptForTheNextStart()
+        {
+            using (var d = new Desk(false))
+            {
+                string list = d.M3u("list.m3u", d.Wav("a.wav"));
+                Rectangle screen = SystemInformation.VirtualScreen;
+                var bounds = new Rectangle(screen.Width / 4, screen.Height / 4, screen.Width / 2, screen.Height / 2);
+                var first = new NH(new string[0]);
+                string settings = first.nce_conf_file;
+                File.Delete(settings);
+                try
+                {
+                    first.Show();
+                    first.openPlaylistFile(list, false);
+                    first.reopenLastPlaylist = true;
+                    first.copyTracks = false;
+                    first.ang_startbpm = 33;
+                    first.libraryFolders.Add(d.At("lib"));
+                    first.Bounds = bounds;
+                    first.Close();
+
+                    using (var second = new NH(new string[0]))
+                    {
+                        second.Show();
+                        Assert.Equal(bounds, second.Bounds);
+                        Assert.Equal(new object[] { false, 33f }, new object[] { second.copyTracks, second.ang_startbpm });
+                        Assert.Equal(new[] { d.At("lib") }, second.libraryFolders);
+                        // Full paths are off, so the folder column is hidden.
+                        Assert.False(Kit.Field<DataGridView>(second, "m_playlistGrid").Columns["VP_FOLDER"].Visible);
+                        Assert.Equal(new[] { d.At("a.wav") }, second.m_playlistMacro.Select(i => i.FullPath));
+                    }
+                }
+                finally
+                {
+                    first.Dispose();
+                    File.Delete(settings);
+                }
+            }
+        }
+
+        [Fact]
+        public void BpmParameters_OkCopiesTheDialogsValuesBack()
+        {
+            using (var d = new Desk())
+            {
+                d.Nh.ang_startbpm = 1000;
+                d.Nh.ang_fullfile = false;
+                d.Nh.ang_shift = 5;
+                using (Kit.Answer(act: f =>
+                {
+                    f.Controls["hm"].Text = "7";
+                    ((Button)f.Controls["hc"]).PerformClick();
+                }))
+                    d.Click("toolStripMenuItem27");
+
+                // 1000 is beyond the slider, which stops at 500.
+                Assert.Equal(new object[] { 500f, 90f, 20f, false, 7.0, 3600.0 },
+                    new object[] { d.Nh.ang_startbpm, d.Nh.ang_stopbpm, d.Nh.ang_windowsecs, d.Nh.ang_fullfile, d.Nh.ang_shift, d.Nh.ang_length });
+            }
+        }
+
+        [Fact]
+        public void BpmParameters_OkWithANonNumberKeepsTheDialogOpen()
+        {
+            using (var gj = new GJ { TimeFadeOut = 5 })
+            {
+                gj.Show();
+                gj.Controls["hm"].Text = "five";
+                ((Button)gj.Controls["hc"]).PerformClick();
+
+                Assert.Equal(new object[] { DialogResult.None, 5.0, true }, new object[] { gj.DialogResult, gj.TimeFadeOut, gj.Visible });
+                Assert.Equal("Time Fade Out must be a number!", Kit.Field<ErrorProvider>(gj, "errorProvider").GetError(gj.Controls["hm"]));
+            }
+        }
+
+        [Theory]
+        [InlineData(Keys.D5, false)]
+        [InlineData(Keys.OemPeriod, false)]
+        [InlineData(Keys.A, true)]
+        public void BpmParameters_NumberBoxesTakeDigitsAndTheDecimalPointOnly(Keys key, bool refused)
+        {
+            using (var gj = new GJ())
+            {
+                var press = new KeyEventArgs(key);
+                Kit.Call(gj, "TextBoxKeyDown", gj.Controls["hm"], press);
+                Assert.Equal(refused, press.SuppressKeyPress);
+            }
+        }
+
+        [Fact]
+        public void DetectBeats_WritesTheBeatsFoundWithTheStoredSettingsToTheBeatFile()
+        {
+            using (var d = new Desk())
+            {
+                d.Open(d.M3u("list.m3u", d.Wav("click.wav", 4, 8000, 0.75)));
+                d.Select(0);
+                // At most 60 BPM: of two clicks closer than a second, the first one counts.
+                d.Nh.ang_stopbpm = 60;
+                using (Kit.Answer())
+                    d.Click("ReSampleSelectedTrackToolStripMenuItem");
+
+                double[] beats = File.ReadAllLines(d.At("click.debug.txt")).Select(double.Parse).ToArray();
+                Assert.Equal(new[] { 0.0, 1.5, 3.0 }, beats.Select(b => Math.Round(b, 2)));
+            }
+        }
+    }
+}
