@@ -340,10 +340,6 @@ namespace PlaylistTools
         /// </summary>
         public bool ShowFullPaths
         {
-            get
-            {
-                return this.Columns[this.Columns.Count - 1].Visible;
-            }
             set
             {
                 this.Columns[this.Columns.Count - 1].Visible = value;
