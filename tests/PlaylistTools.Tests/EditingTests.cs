@@ -98,15 +98,18 @@ namespace PlaylistTools.Tests
         {
             using (var d = new Desk())
             {
+                // Right after opening, the first row is selected: Move Up is off and does nothing.
                 d.Open(d.M3u("list.m3u", "a.wav", "b.wav"));
                 ToolStripItem up = Desk.Find(d.Nh.MainMenuStrip.Items, "UpThisTrackToolStripMenuItem");
                 ToolStripItem down = Desk.Find(d.Nh.MainMenuStrip.Items, "DownThisTrackToolStripMenuItem");
-                d.Select(0);
-                Kit.Call(d.Nh, "RefreshMenuSelections");
                 Assert.Equal(new[] { false, true }, new[] { up.Enabled, down.Enabled });
+                d.Click("UpThisTrackToolStripMenuItem");
                 d.Select(1);
-                Kit.Call(d.Nh, "RefreshMenuSelections");
                 Assert.Equal(new[] { true, false }, new[] { up.Enabled, down.Enabled });
+                d.Click("DownThisTrackToolStripMenuItem");
+
+                Assert.Equal(new[] { "a.wav", "b.wav" }, d.Names);
+                Assert.False(d.Nh.m_playlistMacro.IsDirty);
             }
         }
 
@@ -163,11 +166,19 @@ namespace PlaylistTools.Tests
         {
             using (var d = new Desk())
             {
+                // The item is offered only with a media player set.
+                d.Nh.wmplayerLocation = d.Wav("player");
                 d.Open(d.M3u("list.m3u", "a.wav", "b.wav", "A.WAV", "a.wav"));
                 Assert.Equal(Color.DarkViolet, d.Grid.Rows[2].Cells[1].Style.ForeColor);
                 d.Click("removeTracksToolStripMenuItem");
-
                 Assert.Equal(new[] { "a.wav", "b.wav" }, d.Names);
+
+                // With the first c removed, the other c is no longer a duplicate.
+                d.Open(d.M3u("dups.m3u", "c.wav", "b.wav", "c.wav"));
+                using (Kit.Answer())
+                    d.Click("cutSelectedTrackToolStripMenuItem");
+                d.Click("removeTracksToolStripMenuItem");
+                Assert.Equal(new[] { "b.wav", "c.wav" }, d.Names);
             }
         }
 
@@ -190,7 +201,7 @@ namespace PlaylistTools.Tests
         [Theory]
         [InlineData(".m3u", "song.wav", null, "lib/sub/song.wav", "lib/sub/song.wav")]
         [InlineData(".m3u", "the song.wav", null, "lib/the-song.wav", "lib/the-song.wav")]
-        [InlineData(".m3u", "the song.wav", "the_song.wav", "lib/the-song.wav", "the_song.wav")]
+        [InlineData(".m3u", "Set/the song.wav", "Set/the_song.wav", "lib/the-song.wav", "Set/the_song.wav")]
         [InlineData(".m3u", "song.wav", null, "lib/other.wav", null)]
         [InlineData(".ddl", "song.wav", null, "lib/sub/song.wav", null)]
         public void UpdateMissingSlots_RelinksByNameThenBySoundOwnFolderFirst(string form, string missing, string besideIt, string inLibrary, string expected)

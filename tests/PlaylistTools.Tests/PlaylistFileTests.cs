@@ -74,12 +74,19 @@ namespace PlaylistTools.Tests
             using (var d = new Desk())
             {
                 d.Wav("a.wav", 3);
+                d.Nh.UnusualFile = true;
                 d.Open(d.Ddl("list.ddl", "a.wav", "b.wav"));
+                d.Nh.m_playlistMacro.IsDirty = true;
                 d.Select(0);
-                d.Click("toolStripMenuItem5");
+                // Asked whether to save the unsaved list, the user says Yes.
+                using (Kit.Answer(act: f => f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes).PerformClick()))
+                    d.Click("toolStripMenuItem5");
 
                 Assert.Equal(new[] { "#EXTM3U", "#EXTINF:3,a", d.At("a.wav"), "#EXTINF:0,b", d.At("b.wav") }, File.ReadAllLines(d.At("list.m3u8")));
+                // The export leaves the playlist file, with no backup made, and its unsaved edits.
                 Assert.StartsWith("<?playlist", File.ReadAllText(d.At("list.ddl")));
+                Assert.False(File.Exists(d.At("list.ddl.m3u-temp")));
+                Assert.True(d.Nh.m_playlistMacro.IsDirty);
             }
         }
 
@@ -119,6 +126,7 @@ namespace PlaylistTools.Tests
                 }
                 Assert.Empty(d.Nh.m_playlistMacro);
                 Assert.Equal("Playlist Tools", d.Nh.Text);
+                Assert.False(d.Nh.m_playlistMacro.IsDirty);
             }
         }
 

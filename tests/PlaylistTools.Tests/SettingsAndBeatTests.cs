@@ -42,6 +42,12 @@ namespace PlaylistTools.Tests
                         Assert.False(Kit.Field<DataGridView>(second, "m_playlistGrid").Columns["VP_FOLDER"].Visible);
                         Assert.Equal(new[] { d.At("a.wav") }, second.m_playlistMacro.Select(i => i.FullPath));
                     }
+                    // A playlist given on the command line wins over the last one.
+                    using (var third = new NH(new[] { d.M3u("other.m3u", "b.wav") }))
+                    {
+                        third.Show();
+                        Assert.Equal(new[] { d.At("b.wav") }, third.m_playlistMacro.Select(i => i.FullPath));
+                    }
                 }
                 finally
                 {

@@ -528,13 +528,13 @@ namespace A
 
         /// <summary>
         /// Every later copy of a path (ignoring case) is flagged, and the first occurrence is not.
-        /// Flags are only ever set, never cleared here, so removed duplicates leave earlier flags
-        /// standing.
+        /// The flags are cleared first, so each call flags exactly the later copies.
         /// </summary>
         public void MarkDuplicates()
         {
             try
             {
+                ForEach(delegate(PlaylistItem item) { item.Duplicate = false; });
                 for (int i = 0; i < Count; i++)
                 {
                     PlaylistItem item = this[i];

@@ -73,6 +73,8 @@ namespace A
         /// </summary>
         private void G()
         {
+            IsDirty = false;
+            Changed = false;
             string playlistDirectory = Path.GetDirectoryName(PlaylistFile);
 
             if (Path.GetExtension(PlaylistFile).Equals(".ddl", StringComparison.CurrentCultureIgnoreCase))
@@ -119,9 +121,6 @@ namespace A
 
                 ListType = PlaylistTypeEnum.M3u;
             }
-
-            IsDirty = false;
-            Changed = false;
         }
 
         /// <summary>
@@ -173,8 +172,8 @@ namespace A
         }
 
         /// <summary>
-        /// All failures are swallowed. IsDirty and Changed are cleared only when the write
-        /// completes.
+        /// All failures are swallowed. IsDirty and Changed are cleared only when the playlist file
+        /// is written; the M3U8 export leaves them, and the playlist file, as they are.
         /// </summary>
         public void Save(bool backup, bool asM3u8 = false, bool skipPrompt = false)
         {
@@ -205,7 +204,7 @@ namespace A
 
                 // The backup is made by renaming to ".m3u-temp", and only if no backup exists yet,
                 // so the oldest backup is kept.
-                if (backup)
+                if (backup && !asM3u8)
                 {
                     if (File.Exists(PlaylistFile))
                     {
@@ -301,8 +300,11 @@ namespace A
                     writeAsM3u8 = previousM3u8;
                 }
 
-                IsDirty = false;
-                Changed = false;
+                if (!asM3u8)
+                {
+                    IsDirty = false;
+                    Changed = false;
+                }
             }
             catch
             {

@@ -517,6 +517,8 @@ namespace PlaylistTools
             this.m_playlistGrid.MouseEnter += new System.EventHandler(this.playlistGrid_MouseEnter);
             this.m_playlistGrid.MouseLeave += new System.EventHandler(this.playlistGrid_MouseLeave);
             this.m_playlistGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(this.m_playlistGrid_MouseUp);
+            this.m_playlistGrid.SelectionChanged += new System.EventHandler(this.TrackMenu_DropDownOpening);
+            this.m_playlistGrid.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.ControlHelpEvent);
             // 
             // trackColumn
             // 

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using A;
 using Un4seen.Bass;
@@ -615,8 +616,8 @@ namespace PlaylistTools
             m_playlistGrid.ShowFullPaths = showFullPaths;
 
             // Holding Ctrl at startup skips reopening the last playlist. If any setting failed to
-            // load, the playlist is not reopened either.
-            if (reopenLastPlaylist && loadedOk && !string.IsNullOrEmpty(lastPlaylist))
+            // load, or a playlist was given on the command line, it is not reopened either.
+            if (reopenLastPlaylist && loadedOk && !string.IsNullOrEmpty(lastPlaylist) && !fileDropped)
             {
                 if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
                 {
@@ -919,14 +920,14 @@ namespace PlaylistTools
                                     List<string> candidatefiles;
 
                                     //Look in the track's own folder first
-                                    if (Directory.Exists(slot.DirectoryName + "\\"))
+                                    if (Directory.Exists(Path.GetDirectoryName(slot.FullPath)))
                                     {
                                         // Fuzzy pass. Names are lower-cased and passed through
                                         // GetPhoneticValue on both sides before comparing. The
                                         // track's own folder is tried before the whole library
                                         // tree.
                                         String shortfilename = Utilities.GetPhoneticValue(slot.FileName.ToLower());
-                                        candidatefiles = new List<string>(Directory.GetFiles(slot.DirectoryName + "\\", origExtension));
+                                        candidatefiles = new List<string>(Directory.GetFiles(Path.GetDirectoryName(slot.FullPath), origExtension));
                                         foreach (string kfile in candidatefiles)
                                         {
                                             if (shortfilename == Utilities.GetPhoneticValue(Path.GetFileName(kfile).ToLower()))
@@ -1243,6 +1244,9 @@ namespace PlaylistTools
                     m_totalsStatusLabel.Text = "Items: " + m_playlistMacro.Count + "  Duration: " + Math.Round(total.TotalMinutes) + " Minutes";
                     applyFormText(m_playlistMacro.PlaylistFile);
                     m_playlistGrid.Focus();
+                    // The grid selects its first row before that row has its track, so the menu
+                    // state is refreshed once the rows are complete.
+                    RefreshMenuSelections();
                     populatingSlots = false;
                 }
                 catch
@@ -1715,9 +1719,9 @@ namespace PlaylistTools
                     return;
                 }
 
-                // Both the player path and the track are quoted, so spaces in either path survive
-                // the command line.
-                string wmpblocation = "\"" + wmplayerLocation + "\"";
+                // The track is quoted, so spaces in its path survive the command line. The player
+                // path is passed as the file name and needs no quotes.
+                string wmpblocation = wmplayerLocation;
 
                 string commandparam = "";
                 m_previewTimer.FinishPreview();
@@ -1871,8 +1875,7 @@ namespace PlaylistTools
                     StringCollection stringcol = new StringCollection();
                     int away = stringcol.Add(filename);
                     DataObject dgData = new DataObject();
-                    dgData.SetData(DataFormats.FileDrop, stringcol);
-                    dgData.SetFileDropList(stringcol);
+                    dgData.SetData(DataFormats.FileDrop, stringcol.Cast<String>().ToArray());
                     DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, dgType);
                 }
             }
@@ -1895,6 +1898,7 @@ namespace PlaylistTools
                     // list.
                     playlistChanging = true;
                     m_playlistGrid.AllowDrop = true;
+                    rowLocation = m_playlistGrid.HitTest(e.X, e.Y).RowIndex;
                     MyDrag(DragDropEffects.Move, e);
                     return;
                 }
@@ -1945,8 +1949,7 @@ namespace PlaylistTools
                     }
 
                     DataObject dgData = new DataObject();
-                    dgData.SetData(DataFormats.FileDrop, stringcol);
-                    dgData.SetFileDropList(stringcol);
+                    dgData.SetData(DataFormats.FileDrop, stringcol.Cast<String>().ToArray());
                     DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, DragDropEffects.Copy);
                 }
             }
@@ -2244,7 +2247,7 @@ namespace PlaylistTools
                                     using (new WaitCursor())
                                     {
                                         String candidateFile = (String)dgc.Value;
-                                        String targetDir = Path.GetDirectoryName(candidateFile);
+                                        String targetDir = string.IsNullOrEmpty(candidateFile) ? "" : Path.GetDirectoryName(candidateFile);
                                         String candidateFilename = Path.GetFileName(candidateFile);
                                         String possibleFile = "";
 
