@@ -250,6 +250,9 @@ namespace PlaylistTools.Tests
         private static void Edit(Desk d, string typed, Keys key)
         {
             d.Select(0);
+            // Renaming needs no current cell, only the selected row.
+            d.Grid.CurrentCell = null;
+            d.Grid.Rows[0].Selected = true;
             d.Click("renameTrackToolStripMenuItem");
             d.Grid.EditingControl.Text = typed;
             Kit.Call(d.Grid, "ProcessCmdKey", Message.Create(IntPtr.Zero, 0x100, IntPtr.Zero, IntPtr.Zero), key);

@@ -64,6 +64,42 @@ namespace PlaylistTools.Tests
         }
 
         [Fact]
+        public void MouseUp_EndsEveryPressAndReplaysTheHeldBackOneOnce()
+        {
+            using (var form = new Form())
+            {
+                var grid = new DragDropDataGridView { Dock = DockStyle.Fill, AllowMultiRowDrag = true };
+                grid.Columns.Add("c", "c");
+                grid.Rows.Add(3);
+                form.Controls.Add(grid);
+                form.Show();
+                int ups = 0;
+                grid.MouseUp += (s, e) => ups++;
+                Rectangle row0 = grid.GetCellDisplayRectangle(0, 0, false), row2 = grid.GetCellDisplayRectangle(0, 2, false);
+
+                Kit.Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, row0.X + 5, row0.Y + 5, 0));
+                Assert.Equal(1, ups);
+
+                // A click on row 2 while row 0 is edited is not held back, and the release does
+                // not replay the earlier press on row 0.
+                Mouse(grid, "OnMouseDown", row0.X + 5, row0.Y + 5);
+                Mouse(grid, "OnMouseUp", row0.X + 5, row0.Y + 5);
+                grid.BeginEdit(false);
+                Mouse(grid, "OnMouseDown", row2.X + 5, row2.Y + 5);
+                Mouse(grid, "OnMouseUp", row2.X + 5, row2.Y + 5);
+                Assert.Equal(2, grid.CurrentCell.RowIndex);
+
+                // With no current cell, a press and a drag start as usual.
+                grid.CurrentCell = null;
+                var starts = new List<int>();
+                grid.DragStart += (s, e) => starts.Add(grid.SelectedRows[0].Index);
+                Mouse(grid, "OnMouseDown", row0.X + 5, row0.Y + 5);
+                Mouse(grid, "OnMouseMove", row0.X + 30, row0.Y + 5);
+                Assert.Equal(new[] { 0 }, starts);
+            }
+        }
+
+        [Fact]
         public void AllowMultiRowDrag_AsksFirstThenFollowsUpWithTheAnswer()
         {
             using (var grid = new DragDropDataGridView())

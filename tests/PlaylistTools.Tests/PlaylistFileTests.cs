@@ -77,7 +77,8 @@ namespace PlaylistTools.Tests
                 d.Nh.UnusualFile = true;
                 d.Open(d.Ddl("list.ddl", "a.wav", "b.wav"));
                 d.Nh.m_playlistMacro.IsDirty = true;
-                d.Select(0);
+                // The export needs no current cell.
+                d.Grid.CurrentCell = null;
                 // Asked whether to save the unsaved list, the user says Yes.
                 using (Kit.Answer(act: f => f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes).PerformClick()))
                     d.Click("toolStripMenuItem5");

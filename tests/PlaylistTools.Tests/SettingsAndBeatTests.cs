@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -93,16 +94,60 @@ namespace PlaylistTools.Tests
         }
 
         [Theory]
-        [InlineData(Keys.D5, false)]
-        [InlineData(Keys.OemPeriod, false)]
-        [InlineData(Keys.A, true)]
-        public void BpmParameters_NumberBoxesTakeDigitsAndTheDecimalPointOnly(Keys key, bool refused)
+        [InlineData(Keys.D5, false, "en-US")]
+        [InlineData(Keys.OemPeriod, false, "en-US")]
+        [InlineData(Keys.A, true, "en-US")]
+        [InlineData(Keys.Oemcomma, false, "de-DE")]
+        public void BpmParameters_NumberBoxesTakeDigitsAndTheDecimalPointOnly(Keys key, bool refused, string culture)
         {
-            using (var gj = new GJ())
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
+            try
             {
-                var press = new KeyEventArgs(key);
-                Kit.Call(gj, "TextBoxKeyDown", gj.Controls["hm"], press);
-                Assert.Equal(refused, press.SuppressKeyPress);
+                using (var gj = new GJ())
+                {
+                    var press = new KeyEventArgs(key);
+                    Kit.Call(gj, "TextBoxKeyDown", gj.Controls["hm"], press);
+                    Assert.Equal(refused, press.SuppressKeyPress);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
+        }
+
+        [Fact]
+        public void FormPlacement_SaveAndUpdateWriteToTheirOwnSettingsFile()
+        {
+            using (var d = new Desk(false))
+            using (var form = new Form())
+            using (var again = new Form())
+            {
+                string mine = d.At("mine.xml"), other = d.At("other.xml");
+                File.WriteAllText(mine, "<Configuration />");
+                File.WriteAllText(other, "<Other />");
+                Rectangle screen = SystemInformation.VirtualScreen;
+                var saved = new Rectangle(screen.Width / 4, screen.Height / 4, screen.Width / 2, screen.Height / 2);
+                var updated = new Rectangle(screen.Width / 2, screen.Height / 2, screen.Width / 4, screen.Height / 4);
+                AJ shared = new DJ().LB("Configuration");
+                var placement = new XmlFormPlacement(form, ref shared, mine);
+                AJ fresh = new DJ().LB("Configuration");
+                var reader = new XmlFormPlacement(again, ref fresh, mine);
+
+                form.Bounds = saved;
+                placement.Save(true, true, "F");
+                Assert.Equal(saved, form.Bounds);
+                reader.Load("F");
+                Assert.Equal(saved, again.Bounds);
+
+                // Another file was selected in the shared document since.
+                shared.O(other);
+                form.Bounds = updated;
+                placement.Update("F");
+                reader.Load("F");
+                Assert.Equal(updated, again.Bounds);
+                Assert.Equal("<Other />", File.ReadAllText(other));
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Xml;
 using A;
@@ -10,7 +11,8 @@ namespace PlaylistTools.Tests
         [Fact]
         public void DJ_FindsDirectChildrenByRawNameIgnoringCase()
         {
-            AJ root = new DJ().LB("root");
+            var dj = new DJ();
+            AJ root = dj.LB("root");
             AJ track = root.OB("My Track");
             root.R.AppendChild(root.R.OwnerDocument.CreateComment("not a child"));
             track.OB("deep");
@@ -20,6 +22,50 @@ namespace PlaylistTools.Tests
             Assert.Null(root.GB("deep"));
             Assert.Same(root.GB("added", true).R, root.GB("ADDED").R);
             Assert.Equal(new[] { "MySPACETrack", "added" }, root.A().Select(c => c.R.Name));
+
+            // Without a path, MB adds its child under the current node.
+            Guid id = Guid.NewGuid();
+            var tagged = (DJ)dj.MB("tagged", id);
+            Assert.Equal(new object[] { root.R, id }, new object[] { tagged.R.ParentNode, tagged.S });
+            // A second root is refused, and the wrapper stays on the node it had.
+            root.LB("second");
+            root.SB("kept", 1);
+            Assert.Equal("1", root.R.OwnerDocument.DocumentElement.GetAttribute("kept"));
+        }
+
+        [Fact]
+        public void DJ_ReplacingMarkupKeepsTheDocumentAndReportsAParseError()
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<old />");
+            var wrapper = new DJ(document);
+            wrapper.P = "<list><a /></list>";
+            Assert.Equal("<list><a /></list>", wrapper.P);
+
+            Assert.ThrowsAny<XmlException>(() => wrapper.Q = "<b");
+            Assert.Equal("<list></list>", wrapper.P);
+        }
+
+        public class Slot
+        {
+            public string Name { get; set; }
+        }
+
+        public class Bank
+        {
+            public Slot[] Slots { get; set; }
+            public string Title { get; set; }
+        }
+
+        [Fact]
+        public void DJ_MapsAttributesOntoTheObjectAndItsArrayItems()
+        {
+            var node = new DJ();
+            node.P = "<bank Count=\"2\" Title=\"set\"><Slots><slot Name=\"a\" /><slot Name=\"b\" /></Slots></bank>";
+            var bank = new Bank { Slots = new[] { new Slot(), new Slot() } };
+            node.I(bank);
+
+            Assert.Equal(new[] { "a", "b", "set" }, new[] { bank.Slots[0].Name, bank.Slots[1].Name, bank.Title });
         }
 
         [Fact]
@@ -90,9 +136,10 @@ namespace PlaylistTools.Tests
 
                 var r = new XmlDocumentWrapper();
                 r.Load(d.At("s.xml"));
+                r.AddRootChild("d");
                 r.SelectNode("/settings");
                 Assert.Equal(new object[] { 2, 7 }, new object[] { r.GetAttribute<int>("count"), r.GetAttribute("missing", 7) });
-                Assert.Equal(new[] { "a", "b", "c" }, r.Node.ChildNodes.Cast<XmlNode>().Select(n => n.Name));
+                Assert.Equal(new[] { "a", "b", "c", "d" }, r.Node.ChildNodes.Cast<XmlNode>().Select(n => n.Name));
             }
         }
 

@@ -263,8 +263,8 @@ namespace A
                 }
                 return val;
             }
-            // Replaces the whole document with the given XML text. If parsing fails, both document
-            // and current node become null, and later calls that use them will throw.
+            // Replaces the whole document with the given XML text. A parse error reaches the
+            // caller, and the document stays, emptied.
             set
             {
                 try
@@ -277,10 +277,10 @@ namespace A
 
 
                             // The old content is only cleared when the document already has a root
-                            // element, so currentNode is expected to be set whenever a root
-                            // exists.
+                            // element. A wrapper made over a document may have no current node yet.
                             this.document.RemoveAll();
-                            this.currentNode.RemoveAll();
+                            if (this.currentNode != null)
+                                this.currentNode.RemoveAll();
                         }
                         this.document.XmlResolver = null;
                         this.document.LoadXml(value);
@@ -289,8 +289,7 @@ namespace A
                 }
                 catch (System.Exception ex)
                 {
-                    this.document = null;
-                    this.currentNode = null;
+                    throw;
                 }
             }
         }
@@ -307,8 +306,8 @@ namespace A
                 }
                 return val;
             }
-            // Replaces the markup under the current node. A failure here also nulls both the
-            // document and the current node, not just this node.
+            // Replaces the markup under the current node. A parse error reaches the caller, and the
+            // document stays.
             set
             {
                 try
@@ -321,8 +320,7 @@ namespace A
                 }
                 catch (System.Exception ex)
                 {
-                    this.document = null;
-                    this.currentNode = null;
+                    throw;
                 }
             }
         }
@@ -348,7 +346,7 @@ namespace A
         }
 
         /// <summary>
-        /// An empty XPath is not a valid expression, so this call fails inside MB and returns null.
+        /// An empty XPath makes MB append the child under the current node.
         /// </summary>
         public AJ MB(string strNewChildTagName, Guid guid_type)
         {
@@ -358,7 +356,8 @@ namespace A
         /// <summary>
         /// Creates the element at document level, not under the current node, and makes it current.
         /// A document already holding a root element rejects a second one, and that exception is
-        /// swallowed here. Either way, this wrapper is returned.
+        /// swallowed here, leaving the current node where it was. Either way, this wrapper is
+        /// returned.
         /// </summary>
         public AJ LB(string strNewChildTagName)
         {
@@ -368,8 +367,8 @@ namespace A
 
                 
                 
-                this.currentNode = this.document.CreateNode(XmlNodeType.Element, this.J(strNewChildTagName), "");
-                XmlNode node = this.document.AppendChild(this.currentNode);
+                XmlNode node = this.document.AppendChild(this.document.CreateNode(XmlNodeType.Element, this.J(strNewChildTagName), ""));
+                this.currentNode = node;
             }
             catch (System.Exception ex)
             {
@@ -417,7 +416,7 @@ namespace A
             {
 
                 DJ ret = new DJ(this.document);
-                XmlNode pNode = this.document.SelectSingleNode(Abs_XPath);
+                XmlNode pNode = Abs_XPath.Length == 0 ? this.currentNode : this.document.SelectSingleNode(Abs_XPath);
                 XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
                 XmlAttribute nAtt = this.document.CreateAttribute("GUID");
 
@@ -1382,7 +1381,7 @@ namespace A
                                                     {
                                                         for (int i = 0; i < i_len; i++)
                                                         {
-                                                            object val = info.GetValue(objToMapTo, new object[] { i });
+                                                            object val = ((Array)info.GetValue(objToMapTo, null)).GetValue(i);
                                                             ret_node[i].I(val);
                                                         }
                                                     }

@@ -487,7 +487,7 @@ namespace A
                     return returnValue;
             }
 
-            NumberFormatInfo numberFormatInfo = new NumberFormatInfo();
+            NumberFormatInfo numberFormatInfo = NumberFormatInfo.CurrentInfo;
             string decimalSymbol = numberFormatInfo.NumberDecimalSeparator;
             char keyChar = PlaylistTools.Utilities.GetKeyChar(e);
             if (decimalSymbol.Equals(keyChar.ToString()))

@@ -301,6 +301,7 @@ namespace A
                 {
                 }
             }
+            player.close();
         }
 
         public string DurationString

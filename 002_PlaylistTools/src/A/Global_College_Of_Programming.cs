@@ -33,6 +33,7 @@ namespace A
         //
         public WaitCursor()
         {
+            previousCursor = Cursor.Current;
             Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
         }
         #endregion
@@ -299,18 +300,19 @@ namespace A
                     {
                         if (location)
                         {
-                            base.TopPercent = node.QB<float>("Top", TopPercent);
-                            base.LeftPercent = node.QB<float>("Left", LeftPercent);
+                            node.SB("Top", TopPercent);
+                            node.SB("Left", LeftPercent);
                         }
 
                         if (size)
                         {
-                            base.WidthPercent = node.QB<float>("Width", WidthPercent);
-                            base.HeightPercent = node.QB<float>("Height", HeightPercent);
+                            node.SB("Width", WidthPercent);
+                            node.SB("Height", HeightPercent);
 
-                            string state = node.QB<string>("WindowState", form.WindowState.ToString());
-                            base.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), state);
+                            node.SB("WindowState", WindowState.ToString());
                         }
+
+                        settings.N();
                     }
                 }
             }
@@ -329,6 +331,9 @@ namespace A
                 if (null == settings)
                     return;
 
+                // Selects this placement's settings file; where it does not exist yet, it is
+                // written anew.
+                settings.O(sectionName);
                 {
                     AJ node = settings.GB(note, true);
 

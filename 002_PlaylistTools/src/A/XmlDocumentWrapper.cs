@@ -82,6 +82,7 @@ namespace A
             try
             {
                 document.Load(file);
+                rootName = document.DocumentElement.Name;
             }
             catch
             {
@@ -94,6 +95,7 @@ namespace A
             try
             {
                 document.Load(stream);
+                rootName = document.DocumentElement.Name;
             }
             catch
             {

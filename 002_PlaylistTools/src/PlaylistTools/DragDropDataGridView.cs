@@ -210,7 +210,7 @@ namespace PlaylistTools
             // An empty grid or a cell in edit mode gets only the base behaviour.
             if (this.RowCount > 0)
             {
-                if (!this.CurrentCell.IsInEditMode)
+                if (!this.IsCurrentCellInEditMode)
                 {
                     if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
                     {
@@ -248,7 +248,7 @@ namespace PlaylistTools
         {
             if (this.RowCount > 0)
             {
-                if (!this.CurrentCell.IsInEditMode)
+                if (!this.IsCurrentCellInEditMode)
                 {
                     if (_SwapMouseEventArgs != null)
                     {
@@ -281,8 +281,8 @@ namespace PlaylistTools
 
         /// <summary>
         /// Clears the drag flag, then replays the held-back mouse-down before the base mouse-up, so
-        /// a click that never became a drag still selects as usual. The base mouse-up runs only for
-        /// a left release after a recorded press.
+        /// a click that never became a drag still selects as usual. A recorded press is replayed
+        /// once only, for a left release; the base mouse-up runs for every release.
         /// </summary>
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
         {
@@ -295,9 +295,10 @@ namespace PlaylistTools
                     {
                         base.OnMouseDown(_SwapMouseEventArgs);
                     }
-                    base.OnMouseUp(e);
                 }
             }
+            _SwapMouseEventArgs = null;
+            base.OnMouseUp(e);
         }
 
         /// <summary>

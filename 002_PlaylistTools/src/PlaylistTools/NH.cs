@@ -335,6 +335,21 @@ namespace PlaylistTools
         {
             try
             {
+                // Each plugin handle loaded from the library folder is freed separately before
+                // BASS itself is freed, and the native libraries are unloaded last.
+                foreach (int plugin in glob_pluginlist.Keys)
+                {
+                    try
+                    {
+                        bool success = Bass.BASS_PluginFree(plugin);
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                Bass.BASS_Free();
+
                 try
                 {
                     Bass.FreeMe();
@@ -350,21 +365,6 @@ namespace PlaylistTools
                 catch
                 {
                 }
-
-                // Each plugin handle loaded from the library folder is freed separately before
-                // BASS itself is freed.
-                foreach (int plugin in glob_pluginlist.Keys)
-                {
-                    try
-                    {
-                        bool success = Bass.BASS_PluginFree(plugin);
-                    }
-                    catch
-                    {
-                    }
-                }
-
-                Bass.BASS_Free();
             }
             catch
             {
@@ -578,7 +578,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_length = settings.QB<double>("Length", 0.0);
+                        ang_length = settings.QB<double>("Length", 3600.0);
                     }
                     catch
                     {
@@ -1747,7 +1747,7 @@ namespace PlaylistTools
         {
             try
             {
-                if (m_playlistGrid.CurrentCell.IsInEditMode)
+                if (m_playlistGrid.IsCurrentCellInEditMode)
                 {
                     return;
                 }
@@ -2116,7 +2116,7 @@ namespace PlaylistTools
                 {
                     if (m_playlistMacro.Count > 0)
                     {
-                        if (m_playlistGrid.CurrentCell.IsInEditMode)
+                        if (m_playlistGrid.IsCurrentCellInEditMode)
                         {
                             return;
                         }
@@ -2212,6 +2212,7 @@ namespace PlaylistTools
                             tbox = m_playlistGrid.EditingControl as TextBox;
                             if (tbox == null) break;
                             String text2 = tbox.Text;
+                            Clipboard.SetText(tbox.SelectedText);
                             text2 = text2.Remove(tbox.SelectionStart, tbox.SelectionLength);
                             tbox.Text = text2;
                             done = true;
@@ -2952,7 +2953,7 @@ namespace PlaylistTools
                             endram = ang_length;
                         }
 
-                        bool procss = BassFx.BASS_FX_BPM_BeatDecodeGet(slotHandle, startram, endram, BASSFXBpm.BASS_FX_BPM_BKGRND, beatProc, IntPtr.Zero);
+                        bool procss = BassFx.BASS_FX_BPM_BeatDecodeGet(slotHandle, startram, endram, BASSFXBpm.BASS_FX_BPM_DEFAULT, beatProc, IntPtr.Zero);
 
                         bool payoff = BassFx.BASS_FX_BPM_BeatFree(slotHandle);
                     }

@@ -143,10 +143,10 @@ namespace PlaylistTools
                         string[] strNumbers = strVer.Split(sep, StringSplitOptions.RemoveEmptyEntries);
                         // 1.0 1.0.0 1.1.0.0
                         // Compare Version Numbers
-                        float fPeerVer = (float.Parse(strNumbers[0]) * 100) + (float.Parse(strNumbers[1]) * 10) + ((float.Parse(strNumbers[2]) * 0.001f));
-                        float fLocalVer = (localVer.Major * 100) + (localVer.Minor * 10) + (localVer.Build * 0.001f);
+                        Version peerVer = new Version(int.Parse(strNumbers[0]), int.Parse(strNumbers[1]), int.Parse(strNumbers[2]));
+                        Version localCmpVer = new Version(localVer.Major, localVer.Minor, localVer.Build);
                         // Local is older, Remote is higher
-                        if (fPeerVer > fLocalVer)
+                        if (peerVer > localCmpVer)
                         {
                             if (System.Windows.Forms.MessageBox.Show(EncodedStrings.Get(12393) + this._defDownload + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12490) + this._defDownload + EncodedStrings.Get(12543), EncodedStrings.Get(12791) + this._defDownload + EncodedStrings.Get(12830), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                             {
