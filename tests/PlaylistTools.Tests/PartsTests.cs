@@ -15,10 +15,10 @@ namespace PlaylistTools.Tests
     public class PartsTests
     {
         [Theory]
-        [InlineData(typeof(FH), typeof(_WMPOCXEvents))]
-        [InlineData(typeof(ZG), typeof(IWMPButtonCtrlEvents))]
-        [InlineData(typeof(BH), typeof(IWMPVideoCtrlEvents))]
-        [InlineData(typeof(DH), typeof(IWMPSliderCtrlEvents))]
+        [InlineData(typeof(_WMPOCXEvents_SinkHelper), typeof(_WMPOCXEvents))]
+        [InlineData(typeof(IWMPButtonCtrlEvents_SinkHelper), typeof(IWMPButtonCtrlEvents))]
+        [InlineData(typeof(IWMPVideoCtrlEvents_SinkHelper), typeof(IWMPVideoCtrlEvents))]
+        [InlineData(typeof(IWMPSliderCtrlEvents_SinkHelper), typeof(IWMPSliderCtrlEvents))]
         public void PlayerEventSink_PassesEachEventWithItsArgumentsToItsOwnHandler(Type sinkType, Type events)
         {
             object sink = Activator.CreateInstance(sinkType, true);

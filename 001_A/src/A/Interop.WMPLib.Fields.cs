@@ -2,39 +2,39 @@ namespace A {
     using WMPLib;
     
     
-    public sealed partial class ZG {
+    public sealed partial class IWMPButtonCtrlEvents_SinkHelper {
         
         /// <summary>
         /// The connection cookie of this sink (0 while not connected).
         /// </summary>
-        public int t;
+        public int m_dwCookie;
         
-        public IWMPButtonCtrlEvents_onclickEventHandler A;
+        public IWMPButtonCtrlEvents_onclickEventHandler m_onclickDelegate;
     }
     
-    public sealed partial class BH {
+    public sealed partial class IWMPVideoCtrlEvents_SinkHelper {
         
         /// <summary>
         /// The connection cookie of this sink (0 while not connected).
         /// </summary>
-        public int aa;
+        public int m_dwCookie;
         
-        public IWMPVideoCtrlEvents_onvideostartEventHandler A;
+        public IWMPVideoCtrlEvents_onvideostartEventHandler m_onvideostartDelegate;
         
-        public IWMPVideoCtrlEvents_onvideoendEventHandler z;
+        public IWMPVideoCtrlEvents_onvideoendEventHandler m_onvideoendDelegate;
     }
     
-    public sealed partial class DH {
+    public sealed partial class IWMPSliderCtrlEvents_SinkHelper {
         
         /// <summary>
         /// The connection cookie of this sink (0 while not connected).
         /// </summary>
-        public int ag;
+        public int m_dwCookie;
         
-        public IWMPSliderCtrlEvents_ondragbeginEventHandler A;
+        public IWMPSliderCtrlEvents_ondragbeginEventHandler m_ondragbeginDelegate;
         
-        public IWMPSliderCtrlEvents_ondragendEventHandler ae;
+        public IWMPSliderCtrlEvents_ondragendEventHandler m_ondragendDelegate;
         
-        public IWMPSliderCtrlEvents_onpositionchangeEventHandler af;
+        public IWMPSliderCtrlEvents_onpositionchangeEventHandler m_onpositionchangeDelegate;
     }
 }

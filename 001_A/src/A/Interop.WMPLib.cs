@@ -5,14 +5,14 @@ namespace A {
     
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
-    public sealed partial class ZG : IWMPButtonCtrlEvents {
+    public sealed partial class IWMPButtonCtrlEvents_SinkHelper : IWMPButtonCtrlEvents {
         
         /// <summary>
         /// Fields start empty, so every event is ignored until a handler is assigned.
         /// </summary>
-        internal ZG() {
-            this.t = 0;
-            this.A = null;
+        internal IWMPButtonCtrlEvents_SinkHelper() {
+            this.m_dwCookie = 0;
+            this.m_onclickDelegate = null;
         }
         
         /// <summary>
@@ -20,8 +20,8 @@ namespace A {
         /// rather than raising a null reference back into the player.
         /// </summary>
         public void onclick() {
-            if ((this.A != null)) {
-                this.A();
+            if ((this.m_onclickDelegate != null)) {
+                this.m_onclickDelegate();
                 return;
             }
         }
@@ -29,27 +29,27 @@ namespace A {
     
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]
-    public sealed partial class BH : IWMPVideoCtrlEvents {
+    public sealed partial class IWMPVideoCtrlEvents_SinkHelper : IWMPVideoCtrlEvents {
         
-        internal BH() {
-            this.aa = 0;
-            this.A = null;
-            this.z = null;
+        internal IWMPVideoCtrlEvents_SinkHelper() {
+            this.m_dwCookie = 0;
+            this.m_onvideostartDelegate = null;
+            this.m_onvideoendDelegate = null;
         }
         
         /// <summary>
         /// Start and end have separate handlers; assigning one does not make the other fire.
         /// </summary>
         public void onvideostart() {
-            if ((this.A != null)) {
-                this.A();
+            if ((this.m_onvideostartDelegate != null)) {
+                this.m_onvideostartDelegate();
                 return;
             }
         }
         
         public void onvideoend() {
-            if ((this.z != null)) {
-                this.z();
+            if ((this.m_onvideoendDelegate != null)) {
+                this.m_onvideoendDelegate();
                 return;
             }
         }
@@ -57,13 +57,13 @@ namespace A {
     
     [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ClassInterface(ClassInterfaceType.None)]
-    public sealed partial class DH : IWMPSliderCtrlEvents {
+    public sealed partial class IWMPSliderCtrlEvents_SinkHelper : IWMPSliderCtrlEvents {
         
-        internal DH() {
-            this.ag = 0;
-            this.A = null;
-            this.ae = null;
-            this.af = null;
+        internal IWMPSliderCtrlEvents_SinkHelper() {
+            this.m_dwCookie = 0;
+            this.m_ondragbeginDelegate = null;
+            this.m_ondragendDelegate = null;
+            this.m_onpositionchangeDelegate = null;
         }
         
         /// <summary>
@@ -71,22 +71,22 @@ namespace A {
         /// change can be wired independently.
         /// </summary>
         public void ondragbegin() {
-            if ((this.A != null)) {
-                this.A();
+            if ((this.m_ondragbeginDelegate != null)) {
+                this.m_ondragbeginDelegate();
                 return;
             }
         }
         
         public void ondragend() {
-            if ((this.ae != null)) {
-                this.ae();
+            if ((this.m_ondragendDelegate != null)) {
+                this.m_ondragendDelegate();
                 return;
             }
         }
         
         public void onpositionchange() {
-            if ((this.af != null)) {
-                this.af();
+            if ((this.m_onpositionchangeDelegate != null)) {
+                this.m_onpositionchangeDelegate();
                 return;
             }
         }

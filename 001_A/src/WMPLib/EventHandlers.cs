@@ -2,7 +2,7 @@ namespace WMPLib {
 	using A;
 
 	// One delegate per event, with the event's arguments in the same order; the sink classes
-	// (FH, ZG, BH, DH) hold one field of each type and call it when the player raises the event.
+	// (_WMPOCXEvents_SinkHelper, IWMPButtonCtrlEvents_SinkHelper, IWMPVideoCtrlEvents_SinkHelper, IWMPSliderCtrlEvents_SinkHelper) hold one field of each type and call it when the player raises the event.
 
 	public delegate void _WMPOCXEvents_OpenStateChangeEventHandler(int newState);
 	public delegate void _WMPOCXEvents_PlayStateChangeEventHandler(int newState);
@@ -19,8 +19,8 @@ namespace WMPLib {
 	public delegate void _WMPOCXEvents_MarkerHitEventHandler(int markerNumber);
 	public delegate void _WMPOCXEvents_DurationUnitChangeEventHandler(int newDurationUnit);
 	public delegate void _WMPOCXEvents_CdromMediaChangeEventHandler(int cdromIndex);
-	public delegate void _WMPOCXEvents_PlaylistChangeEventHandler(object playlist, B change);
-	public delegate void _WMPOCXEvents_CurrentPlaylistChangeEventHandler(B change);
+	public delegate void _WMPOCXEvents_PlaylistChangeEventHandler(object playlist, WMPPlaylistChangeEventType change);
+	public delegate void _WMPOCXEvents_CurrentPlaylistChangeEventHandler(WMPPlaylistChangeEventType change);
 	public delegate void _WMPOCXEvents_CurrentPlaylistItemAvailableEventHandler(string itemName);
 	public delegate void _WMPOCXEvents_MediaChangeEventHandler(object item);
 	public delegate void _WMPOCXEvents_CurrentMediaItemAvailableEventHandler(string itemName);
@@ -49,22 +49,22 @@ namespace WMPLib {
 	public delegate void _WMPOCXEvents_MouseDownEventHandler(short button, short shiftState, int posX, int posY);
 	public delegate void _WMPOCXEvents_MouseMoveEventHandler(short button, short shiftState, int posX, int posY);
 	public delegate void _WMPOCXEvents_MouseUpEventHandler(short button, short shiftState, int posX, int posY);
-	public delegate void _WMPOCXEvents_DeviceConnectEventHandler(D device);
-	public delegate void _WMPOCXEvents_DeviceDisconnectEventHandler(D device);
-	public delegate void _WMPOCXEvents_DeviceStatusChangeEventHandler(D device, E status);
-	public delegate void _WMPOCXEvents_DeviceSyncStateChangeEventHandler(D device, F state);
-	public delegate void _WMPOCXEvents_DeviceSyncErrorEventHandler(D device, object media);
-	public delegate void _WMPOCXEvents_CreatePartnershipCompleteEventHandler(D device, int result);
-	public delegate void _WMPOCXEvents_DeviceEstimationEventHandler(D device, int result, long estimatedUsage, long estimatedCapacity);
-	public delegate void _WMPOCXEvents_CdromRipStateChangeEventHandler(H rip, I state);
-	public delegate void _WMPOCXEvents_CdromRipMediaErrorEventHandler(H rip, object media);
-	public delegate void _WMPOCXEvents_CdromBurnStateChangeEventHandler(J burn, L state);
-	public delegate void _WMPOCXEvents_CdromBurnMediaErrorEventHandler(J burn, object media);
-	public delegate void _WMPOCXEvents_CdromBurnErrorEventHandler(J burn, int error);
-	public delegate void _WMPOCXEvents_LibraryConnectEventHandler(M library);
-	public delegate void _WMPOCXEvents_LibraryDisconnectEventHandler(M library);
-	public delegate void _WMPOCXEvents_FolderScanStateChangeEventHandler(O state);
-	public delegate void _WMPOCXEvents_StringCollectionChangeEventHandler(object collection, P change, int index);
+	public delegate void _WMPOCXEvents_DeviceConnectEventHandler(IWMPSyncDevice device);
+	public delegate void _WMPOCXEvents_DeviceDisconnectEventHandler(IWMPSyncDevice device);
+	public delegate void _WMPOCXEvents_DeviceStatusChangeEventHandler(IWMPSyncDevice device, WMPDeviceStatus status);
+	public delegate void _WMPOCXEvents_DeviceSyncStateChangeEventHandler(IWMPSyncDevice device, WMPSyncState state);
+	public delegate void _WMPOCXEvents_DeviceSyncErrorEventHandler(IWMPSyncDevice device, object media);
+	public delegate void _WMPOCXEvents_CreatePartnershipCompleteEventHandler(IWMPSyncDevice device, int result);
+	public delegate void _WMPOCXEvents_DeviceEstimationEventHandler(IWMPSyncDevice device, int result, long estimatedUsage, long estimatedCapacity);
+	public delegate void _WMPOCXEvents_CdromRipStateChangeEventHandler(IWMPCdromRip rip, WMPRipState state);
+	public delegate void _WMPOCXEvents_CdromRipMediaErrorEventHandler(IWMPCdromRip rip, object media);
+	public delegate void _WMPOCXEvents_CdromBurnStateChangeEventHandler(IWMPCdromBurn burn, WMPBurnState state);
+	public delegate void _WMPOCXEvents_CdromBurnMediaErrorEventHandler(IWMPCdromBurn burn, object media);
+	public delegate void _WMPOCXEvents_CdromBurnErrorEventHandler(IWMPCdromBurn burn, int error);
+	public delegate void _WMPOCXEvents_LibraryConnectEventHandler(IWMPLibrary library);
+	public delegate void _WMPOCXEvents_LibraryDisconnectEventHandler(IWMPLibrary library);
+	public delegate void _WMPOCXEvents_FolderScanStateChangeEventHandler(WMPFolderScanState state);
+	public delegate void _WMPOCXEvents_StringCollectionChangeEventHandler(object collection, WMPStringCollectionChangeEventType change, int index);
 	public delegate void _WMPOCXEvents_MediaCollectionMediaAddedEventHandler(object item);
 	public delegate void _WMPOCXEvents_MediaCollectionMediaRemovedEventHandler(object item);
 

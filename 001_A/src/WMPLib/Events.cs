@@ -6,7 +6,7 @@ namespace WMPLib {
 	/// <summary>
 	/// The player control's event interface. A dispinterface (flags 4112: hidden, dispatchable):
 	/// the player raises each event through IDispatch::Invoke by DispId, so every DispId must match
-	/// the type library entry, while member order does not matter. FH implements it.
+	/// the type library entry, while member order does not matter. _WMPOCXEvents_SinkHelper implements it.
 	/// </summary>
 	[ComImport, Guid("6BF52A51-394A-11D3-B153-00C04F79FAA6"), TypeLibType((short)4112)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -58,10 +58,10 @@ namespace WMPLib {
 		void CdromMediaChange([In] int cdromIndex);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5801)]
-		void PlaylistChange([In, MarshalAs(UnmanagedType.IDispatch)] object playlist, [In] B change);
+		void PlaylistChange([In, MarshalAs(UnmanagedType.IDispatch)] object playlist, [In] WMPPlaylistChangeEventType change);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5804)]
-		void CurrentPlaylistChange([In] B change);
+		void CurrentPlaylistChange([In] WMPPlaylistChangeEventType change);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5805)]
 		void CurrentPlaylistItemAvailable([In, MarshalAs(UnmanagedType.BStr)] string itemName);
@@ -148,52 +148,52 @@ namespace WMPLib {
 		void MouseUp([In] short button, [In] short shiftState, [In] int posX, [In] int posY);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6513)]
-		void DeviceConnect([In, MarshalAs(UnmanagedType.Interface)] D device);
+		void DeviceConnect([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6514)]
-		void DeviceDisconnect([In, MarshalAs(UnmanagedType.Interface)] D device);
+		void DeviceDisconnect([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6515)]
-		void DeviceStatusChange([In, MarshalAs(UnmanagedType.Interface)] D device, [In] E status);
+		void DeviceStatusChange([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device, [In] WMPDeviceStatus status);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6516)]
-		void DeviceSyncStateChange([In, MarshalAs(UnmanagedType.Interface)] D device, [In] F state);
+		void DeviceSyncStateChange([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device, [In] WMPSyncState state);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6517)]
-		void DeviceSyncError([In, MarshalAs(UnmanagedType.Interface)] D device, [In, MarshalAs(UnmanagedType.IDispatch)] object media);
+		void DeviceSyncError([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device, [In, MarshalAs(UnmanagedType.IDispatch)] object media);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6518)]
-		void CreatePartnershipComplete([In, MarshalAs(UnmanagedType.Interface)] D device, [In] int result);
+		void CreatePartnershipComplete([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device, [In] int result);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6527)]
-		void DeviceEstimation([In, MarshalAs(UnmanagedType.Interface)] D device, [In] int result, [In] long estimatedUsage, [In] long estimatedCapacity);
+		void DeviceEstimation([In, MarshalAs(UnmanagedType.Interface)] IWMPSyncDevice device, [In] int result, [In] long estimatedUsage, [In] long estimatedCapacity);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6519)]
-		void CdromRipStateChange([In, MarshalAs(UnmanagedType.Interface)] H rip, [In] I state);
+		void CdromRipStateChange([In, MarshalAs(UnmanagedType.Interface)] IWMPCdromRip rip, [In] WMPRipState state);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6520)]
-		void CdromRipMediaError([In, MarshalAs(UnmanagedType.Interface)] H rip, [In, MarshalAs(UnmanagedType.IDispatch)] object media);
+		void CdromRipMediaError([In, MarshalAs(UnmanagedType.Interface)] IWMPCdromRip rip, [In, MarshalAs(UnmanagedType.IDispatch)] object media);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6521)]
-		void CdromBurnStateChange([In, MarshalAs(UnmanagedType.Interface)] J burn, [In] L state);
+		void CdromBurnStateChange([In, MarshalAs(UnmanagedType.Interface)] IWMPCdromBurn burn, [In] WMPBurnState state);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6522)]
-		void CdromBurnMediaError([In, MarshalAs(UnmanagedType.Interface)] J burn, [In, MarshalAs(UnmanagedType.IDispatch)] object media);
+		void CdromBurnMediaError([In, MarshalAs(UnmanagedType.Interface)] IWMPCdromBurn burn, [In, MarshalAs(UnmanagedType.IDispatch)] object media);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6523)]
-		void CdromBurnError([In, MarshalAs(UnmanagedType.Interface)] J burn, [In] int error);
+		void CdromBurnError([In, MarshalAs(UnmanagedType.Interface)] IWMPCdromBurn burn, [In] int error);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6524)]
-		void LibraryConnect([In, MarshalAs(UnmanagedType.Interface)] M library);
+		void LibraryConnect([In, MarshalAs(UnmanagedType.Interface)] IWMPLibrary library);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6525)]
-		void LibraryDisconnect([In, MarshalAs(UnmanagedType.Interface)] M library);
+		void LibraryDisconnect([In, MarshalAs(UnmanagedType.Interface)] IWMPLibrary library);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(6526)]
-		void FolderScanStateChange([In] O state);
+		void FolderScanStateChange([In] WMPFolderScanState state);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5824)]
-		void StringCollectionChange([In, MarshalAs(UnmanagedType.IDispatch)] object collection, [In] P change, [In] int index);
+		void StringCollectionChange([In, MarshalAs(UnmanagedType.IDispatch)] object collection, [In] WMPStringCollectionChangeEventType change, [In] int index);
 		
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(5825)]
 		void MediaCollectionMediaAdded([In, MarshalAs(UnmanagedType.IDispatch)] object item);
@@ -203,7 +203,7 @@ namespace WMPLib {
 	}
 
 	/// <summary>
-	/// Events of the skin button control (flags 4096: dispatchable). ZG implements it.
+	/// Events of the skin button control (flags 4096: dispatchable). IWMPButtonCtrlEvents_SinkHelper implements it.
 	/// </summary>
 	[ComImport, Guid("BB17FFF7-1692-4555-918A-6AF7BFACEDD2"), TypeLibType((short)4096)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -214,7 +214,7 @@ namespace WMPLib {
 	}
 
 	/// <summary>
-	/// Events of the skin video control (flags 4096: dispatchable). BH implements it.
+	/// Events of the skin video control (flags 4096: dispatchable). IWMPVideoCtrlEvents_SinkHelper implements it.
 	/// </summary>
 	[ComImport, Guid("A85C0477-714C-4A06-B9F6-7C8CA38B45DC"), TypeLibType((short)4096)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -228,7 +228,7 @@ namespace WMPLib {
 	}
 
 	/// <summary>
-	/// Events of the skin slider control (flags 4096: dispatchable). DH implements it.
+	/// Events of the skin slider control (flags 4096: dispatchable). IWMPSliderCtrlEvents_SinkHelper implements it.
 	/// </summary>
 	[ComImport, Guid("CDAC14D2-8BE4-11D3-BB48-00A0C93CA73A"), TypeLibType((short)4096)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
