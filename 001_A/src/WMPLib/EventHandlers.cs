@@ -1,5 +1,4 @@
 namespace WMPLib {
-	using A;
 
 	// One delegate per event, with the event's arguments in the same order; the sink classes
 	// (_WMPOCXEvents_SinkHelper, IWMPButtonCtrlEvents_SinkHelper, IWMPVideoCtrlEvents_SinkHelper, IWMPSliderCtrlEvents_SinkHelper) hold one field of each type and call it when the player raises the event.

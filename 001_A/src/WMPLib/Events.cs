@@ -1,7 +1,6 @@
 namespace WMPLib {
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using A;
 
 	/// <summary>
 	/// The player control's event interface. A dispinterface (flags 4112: hidden, dispatchable):

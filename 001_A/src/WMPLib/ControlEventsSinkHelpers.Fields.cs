@@ -1,5 +1,4 @@
-namespace A {
-    using WMPLib;
+namespace WMPLib {
     
     
     public sealed partial class IWMPButtonCtrlEvents_SinkHelper {

@@ -1,8 +1,6 @@
 using System.Runtime.InteropServices;
-using WMPLib;
-using A;
 
-namespace A
+namespace WMPLib
 {
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]

@@ -1,6 +1,5 @@
-namespace A {
+namespace WMPLib {
     using System.Runtime.InteropServices;
-    using WMPLib;
     
     
     [TypeLibType(TypeLibTypeFlags.FHidden)]

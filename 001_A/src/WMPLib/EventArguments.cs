@@ -1,4 +1,4 @@
-namespace A {
+namespace WMPLib {
     using System.Runtime.InteropServices;
     
     

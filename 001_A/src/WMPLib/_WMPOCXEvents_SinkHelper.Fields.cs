@@ -1,6 +1,5 @@
-using WMPLib;
 
-namespace A
+namespace WMPLib
 {
     public sealed partial class _WMPOCXEvents_SinkHelper
     {
