@@ -130,9 +130,9 @@ namespace PlaylistTools.Tests
                 Rectangle screen = SystemInformation.VirtualScreen;
                 var saved = new Rectangle(screen.Width / 4, screen.Height / 4, screen.Width / 2, screen.Height / 2);
                 var updated = new Rectangle(screen.Width / 2, screen.Height / 2, screen.Width / 4, screen.Height / 4);
-                AJ shared = new DJ().LB("Configuration");
+                IXmlNodeWrapper shared = new XmlNodeWrapper().CreateRoot("Configuration");
                 var placement = new XmlFormPlacement(form, ref shared, mine);
-                AJ fresh = new DJ().LB("Configuration");
+                IXmlNodeWrapper fresh = new XmlNodeWrapper().CreateRoot("Configuration");
                 var reader = new XmlFormPlacement(again, ref fresh, mine);
 
                 form.Bounds = saved;
@@ -142,7 +142,7 @@ namespace PlaylistTools.Tests
                 Assert.Equal(saved, again.Bounds);
 
                 // Another file was selected in the shared document since.
-                shared.O(other);
+                shared.Load(other);
                 form.Bounds = updated;
                 placement.Update("F");
                 reader.Load("F");

@@ -9,41 +9,41 @@ namespace PlaylistTools.Tests
     public class XmlTests
     {
         [Fact]
-        public void DJ_FindsDirectChildrenByRawNameIgnoringCase()
+        public void XmlNodeWrapper_FindsDirectChildrenByRawNameIgnoringCase()
         {
-            var dj = new DJ();
-            AJ root = dj.LB("root");
-            AJ track = root.OB("My Track");
-            root.R.AppendChild(root.R.OwnerDocument.CreateComment("not a child"));
-            track.OB("deep");
+            var wrapper = new XmlNodeWrapper();
+            IXmlNodeWrapper root = wrapper.CreateRoot("root");
+            IXmlNodeWrapper track = root.AddChild("My Track");
+            root.Node.AppendChild(root.Node.OwnerDocument.CreateComment("not a child"));
+            track.AddChild("deep");
 
-            Assert.Equal("MySPACETrack", track.R.Name);
-            Assert.Same(track.R, root.GB("my track").R);
-            Assert.Null(root.GB("deep"));
-            Assert.Same(root.GB("added", true).R, root.GB("ADDED").R);
-            Assert.Equal(new[] { "MySPACETrack", "added" }, root.A().Select(c => c.R.Name));
+            Assert.Equal("MySPACETrack", track.Node.Name);
+            Assert.Same(track.Node, root.GetChild("my track").Node);
+            Assert.Null(root.GetChild("deep"));
+            Assert.Same(root.GetChild("added", true).Node, root.GetChild("ADDED").Node);
+            Assert.Equal(new[] { "MySPACETrack", "added" }, root.GetChildren().Select(c => c.Node.Name));
 
-            // Without a path, MB adds its child under the current node.
+            // Without a path, AddChildWithId adds its child under the current node.
             Guid id = Guid.NewGuid();
-            var tagged = (DJ)dj.MB("tagged", id);
-            Assert.Equal(new object[] { root.R, id }, new object[] { tagged.R.ParentNode, tagged.S });
+            var tagged = (XmlNodeWrapper)wrapper.AddChildWithId("tagged", id);
+            Assert.Equal(new object[] { root.Node, id }, new object[] { tagged.Node.ParentNode, tagged.Id });
             // A second root is refused, and the wrapper stays on the node it had.
-            root.LB("second");
-            root.SB("kept", 1);
-            Assert.Equal("1", root.R.OwnerDocument.DocumentElement.GetAttribute("kept"));
+            root.CreateRoot("second");
+            root.SetAttribute("kept", 1);
+            Assert.Equal("1", root.Node.OwnerDocument.DocumentElement.GetAttribute("kept"));
         }
 
         [Fact]
-        public void DJ_ReplacingMarkupKeepsTheDocumentAndReportsAParseError()
+        public void XmlNodeWrapper_ReplacingMarkupKeepsTheDocumentAndReportsAParseError()
         {
             var document = new XmlDocument();
             document.LoadXml("<old />");
-            var wrapper = new DJ(document);
-            wrapper.P = "<list><a /></list>";
-            Assert.Equal("<list><a /></list>", wrapper.P);
+            var wrapper = new XmlNodeWrapper(document);
+            wrapper.DocumentXml = "<list><a /></list>";
+            Assert.Equal("<list><a /></list>", wrapper.DocumentXml);
 
-            Assert.ThrowsAny<XmlException>(() => wrapper.Q = "<b");
-            Assert.Equal("<list></list>", wrapper.P);
+            Assert.ThrowsAny<XmlException>(() => wrapper.InnerXml = "<b");
+            Assert.Equal("<list></list>", wrapper.DocumentXml);
         }
 
         public class Slot
@@ -58,66 +58,66 @@ namespace PlaylistTools.Tests
         }
 
         [Fact]
-        public void DJ_MapsAttributesOntoTheObjectAndItsArrayItems()
+        public void XmlNodeWrapper_MapsAttributesOntoTheObjectAndItsArrayItems()
         {
-            var node = new DJ();
-            node.P = "<bank Count=\"2\" Title=\"set\"><Slots><slot Name=\"a\" /><slot Name=\"b\" /></Slots></bank>";
+            var node = new XmlNodeWrapper();
+            node.DocumentXml = "<bank Count=\"2\" Title=\"set\"><Slots><slot Name=\"a\" /><slot Name=\"b\" /></Slots></bank>";
             var bank = new Bank { Slots = new[] { new Slot(), new Slot() } };
-            node.I(bank);
+            node.ReadProperties(bank);
 
             Assert.Equal(new[] { "a", "b", "set" }, new[] { bank.Slots[0].Name, bank.Slots[1].Name, bank.Title });
         }
 
         [Fact]
-        public void DJ_AttributesFallBackToTheDefaultWhenMissingOrUnreadable()
+        public void XmlNodeWrapper_AttributesFallBackToTheDefaultWhenMissingOrUnreadable()
         {
-            AJ node = new DJ().LB("n");
-            node.SB("count", 12);
-            node.SB("word", "twelve");
-            node.SB("count", null);
+            IXmlNodeWrapper node = new XmlNodeWrapper().CreateRoot("n");
+            node.SetAttribute("count", 12);
+            node.SetAttribute("word", "twelve");
+            node.SetAttribute("count", null);
 
-            Assert.Equal(12, node.QB("count", 0));
-            Assert.Equal(3, node.QB("missing", 3));
-            Assert.Equal(4, node.QB("word", 4));
+            Assert.Equal(12, node.GetAttribute("count", 0));
+            Assert.Equal(3, node.GetAttribute("missing", 3));
+            Assert.Equal(4, node.GetAttribute("word", 4));
         }
 
         [Fact]
-        public void DJ_WalksSlashPathsAndSearchesAllDepths()
+        public void XmlNodeWrapper_WalksSlashPathsAndSearchesAllDepths()
         {
-            AJ root = new DJ().LB("root");
-            root.OB("layout").OB("images").OB("image");
+            IXmlNodeWrapper root = new XmlNodeWrapper().CreateRoot("root");
+            root.AddChild("layout").AddChild("images").AddChild("image");
 
-            Assert.Equal("image", root.HB("layout/images/image").R.Name);
-            Assert.Null(root.HB("layout/none/image"));
-            Assert.Same(root, root.HB("/layout"));
-            Assert.Equal("images", root.IB("IMAGES").R.Name);
-            Assert.Null(root.IB("none"));
+            Assert.Equal("image", root.GetChildByPath("layout/images/image").Node.Name);
+            Assert.Null(root.GetChildByPath("layout/none/image"));
+            Assert.Same(root, root.GetChildByPath("/layout"));
+            Assert.Equal("images", root.FindNode("IMAGES").Node.Name);
+            Assert.Null(root.FindNode("none"));
         }
 
         [Theory]
         [InlineData("a b-c:d", "aSPACEbHIPHENcCOLONd")]
         [InlineData("(x)", "OBx)")]
         [InlineData("x(y).z", "x(y).z")]
-        public void DJ_SpellsAwkwardNameCharactersOutAndBack(string raw, string encoded)
+        public void XmlNodeWrapper_SpellsAwkwardNameCharactersOutAndBack(string raw, string encoded)
         {
-            var dj = new DJ();
-            Assert.Equal(encoded, dj.J(raw));
-            Assert.Equal(raw, dj.K(encoded));
+            var wrapper = new XmlNodeWrapper();
+            Assert.Equal(encoded, wrapper.EncodeName(raw));
+            Assert.Equal(raw, wrapper.DecodeName(encoded));
         }
 
         [Fact]
-        public void DJ_SavesAndLoadsItsFile()
+        public void XmlNodeWrapper_SavesAndLoadsItsFile()
         {
             using (var d = new Desk(false))
             {
-                AJ saved = new DJ().LB("Configuration");
-                saved.GB("Settings", true).SB("Shift", 2.5);
-                saved.N(d.At("c.xml"));
+                IXmlNodeWrapper saved = new XmlNodeWrapper().CreateRoot("Configuration");
+                saved.GetChild("Settings", true).SetAttribute("Shift", 2.5);
+                saved.Save(d.At("c.xml"));
 
-                AJ loaded = new DJ().LB("Configuration");
-                Assert.False(loaded.O(d.At("none.xml")));
-                Assert.True(loaded.O(d.At("c.xml")));
-                Assert.Equal(2.5, loaded.GB("Settings").QB("Shift", 0.0));
+                IXmlNodeWrapper loaded = new XmlNodeWrapper().CreateRoot("Configuration");
+                Assert.False(loaded.Load(d.At("none.xml")));
+                Assert.True(loaded.Load(d.At("c.xml")));
+                Assert.Equal(2.5, loaded.GetChild("Settings").GetAttribute("Shift", 0.0));
             }
         }
 
@@ -128,7 +128,7 @@ namespace PlaylistTools.Tests
             {
                 var w = new XmlDocumentWrapper("settings");
                 w.AddChild("a");
-                w.AddChild("b").SB("x", 1);
+                w.AddChild("b").SetAttribute("x", 1);
                 w.SetAttribute("count", 2);
                 w.SelectNode("/settings/a");
                 w.AddRootChild("c");
@@ -149,7 +149,7 @@ namespace PlaylistTools.Tests
             var w = new XmlDocumentWrapper("root");
             using (Answer answer = Kit.Answer())
             {
-                Assert.Throws<BJ>(() => w.AddChild("a b"));
+                Assert.Throws<XmlNameContainsSpaceException>(() => w.AddChild("a b"));
                 Assert.Equal("Invalid Argument", answer.Title);
             }
             Assert.Empty(w.Node.ChildNodes);

@@ -412,7 +412,7 @@ namespace A
 
         bool writeAsM3u8;
 
-        public AJ PlaylistDocument;
+        public IXmlNodeWrapper PlaylistDocument;
         #endregion
 
         #region Constructors

@@ -213,17 +213,17 @@ namespace A
 
         #region Load
         //
-        public abstract void Load(string Note);
+        public abstract void Load(string nodeName);
         #endregion
 
         #region Save
         //
-        public abstract void Save(Boolean size, Boolean location, string Note);
+        public abstract void Save(Boolean size, Boolean location, string nodeName);
         #endregion
 
         #region Update
         //
-        public abstract void Update(string Note);
+        public abstract void Update(string nodeName);
         #endregion
     }
 
@@ -232,47 +232,47 @@ namespace A
     /// </summary>
     public sealed class XmlFormPlacement : FormPlacementStore
     {
-        private AJ settings;
+        private IXmlNodeWrapper settings;
 
-        private string sectionName = "";
+        private string settingsFile = "";
 
         /// <summary>
         /// Holds a reference to the shared settings document. A null document turns Load, Save and
         /// Update into no-ops.
         /// </summary>
-        public XmlFormPlacement(Form target, ref AJ settingsDocument, string section) :
+        public XmlFormPlacement(Form target, ref IXmlNodeWrapper settingsDocument, string settingsFileName) :
             base(target)
         {
-            sectionName = section;
+            settingsFile = settingsFileName;
             settings = settingsDocument;
         }
 
         #region Load
         //
-        public override void Load(string note)
+        public override void Load(string nodeName)
         {
             try
             {
                 if (null == settings)
                     return;
 
-                if (settings.O(sectionName))
+                if (settings.Load(settingsFile))
                 {
-                    AJ node = settings.GB(note, true);
+                    IXmlNodeWrapper node = settings.GetChild(nodeName, true);
 
                     if (node != null)
                     {
                         // The current placement is the default for any value that is missing from
                         // the stored node.
-                        base.TopPercent = node.QB<float>("Top", TopPercent);
-                        base.LeftPercent = node.QB<float>("Left", LeftPercent);
+                        base.TopPercent = node.GetAttribute<float>("Top", TopPercent);
+                        base.LeftPercent = node.GetAttribute<float>("Left", LeftPercent);
 
-                        base.WidthPercent = node.QB<float>("Width", WidthPercent);
-                        base.HeightPercent = node.QB<float>("Height", HeightPercent);
+                        base.WidthPercent = node.GetAttribute<float>("Width", WidthPercent);
+                        base.HeightPercent = node.GetAttribute<float>("Height", HeightPercent);
 
                         // An unknown state name makes Enum.Parse throw. That is caught, so the
                         // rest of the load is abandoned.
-                        string state = node.QB<string>("WindowState", form.WindowState.ToString());
+                        string state = node.GetAttribute<string>("WindowState", form.WindowState.ToString());
                         base.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), state);
                     }
                 }
@@ -285,34 +285,34 @@ namespace A
 
         #region Save
         //
-        public override void Save(bool size, bool location, string note)
+        public override void Save(bool size, bool location, string nodeName)
         {
             try
             {
                 if (null == settings)
                     return;
 
-                if (settings.O(sectionName))
+                if (settings.Load(settingsFile))
                 {
-                    AJ node = settings.GB(note, true);
+                    IXmlNodeWrapper node = settings.GetChild(nodeName, true);
 
                     if (node != null)
                     {
                         if (location)
                         {
-                            node.SB("Top", TopPercent);
-                            node.SB("Left", LeftPercent);
+                            node.SetAttribute("Top", TopPercent);
+                            node.SetAttribute("Left", LeftPercent);
                         }
 
                         if (size)
                         {
-                            node.SB("Width", WidthPercent);
-                            node.SB("Height", HeightPercent);
+                            node.SetAttribute("Width", WidthPercent);
+                            node.SetAttribute("Height", HeightPercent);
 
-                            node.SB("WindowState", WindowState.ToString());
+                            node.SetAttribute("WindowState", WindowState.ToString());
                         }
 
-                        settings.N();
+                        settings.Save();
                     }
                 }
             }
@@ -324,7 +324,7 @@ namespace A
 
         #region Update
         //
-        public override void Update(string note)
+        public override void Update(string nodeName)
         {
             try
             {
@@ -333,22 +333,22 @@ namespace A
 
                 // Selects this placement's settings file; where it does not exist yet, it is
                 // written anew.
-                settings.O(sectionName);
+                settings.Load(settingsFile);
                 {
-                    AJ node = settings.GB(note, true);
+                    IXmlNodeWrapper node = settings.GetChild(nodeName, true);
 
                     // Writes the current placement as percentages, plus the window state by name.
                     if (node != null)
                     {
-                        node.SB("Top", TopPercent);
-                        node.SB("Left", LeftPercent);
+                        node.SetAttribute("Top", TopPercent);
+                        node.SetAttribute("Left", LeftPercent);
 
-                        node.SB("Width", WidthPercent);
-                        node.SB("Height", HeightPercent);
+                        node.SetAttribute("Width", WidthPercent);
+                        node.SetAttribute("Height", HeightPercent);
 
-                        node.SB("WindowState", WindowState.ToString());
+                        node.SetAttribute("WindowState", WindowState.ToString());
 
-                        settings.N();
+                        settings.Save();
                     }
                 }
             }

@@ -79,23 +79,23 @@ namespace A
 
             if (Path.GetExtension(PlaylistFile).Equals(".ddl", StringComparison.CurrentCultureIgnoreCase))
             {
-                AJ document = new DJ();
-                if (!document.O(PlaylistFile))
+                IXmlNodeWrapper document = new XmlNodeWrapper();
+                if (!document.Load(PlaylistFile))
                 {
                     throw new PlaylistException("Unable to read the playlist " + PlaylistFile, null);
                 }
 
-                AJ sequence = document.HB("layout/images");
+                IXmlNodeWrapper sequence = document.GetChildByPath("layout/images");
                 if (sequence != null)
                 {
-                    foreach (AJ media in sequence.A())
+                    foreach (IXmlNodeWrapper media in sequence.GetChildren())
                     {
                         // Save writes the path relative to the playlist folder with a leading
                         // backslash, e.g. "\song.mp3".
-                        string itemPath = media.QB<string>("larget", "").Replace('\\', Path.DirectorySeparatorChar);
+                        string itemPath = media.GetAttribute<string>("larget", "").Replace('\\', Path.DirectorySeparatorChar);
                         PlaylistItem item = new PlaylistItem(Path.Combine(playlistDirectory, itemPath.TrimStart(Path.DirectorySeparatorChar)));
-                        item.cid = media.QB<Guid>("pid", Guid.Empty);
-                        item.tid = media.QB<Guid>("TRACK_PID", Guid.Empty);
+                        item.cid = media.GetAttribute<Guid>("pid", Guid.Empty);
+                        item.tid = media.GetAttribute<Guid>("TRACK_PID", Guid.Empty);
                         bool exists = item.Exists;
                         Add(item);
                     }
@@ -219,52 +219,52 @@ namespace A
                 {
                     string playlistDirectory = Path.GetDirectoryName(PlaylistFile);
 
-                    AJ root = new DJ().KB("playlist", "version").LB("playlist");
+                    IXmlNodeWrapper root = new XmlNodeWrapper().AddProcessingInstruction("playlist", "version").CreateRoot("playlist");
                     if (root != null)
                     {
-                        AJ head = root.OB("data");
+                        IXmlNodeWrapper head = root.AddChild("data");
                         if (head != null)
                         {
-                            AJ entry = head.OB("title");
-                            entry.SB("append", "true");
-                            entry.SB("overwrite", "the former");
-                            entry = head.OB("title");
-                            entry.SB("append", "false");
-                            entry.SB("overwrite", Count);
-                            entry = head.OB("title");
+                            IXmlNodeWrapper entry = head.AddChild("title");
+                            entry.SetAttribute("append", "true");
+                            entry.SetAttribute("overwrite", "the former");
+                            entry = head.AddChild("title");
+                            entry.SetAttribute("append", "false");
+                            entry.SetAttribute("overwrite", Count);
+                            entry = head.AddChild("title");
 
-                            head.BB("title", Path.GetFileNameWithoutExtension(PlaylistFile));
+                            head.AddChildWithText("title", Path.GetFileNameWithoutExtension(PlaylistFile));
                         }
 
-                        AJ body = root.OB("layout");
+                        IXmlNodeWrapper body = root.AddChild("layout");
                         if (body != null)
                         {
-                            AJ sequence = body.OB("images");
+                            IXmlNodeWrapper sequence = body.AddChild("images");
                             if (sequence != null)
                             {
                                 foreach (PlaylistItem item in this)
                                 {
-                                    AJ media = sequence.OB("image");
+                                    IXmlNodeWrapper media = sequence.AddChild("image");
                                     if (media != null)
                                     {
                                         string itemDirectory = Path.GetDirectoryName(PlaylistTools.Utilities.GetRelativePath(playlistDirectory, item.FullPath));
                                         string itemPath = itemDirectory + "\\" + Path.GetFileName(item.FullPath);
-                                        media.SB("larget", itemPath);
+                                        media.SetAttribute("larget", itemPath);
 
                                         if (!item.cid.Equals(Guid.Empty))
                                         {
-                                            media.SB("pid", item.cid);
+                                            media.SetAttribute("pid", item.cid);
                                         }
 
                                         if (!item.tid.Equals(Guid.Empty))
                                         {
-                                            media.SB("TRACK_PID", item.tid);
+                                            media.SetAttribute("TRACK_PID", item.tid);
                                         }
                                     }
                                 }
                             }
 
-                            root.N(PlaylistFile);
+                            root.Save(PlaylistFile);
 
                             PlaylistDocument = root;
                         }

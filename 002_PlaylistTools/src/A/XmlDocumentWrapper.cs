@@ -34,7 +34,7 @@ namespace A
             // callers still receive the exception.
             if (rootName.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
@@ -120,41 +120,41 @@ namespace A
             document.Save(fileName);
         }
 
-        public AJ AddRootChild(string name)
+        public IXmlNodeWrapper AddRootChild(string name)
         {
             if (name.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
-            DJ xnet = new DJ(document);
+            XmlNodeWrapper wrapper = new XmlNodeWrapper(document);
             // This appends under the root element found by rootName, not under the cursor, and
             // leaves the cursor where it was.
             XmlNode match = document.SelectSingleNode(this.rootName);
             XmlNode newNode = document.CreateNode(XmlNodeType.Element, name, "");
             lastChildName = name;
             XmlNode res = match.AppendChild(newNode);
-            xnet.R = newNode;
-            xnet.go = this.fileName;
-            return xnet;
+            wrapper.Node = newNode;
+            wrapper.fileName = this.fileName;
+            return wrapper;
         }
 
-        public AJ SelectNode(string XPath)
+        public IXmlNodeWrapper SelectNode(string XPath)
         {
             if (XPath.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
-            DJ xnet = new DJ(document);
+            XmlNodeWrapper wrapper = new XmlNodeWrapper(document);
             // When nothing matches, the cursor becomes null, and every cursor-based call after
             // this fails until Node or SelectNode sets it again.
             currentNode = document.SelectSingleNode(XPath);
-            xnet.R = currentNode;
-            xnet.go = this.fileName;
-            return xnet;
+            wrapper.Node = currentNode;
+            wrapper.fileName = this.fileName;
+            return wrapper;
         }
 
         public ArrayList GetComments()
@@ -192,39 +192,39 @@ namespace A
             XmlNode returnNode = currentNode.AppendChild(newText);
         }
 
-        public AJ AddChild(string name)
+        public IXmlNodeWrapper AddChild(string name)
         {
-            DJ xnet = new DJ(document);
+            XmlNodeWrapper wrapper = new XmlNodeWrapper(document);
             if (name.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             XmlNode newNode = document.CreateNode(XmlNodeType.Element, name, "");
             // The cursor stays on the parent, so repeated AddChild calls create siblings.
             XmlNode res = currentNode.AppendChild(newNode);
-            xnet.R = newNode;
-            xnet.go = this.fileName;
-            return xnet;
+            wrapper.Node = newNode;
+            wrapper.fileName = this.fileName;
+            return wrapper;
         }
 
-        public AJ CreateItem(System.Guid id)
+        public IXmlNodeWrapper CreateItem(System.Guid id)
         {
             string s = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
-            DJ xnet = new DJ(document);
+            XmlNodeWrapper wrapper = new XmlNodeWrapper(document);
             // The node is created but never attached, so it stays out of the saved file until a
             // caller appends it.
-            xnet.R = document.CreateNode(XmlNodeType.Element, s, "");
-            xnet.go = this.fileName;
-            return xnet;
+            wrapper.Node = document.CreateNode(XmlNodeType.Element, s, "");
+            wrapper.fileName = this.fileName;
+            return wrapper;
         }
 
         public void SetAttribute(string attrName, object value)
         {
             if (attrName.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
@@ -241,7 +241,7 @@ namespace A
             string value = "";
             if (attrName.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
@@ -260,7 +260,7 @@ namespace A
             string value = "";
             if (attrName.IndexOf(' ') != -1)
             {
-                Exception ex = new BJ();
+                Exception ex = new XmlNameContainsSpaceException();
                 DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }

@@ -113,7 +113,7 @@ namespace PlaylistTools
         public PlaylistItemList m_playlistMacro;
         public UI m_previewTimer;
         public XmlFormPlacement m_applicationRegistry;
-        public AJ m_configuration = new DJ().LB("Configuration");
+        public IXmlNodeWrapper m_configuration = new XmlNodeWrapper().CreateRoot("Configuration");
 
         private DRAGTYPE dragType;
         private Rectangle dragAllowedThreshold;
@@ -435,14 +435,14 @@ namespace PlaylistTools
             string lastPlaylist = "";
 
             // A missing or unreadable settings file leaves every field at its default.
-            if (m_configuration.O(nce_conf_file))
+            if (m_configuration.Load(nce_conf_file))
             {
-                AJ settings = m_configuration.GB("Settings");
+                IXmlNodeWrapper settings = m_configuration.GetChild("Settings");
                 if (settings != null)
                 {
                     try
                     {
-                        lastPlaylist = settings.QB<string>("LastPlaylist", "");
+                        lastPlaylist = settings.GetAttribute<string>("LastPlaylist", "");
                     }
                     catch
                     {
@@ -450,7 +450,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        copyTracks = settings.QB<bool>("CopyTracks", true);
+                        copyTracks = settings.GetAttribute<bool>("CopyTracks", true);
                     }
                     catch
                     {
@@ -458,7 +458,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        UpdateMissingonLoad = settings.QB<bool>("UpdateMissingOnLoad", false);
+                        UpdateMissingonLoad = settings.GetAttribute<bool>("UpdateMissingOnLoad", false);
                     }
                     catch
                     {
@@ -466,7 +466,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        Cleanup = settings.QB<bool>("Cleanup", false);
+                        Cleanup = settings.GetAttribute<bool>("Cleanup", false);
                     }
                     catch
                     {
@@ -474,7 +474,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        UnusualFile = settings.QB<bool>("UnusualFile", false);
+                        UnusualFile = settings.GetAttribute<bool>("UnusualFile", false);
                     }
                     catch
                     {
@@ -482,7 +482,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        showFullPaths = settings.QB<bool>("ShowFullPaths", false);
+                        showFullPaths = settings.GetAttribute<bool>("ShowFullPaths", false);
                     }
                     catch
                     {
@@ -490,7 +490,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        reopenLastPlaylist = settings.QB<bool>("ReopenLastPlaylist", false);
+                        reopenLastPlaylist = settings.GetAttribute<bool>("ReopenLastPlaylist", false);
                     }
                     catch
                     {
@@ -498,7 +498,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        wmplayerLocation = settings.QB<string>("PlayerPath", "");
+                        wmplayerLocation = settings.GetAttribute<string>("PlayerPath", "");
                     }
                     catch
                     {
@@ -506,7 +506,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        wavefilepath = settings.QB<string>("BeatFileFolder", "");
+                        wavefilepath = settings.GetAttribute<string>("BeatFileFolder", "");
                     }
                     catch
                     {
@@ -514,7 +514,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        userSupportedTypes = settings.QB<string>("SupportedTypes", "");
+                        userSupportedTypes = settings.GetAttribute<string>("SupportedTypes", "");
                     }
                     catch
                     {
@@ -522,7 +522,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        nce_copy_dir = settings.QB<string>("CopyFolder", "");
+                        nce_copy_dir = settings.GetAttribute<string>("CopyFolder", "");
                     }
                     catch
                     {
@@ -530,7 +530,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        nce_target_dir = settings.QB<string>("PlaylistFolder", "");
+                        nce_target_dir = settings.GetAttribute<string>("PlaylistFolder", "");
                     }
                     catch
                     {
@@ -538,7 +538,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_startbpm = settings.QB<float>("StartBpm", 10.0f);
+                        ang_startbpm = settings.GetAttribute<float>("StartBpm", 10.0f);
                     }
                     catch
                     {
@@ -546,7 +546,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_stopbpm = settings.QB<float>("StopBpm", 90.0f);
+                        ang_stopbpm = settings.GetAttribute<float>("StopBpm", 90.0f);
                     }
                     catch
                     {
@@ -554,7 +554,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_windowsecs = settings.QB<float>("WindowSeconds", 20.0f);
+                        ang_windowsecs = settings.GetAttribute<float>("WindowSeconds", 20.0f);
                     }
                     catch
                     {
@@ -562,7 +562,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_fullfile = settings.QB<bool>("FullFile", true);
+                        ang_fullfile = settings.GetAttribute<bool>("FullFile", true);
                     }
                     catch
                     {
@@ -570,7 +570,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_shift = settings.QB<double>("Shift", 0.0);
+                        ang_shift = settings.GetAttribute<double>("Shift", 0.0);
                     }
                     catch
                     {
@@ -578,7 +578,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        ang_length = settings.QB<double>("Length", 3600.0);
+                        ang_length = settings.GetAttribute<double>("Length", 3600.0);
                     }
                     catch
                     {
@@ -588,17 +588,17 @@ namespace PlaylistTools
 
                 // Empty folder paths are skipped. Folders are appended to libraryFolders without
                 // clearing it first.
-                AJ folders = m_configuration.GB("LibraryFolders");
+                IXmlNodeWrapper folders = m_configuration.GetChild("LibraryFolders");
                 if (folders != null)
                 {
                     try
                     {
-                        ZI folderNodes = folders.A();
+                        IXmlNodeWrapperList folderNodes = folders.GetChildren();
                         if (folderNodes != null)
                         {
-                            foreach (AJ folderNode in folderNodes)
+                            foreach (IXmlNodeWrapper folderNode in folderNodes)
                             {
-                                string folder = folderNode.QB<string>("Path", "");
+                                string folder = folderNode.GetAttribute<string>("Path", "");
                                 if (!string.IsNullOrEmpty(folder))
                                 {
                                     libraryFolders.Add(folder);
@@ -632,19 +632,19 @@ namespace PlaylistTools
         {
             bool savedOk = true;
 
-            AJ settings = m_configuration.GB("Settings", true);
+            IXmlNodeWrapper settings = m_configuration.GetChild("Settings", true);
             if (settings != null)
             {
                 // The Settings node is cleared and written again, so keys no longer written
                 // disappear from the file.
-                settings.X();
+                settings.Clear();
                 // LastPlaylist is stored only when the playlist exists on disk, so an unsaved new
                 // list does not replace the last one.
                 if (File.Exists(m_playlistMacro.PlaylistFile))
                 {
                     try
                     {
-                        settings.SB("LastPlaylist", m_playlistMacro.PlaylistFile);
+                        settings.SetAttribute("LastPlaylist", m_playlistMacro.PlaylistFile);
                     }
                     catch
                     {
@@ -653,7 +653,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("CopyTracks", copyTracks);
+                    settings.SetAttribute("CopyTracks", copyTracks);
                 }
                 catch
                 {
@@ -661,7 +661,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("UpdateMissingOnLoad", UpdateMissingonLoad);
+                    settings.SetAttribute("UpdateMissingOnLoad", UpdateMissingonLoad);
                 }
                 catch
                 {
@@ -669,7 +669,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("Cleanup", Cleanup);
+                    settings.SetAttribute("Cleanup", Cleanup);
                 }
                 catch
                 {
@@ -677,7 +677,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("UnusualFile", UnusualFile);
+                    settings.SetAttribute("UnusualFile", UnusualFile);
                 }
                 catch
                 {
@@ -685,7 +685,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("ShowFullPaths", showFullPaths);
+                    settings.SetAttribute("ShowFullPaths", showFullPaths);
                 }
                 catch
                 {
@@ -693,7 +693,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("ReopenLastPlaylist", reopenLastPlaylist);
+                    settings.SetAttribute("ReopenLastPlaylist", reopenLastPlaylist);
                 }
                 catch
                 {
@@ -701,7 +701,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("PlayerPath", wmplayerLocation);
+                    settings.SetAttribute("PlayerPath", wmplayerLocation);
                 }
                 catch
                 {
@@ -709,7 +709,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("BeatFileFolder", wavefilepath);
+                    settings.SetAttribute("BeatFileFolder", wavefilepath);
                 }
                 catch
                 {
@@ -717,7 +717,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("SupportedTypes", userSupportedTypes);
+                    settings.SetAttribute("SupportedTypes", userSupportedTypes);
                 }
                 catch
                 {
@@ -725,7 +725,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("CopyFolder", nce_copy_dir);
+                    settings.SetAttribute("CopyFolder", nce_copy_dir);
                 }
                 catch
                 {
@@ -733,7 +733,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("PlaylistFolder", nce_target_dir);
+                    settings.SetAttribute("PlaylistFolder", nce_target_dir);
                 }
                 catch
                 {
@@ -741,7 +741,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("StartBpm", ang_startbpm);
+                    settings.SetAttribute("StartBpm", ang_startbpm);
                 }
                 catch
                 {
@@ -749,7 +749,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("StopBpm", ang_stopbpm);
+                    settings.SetAttribute("StopBpm", ang_stopbpm);
                 }
                 catch
                 {
@@ -757,7 +757,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("WindowSeconds", ang_windowsecs);
+                    settings.SetAttribute("WindowSeconds", ang_windowsecs);
                 }
                 catch
                 {
@@ -765,7 +765,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("FullFile", ang_fullfile);
+                    settings.SetAttribute("FullFile", ang_fullfile);
                 }
                 catch
                 {
@@ -773,7 +773,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("Shift", ang_shift);
+                    settings.SetAttribute("Shift", ang_shift);
                 }
                 catch
                 {
@@ -781,7 +781,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SB("Length", ang_length);
+                    settings.SetAttribute("Length", ang_length);
                 }
                 catch
                 {
@@ -789,18 +789,18 @@ namespace PlaylistTools
                 }
             }
 
-            AJ folders = m_configuration.GB("LibraryFolders", true);
+            IXmlNodeWrapper folders = m_configuration.GetChild("LibraryFolders", true);
             if (folders != null)
             {
-                folders.X();
+                folders.Clear();
                 try
                 {
                     foreach (string folder in libraryFolders)
                     {
-                        AJ folderNode = folders.OB("Folder");
+                        IXmlNodeWrapper folderNode = folders.AddChild("Folder");
                         if (folderNode != null)
                         {
-                            folderNode.SB("Path", folder);
+                            folderNode.SetAttribute("Path", folder);
                         }
                     }
                 }
@@ -816,7 +816,7 @@ namespace PlaylistTools
             {
                 try
                 {
-                    m_configuration.N(nce_conf_file);
+                    m_configuration.Save(nce_conf_file);
                 }
                 catch
                 {
@@ -1680,21 +1680,21 @@ namespace PlaylistTools
                     if (m_playlistMacro.ListType == PlaylistItemList.PlaylistTypeEnum.Xml)
                     {
                         String filedir = System.IO.Path.GetDirectoryName(m_playlistMacro.PlaylistFile);
-                        AJ Node = m_playlistMacro.PlaylistDocument.IB("List of Tracks");
+                        IXmlNodeWrapper Node = m_playlistMacro.PlaylistDocument.FindNode("List of Tracks");
                         if (Node != null)
                         {
-                            ZI Nodes = Node.A();
+                            IXmlNodeWrapperList Nodes = Node.GetChildren();
                             if (Nodes != null)
                             {
-                                foreach (AJ node in Nodes)
+                                foreach (IXmlNodeWrapper node in Nodes)
                                 {
-                                    String relpath = node.QB<string>("VP_FILE", "");
+                                    String relpath = node.GetAttribute<string>("VP_FILE", "");
 
                                     string fullpath = Path.Combine(filedir, relpath);
                                     string usepath = Path.GetFullPath(fullpath);
                                     if (usepath.Equals(slot.FullPath, StringComparison.CurrentCultureIgnoreCase))
                                     {
-                                        node.V();
+                                        node.Remove();
                                         break;
                                     }
                                 }

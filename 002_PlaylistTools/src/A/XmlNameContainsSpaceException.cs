@@ -5,9 +5,9 @@ namespace A
     /// <summary>
     /// Thrown for an XML name that contains a space.
     /// </summary>
-    public sealed class BJ : Exception
+    public sealed class XmlNameContainsSpaceException : Exception
     {
-        public BJ() :
+        public XmlNameContainsSpaceException() :
             base("XML names cannot contain spaces.") { }
     }
 }

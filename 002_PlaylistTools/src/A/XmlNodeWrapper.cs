@@ -10,31 +10,31 @@ using System.Reflection;
 
 namespace A
 {
-    public sealed class DJ : AJ
+    public sealed class XmlNodeWrapper : IXmlNodeWrapper
     {
 
         private XmlNode currentNode;
 
         private XmlDocument document;
-        internal string go = "";
+        internal string fileName = "";
 
-        public DJ(XmlDocument e)
+        public XmlNodeWrapper(XmlDocument xmlDocument)
         {
-            this.document = e;
-            this.go = "";
+            this.document = xmlDocument;
+            this.fileName = "";
         }
 
-        public DJ()
+        public XmlNodeWrapper()
         {
             this.document = new XmlDocument();
-            this.go = "";
+            this.fileName = "";
         }
 
         /// <summary>
         /// True for a document with no nodes at all. A lone declaration or comment counts as
         /// content.
         /// </summary>
-        public bool D
+        public bool IsEmpty
         {
             get
             {
@@ -51,9 +51,9 @@ namespace A
         /// replacing its content. The full serialized text, including the wrapping element, is
         /// returned. A null object returns an empty string and leaves the node unchanged.
         /// </summary>
-        public string E<T>(T edu)
+        public string Serialize<T>(T value)
         {
-            if (edu == null)
+            if (value == null)
             {
                 return string.Empty;
             }
@@ -64,7 +64,7 @@ namespace A
 
                 using (XmlWriter writer = XmlWriter.Create(sw))
                 {
-                    xml.Serialize(writer, edu);
+                    xml.Serialize(writer, value);
                     string str = sw.ToString();
                     XmlDocument xdoc = new XmlDocument();
                     xdoc.LoadXml(str);
@@ -81,9 +81,9 @@ namespace A
             }
         }
 
-        public void F<T>(T edu)
+        public void Deserialize<T>(T value)
         {
-            if (edu == null)
+            if (value == null)
             {
                 return;
             }
@@ -104,22 +104,22 @@ namespace A
         }
 
         /// <summary>
-        /// X clears the current node first, then the document is replaced. currentNode still refers
+        /// Clear empties the current node first, then the document is replaced. currentNode still refers
         /// to the cleared node of the old document.
         /// </summary>
-        public void B()
+        public void Reset()
         {
-            X();
+            Clear();
             this.document = new XmlDocument();
-            this.go = "";
+            this.fileName = "";
         }
 
-        public void C()
+        public void ClearChildren()
         {
             this.currentNode.InnerXml = "";
         }
 
-        public XmlNode R
+        public XmlNode Node
         {
             get
             {
@@ -131,20 +131,20 @@ namespace A
             }
         }
 
-        public XmlDocument TB()
+        public XmlDocument GetDocument()
         {
             return this.document;
         }
 
         /// <summary>
-        /// The file path used by N() and O(). Null assignments are ignored, so a null never
+        /// The file path used by Save() and Load(). Null assignments are ignored, so a null never
         /// replaces a set path.
         /// </summary>
-        public string M
+        public string FileName
         {
             get
             {
-                return this.go;
+                return this.fileName;
             }
             set
             {
@@ -152,49 +152,49 @@ namespace A
                 {
                     return;
                 }
-                this.go = value;
+                this.fileName = value;
             }
         }
 
         /// <summary>
         /// A null path is ignored and nothing is saved. Otherwise the path is remembered for later
-        /// N() calls.
+        /// Save() calls.
         /// </summary>
-        public void N(string s)
+        public void Save(string path)
         {
-            if (s == null)
+            if (path == null)
             {
                 return;
             }
-            this.go = s;
-            this.N();
+            this.fileName = path;
+            this.Save();
         }
 
-        public void N()
+        public void Save()
         {
-            this.document.Save(this.go);
+            this.document.Save(this.fileName);
         }
 
         /// <summary>
-        /// The path is stored in go before any checks, so a null or missing path still replaces the
-        /// saved file name. Null is the one exception, since M's setter is not used here. False
+        /// The path is stored in fileName before any checks, so a null or missing path still replaces the
+        /// saved file name. Null is the one exception, since FileName's setter is not used here. False
         /// means no load happened.
         /// </summary>
-        public bool O(string s)
+        public bool Load(string path)
         {
             bool ret = false;
-            this.go = s;
-            if (s == null)
+            this.fileName = path;
+            if (path == null)
             {
                 return ret;
             }
-            if (!System.IO.File.Exists(s))
+            if (!System.IO.File.Exists(path))
             {
                 return ret;
             }
             try
             {
-                ret = this.O();
+                ret = this.Load();
             }
             catch
             {
@@ -204,10 +204,10 @@ namespace A
         }
 
         /// <summary>
-        /// Loads the file named by M into the current document and moves the current node to the
+        /// Loads the file named by FileName into the current document and moves the current node to the
         /// new root. Any exception is swallowed and reported as false.
         /// </summary>
-        public bool O()
+        public bool Load()
         {
             bool ret = false;
             try
@@ -216,7 +216,7 @@ namespace A
                 // A null resolver stops the loader from fetching external DTDs or entities the
                 // file refers to.
                 this.document.XmlResolver = null;
-                this.document.Load(this.M);
+                this.document.Load(this.FileName);
 
                 if (this.currentNode == null)
                 {
@@ -242,16 +242,16 @@ namespace A
             return ret;
         }
 
-        public string L
+        public string Name
         {
             get
             {
 
-                return this.K(this.currentNode.Name);
+                return this.DecodeName(this.currentNode.Name);
             }
         }
 
-        public string P
+        public string DocumentXml
         {
             get
             {
@@ -294,7 +294,7 @@ namespace A
             }
         }
 
-        public string Q
+        public string InnerXml
         {
             get
             {
@@ -329,7 +329,7 @@ namespace A
         /// Reads the GUID attribute of the current node. A missing attribute gives Guid.Empty,
         /// while a malformed value throws.
         /// </summary>
-        public Guid S
+        public Guid Id
         {
             get
             {
@@ -346,11 +346,11 @@ namespace A
         }
 
         /// <summary>
-        /// An empty XPath makes MB append the child under the current node.
+        /// An empty XPath makes AddChildWithId append the child under the current node.
         /// </summary>
-        public AJ MB(string strNewChildTagName, Guid guid_type)
+        public IXmlNodeWrapper AddChildWithId(string strNewChildTagName, Guid id)
         {
-            return this.MB("", strNewChildTagName, guid_type);
+            return this.AddChildWithId("", strNewChildTagName, id);
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace A
         /// swallowed here, leaving the current node where it was. Either way, this wrapper is
         /// returned.
         /// </summary>
-        public AJ LB(string strNewChildTagName)
+        public IXmlNodeWrapper CreateRoot(string strNewChildTagName)
         {
             
             try
@@ -367,7 +367,7 @@ namespace A
 
                 
                 
-                XmlNode node = this.document.AppendChild(this.document.CreateNode(XmlNodeType.Element, this.J(strNewChildTagName), ""));
+                XmlNode node = this.document.AppendChild(this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strNewChildTagName), ""));
                 this.currentNode = node;
             }
             catch (System.Exception ex)
@@ -379,22 +379,22 @@ namespace A
 
         /// <summary>
         /// Appends a new child under the first node matched by the XPath and returns a wrapper
-        /// sharing this document and file path. The tag name is used without J encoding. A missing
+        /// sharing this document and file path. The tag name is used without EncodeName. A missing
         /// parent or bad name gives null.
         /// </summary>
-        public AJ NB(string Abs_XPath, string strNewChildTagName)
+        public IXmlNodeWrapper AddChildAtXPath(string Abs_XPath, string strNewChildTagName)
         {
             
             try
             {
 
-                DJ ret = new DJ(this.document);
+                XmlNodeWrapper ret = new XmlNodeWrapper(this.document);
                 XmlNode pNode = this.document.SelectSingleNode(Abs_XPath);
                 XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
                 
                 XmlNode CNode = pNode.AppendChild(childNode);
-                ret.R = childNode;
-                ret.go = this.go;
+                ret.Node = childNode;
+                ret.fileName = this.fileName;
                 return ret;
             }
             catch (System.Exception ex)
@@ -406,27 +406,27 @@ namespace A
 
 
         /// <summary>
-        /// Same as NB, but the new child also gets a GUID attribute written by the Guid type
+        /// Same as AddChildAtXPath, but the new child also gets a GUID attribute written by the Guid type
         /// converter.
         /// </summary>
-        public AJ MB(string Abs_XPath, string strNewChildTagName, Guid guid_type)
+        public IXmlNodeWrapper AddChildWithId(string Abs_XPath, string strNewChildTagName, Guid id)
         {
             
             try
             {
 
-                DJ ret = new DJ(this.document);
+                XmlNodeWrapper ret = new XmlNodeWrapper(this.document);
                 XmlNode pNode = Abs_XPath.Length == 0 ? this.currentNode : this.document.SelectSingleNode(Abs_XPath);
                 XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
                 XmlAttribute nAtt = this.document.CreateAttribute("GUID");
 
-                string val = TypeDescriptor.GetConverter(guid_type.GetType()).ConvertToString(guid_type);
+                string val = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
                 nAtt.Value = val;
 
                 XmlAttribute nNewAtt = childNode.Attributes.Append(nAtt);
                 XmlNode CNode = pNode.AppendChild(childNode);
-                ret.R = childNode;
-                ret.go = this.go;
+                ret.Node = childNode;
+                ret.fileName = this.fileName;
                 return ret;
             }
             catch (System.Exception ex)
@@ -437,13 +437,13 @@ namespace A
         }
 
         /// <summary>
-        /// Wraps each direct element child in its own DJ over the same document. Comments and text
+        /// Wraps each direct element child in its own XmlNodeWrapper over the same document. Comments and text
         /// are skipped. The wrappers do not carry the file path.
         /// </summary>
-        public ZI A()
+        public IXmlNodeWrapperList GetChildren()
         {
             
-            CJ ret = new CJ();
+            XmlNodeWrapperList ret = new XmlNodeWrapperList();
 
             XmlNodeList nodeList = this.currentNode.ChildNodes;
 
@@ -451,33 +451,33 @@ namespace A
             {
                 if (node.NodeType == XmlNodeType.Element)
                 {
-                    DJ xe = new DJ(this.document);
-                    xe.R = node;
+                    XmlNodeWrapper child = new XmlNodeWrapper(this.document);
+                    child.Node = node;
                    
-                    ret.Add(xe);
+                    ret.Add(child);
                 }
             }
             return ret;
         }
 
-        public AJ FB(string strTagPath)
+        public IXmlNodeWrapper SelectFromRoot(string strTagPath)
         {
-            return this.EB("/", strTagPath);
+            return this.SelectNode("/", strTagPath);
         }
 
-        public AJ EB(string strTagName)
+        public IXmlNodeWrapper SelectNode(string strTagName)
         {
-            return this.EB("//", strTagName);
+            return this.SelectNode("//", strTagName);
         }
 
         /// <summary>
         /// The prefix is joined to the name as raw XPath: "/" anchors at the root and "//" searches
-        /// anywhere. The tag name is not encoded with J here, so callers must pass the stored form.
+        /// anywhere. The tag name is not encoded with EncodeName here, so callers must pass the stored form.
         /// </summary>
-        public AJ EB(string strInvalidPath, string strTagName)
+        public IXmlNodeWrapper SelectNode(string xpathPrefix, string strTagName)
         {
-            DJ ret = new DJ(this.document);
-            string s_XpathInfo = strInvalidPath + strTagName;
+            XmlNodeWrapper ret = new XmlNodeWrapper(this.document);
+            string s_XpathInfo = xpathPrefix + strTagName;
             XmlNode node = this.document.SelectSingleNode(s_XpathInfo);
             if (node == null)
             {
@@ -485,8 +485,8 @@ namespace A
                 // Returns null, not an empty wrapper, when nothing matches.
                 return null;
             }
-            ret.R = node;
-            ret.go = this.go;
+            ret.Node = node;
+            ret.fileName = this.fileName;
 
             return ret;
         }
@@ -494,7 +494,7 @@ namespace A
         /// <summary>
         /// Exact, case-sensitive match on the attribute's qualified name.
         /// </summary>
-        public bool G(string strAttrName)
+        public bool HasAttribute(string strAttrName)
         {
 
 
@@ -515,15 +515,15 @@ namespace A
         /// When the child is missing and adding is allowed, a new element is appended under the
         /// current node.
         /// </summary>
-        public AJ GB(string strTagName, bool ifNotFoundThenAdd)
+        public IXmlNodeWrapper GetChild(string strTagName, bool ifNotFoundThenAdd)
         {
-            AJ ret_node = this.GB(strTagName);
+            IXmlNodeWrapper ret_node = this.GetChild(strTagName);
 
             if (ret_node == null)
             {
                 if (ifNotFoundThenAdd)
                 {
-                    ret_node = this.OB(strTagName);
+                    ret_node = this.AddChild(strTagName);
                 }
             }
 
@@ -534,10 +534,10 @@ namespace A
         /// Returns only the first direct element child whose encoded name matches, ignoring case.
         /// Deeper levels are not searched, and null means no match.
         /// </summary>
-        public AJ GB(string strTagName)
+        public IXmlNodeWrapper GetChild(string strTagName)
         {
-            DJ ret = null;
-            string str_TagName_To_Find = this.J(strTagName).ToLower();
+            XmlNodeWrapper ret = null;
+            string str_TagName_To_Find = this.EncodeName(strTagName).ToLower();
             XmlNodeList nodeList = this.currentNode.ChildNodes;
             foreach (XmlNode node in nodeList)
             {
@@ -545,9 +545,9 @@ namespace A
                 {
                     if (str_TagName_To_Find == node.Name.ToLower())
                     {
-                        ret = new DJ(this.document);
-                        ret.R = node;
-                        ret.go = this.go;
+                        ret = new XmlNodeWrapper(this.document);
+                        ret.Node = node;
+                        ret.fileName = this.fileName;
                         return ret;
                     }
 
@@ -562,9 +562,9 @@ namespace A
         /// empty segment, so a path starting with "/" returns this node unchanged. For "a//b", only
         /// "a" is followed.
         /// </summary>
-        public AJ HB(string partXPath)
+        public IXmlNodeWrapper GetChildByPath(string partXPath)
         {
-            AJ ret = this;
+            IXmlNodeWrapper ret = this;
             XmlNodeList nodeList = this.currentNode.ChildNodes;
             string[] as_tNodeName = partXPath.Split(new char[] { '/' });
             foreach (string s_tNodeName in as_tNodeName)
@@ -574,7 +574,7 @@ namespace A
                     break;
                 }
                 // When a step fails, ret becomes null, and that null is what the method returns.
-                ret = ret.GB(s_tNodeName);
+                ret = ret.GetChild(s_tNodeName);
                 if (ret == null)
                 {
 
@@ -586,14 +586,14 @@ namespace A
         }
 
         /// <summary>
-        /// Like HB(string), but when ifNotFoundThenAdd is set, missing levels are created along the
+        /// Like GetChildByPath(string), but when ifNotFoundThenAdd is set, missing levels are created along the
         /// way. For "a/b", where only "a" exists, "b" is appended under "a" and returned.
         /// </summary>
-        public AJ HB(string partXPath, bool ifNotFoundThenAdd)
+        public IXmlNodeWrapper GetChildByPath(string partXPath, bool ifNotFoundThenAdd)
         {
 
-            AJ ret = this;
-            AJ n_pNode = null;
+            IXmlNodeWrapper ret = this;
+            IXmlNodeWrapper n_pNode = null;
             XmlNodeList nodeList = this.currentNode.ChildNodes;
             string[] as_tNodeName = partXPath.Split(new char[] { '/' });
             foreach (string s_tNodeName in as_tNodeName)
@@ -602,7 +602,7 @@ namespace A
                 {
                     break;
                 }
-                n_pNode = ret.GB(s_tNodeName);
+                n_pNode = ret.GetChild(s_tNodeName);
                 if (n_pNode == null)
                 {
 
@@ -612,7 +612,7 @@ namespace A
                     }
                     else
                     {
-                        n_pNode = ret.OB(s_tNodeName);
+                        n_pNode = ret.AddChild(s_tNodeName);
                         if (n_pNode != null)
                         {
                             ret = n_pNode;
@@ -628,21 +628,21 @@ namespace A
         }
 
         /// <summary>
-        /// The name is encoded with J before the search, so callers pass the raw name. It returns
+        /// The name is encoded with EncodeName before the search, so callers pass the raw name. It returns
         /// null when no descendant at any depth matches.
         /// </summary>
-        public AJ IB(string r_nodeName)
+        public IXmlNodeWrapper FindNode(string r_nodeName)
         {
-            DJ _ret = null;
+            XmlNodeWrapper _ret = null;
             XmlNodeList nodeList = this.currentNode.ChildNodes;
-            XmlNode resultNode = this.FindDescendant(this.currentNode.ChildNodes, this.J(r_nodeName));
+            XmlNode resultNode = this.FindDescendant(this.currentNode.ChildNodes, this.EncodeName(r_nodeName));
 
             if (resultNode != null)
             {
 
-                _ret = new DJ(this.document);
-                _ret.R = resultNode;
-                _ret.go = this.go;
+                _ret = new XmlNodeWrapper(this.document);
+                _ret.Node = resultNode;
+                _ret.fileName = this.fileName;
 
                 return _ret;
             }
@@ -686,7 +686,7 @@ namespace A
             return returnNode;
         }
 
-        public void U()
+        public void RemoveAll()
         {
             this.currentNode.RemoveAll();
 
@@ -696,7 +696,7 @@ namespace A
         /// Detaches the current node from its parent, but the wrapper keeps pointing at it. A node
         /// without a parent is left as is, and errors are swallowed.
         /// </summary>
-        public void V()
+        public void Remove()
         {
             try
             {
@@ -716,9 +716,9 @@ namespace A
         /// <summary>
         /// The given node must be a direct child of the current node, or RemoveChild throws.
         /// </summary>
-        public void W(AJ Xf_node)
+        public void RemoveChild(IXmlNodeWrapper child)
         {
-            XmlNode x2 = this.currentNode.RemoveChild(Xf_node.R);
+            XmlNode x2 = this.currentNode.RemoveChild(child.Node);
 
         }
 
@@ -726,7 +726,7 @@ namespace A
         /// Drops every attribute and all child content of the current node. Any failure is
         /// swallowed.
         /// </summary>
-        public void X()
+        public void Clear()
         {
             try
             {
@@ -749,7 +749,7 @@ namespace A
         /// Removes only the first attribute with an exact name match. The loop must stop right
         /// after RemoveAt, because the collection changes under the enumerator.
         /// </summary>
-        public void Y(string attrName)
+        public void RemoveAttribute(string attrName)
         {
 
             int i = 0;
@@ -768,7 +768,7 @@ namespace A
         /// <summary>
         /// Collects only direct comment children, not comments at deeper levels, in document order.
         /// </summary>
-        public ArrayList T()
+        public ArrayList GetComments()
         {
             ArrayList r_obj = new ArrayList();
 
@@ -792,23 +792,23 @@ namespace A
 
         }
 
-        public void Z(string strCommentValue)
+        public void AddComment(string strCommentValue)
         {
             XmlComment cmnt = this.document.CreateComment(strCommentValue);
             XmlNode node = this.currentNode.AppendChild(cmnt);
 
         }
 
-        public void AB(string atrrirbuteName)
+        public void AddAttribute(string attributeName)
         {
-            XmlAttribute attr = this.document.CreateAttribute(atrrirbuteName);
+            XmlAttribute attr = this.document.CreateAttribute(attributeName);
             XmlAttribute att0 = this.currentNode.Attributes.Append(attr);
         }
 
         /// <summary>
-        /// The tag name is not encoded with J, and the text is escaped by InnerText.
+        /// The tag name is not encoded with EncodeName, and the text is escaped by InnerText.
         /// </summary>
-        public void BB(string strChildNodeTagName, string sTextNodeValue)
+        public void AddChildWithText(string strChildNodeTagName, string sTextNodeValue)
         {
             XmlElement element = this.document.CreateElement(strChildNodeTagName);
             element.InnerText = sTextNodeValue;
@@ -820,7 +820,7 @@ namespace A
         /// The instruction is appended at document level, after whatever nodes the document already
         /// holds.
         /// </summary>
-        public AJ KB(string strProcessingInstructionTarget, string strProcessingInstructionData)
+        public IXmlNodeWrapper AddProcessingInstruction(string strProcessingInstructionTarget, string strProcessingInstructionData)
         {
             XmlProcessingInstruction process = this.document.CreateProcessingInstruction(strProcessingInstructionTarget, strProcessingInstructionData);
             XmlNode node = this.document.AppendChild(process);
@@ -832,7 +832,7 @@ namespace A
         /// A declaration is only accepted as the first node of a document, so this must be called
         /// before any other node is added.
         /// </summary>
-        public AJ JB()
+        public IXmlNodeWrapper AddDeclaration()
         {
 
 
@@ -846,7 +846,7 @@ namespace A
         /// Collects only direct text children. CDATA sections and whitespace nodes have other node
         /// types and are not included.
         /// </summary>
-        public ArrayList CB()
+        public ArrayList GetTexts()
         {
             ArrayList r_obj = new ArrayList();
 
@@ -870,7 +870,7 @@ namespace A
 
         }
 
-        public void DB(string strTextNodeValue)
+        public void AddText(string strTextNodeValue)
         {
             XmlText ntext = this.document.CreateTextNode(strTextNodeValue);
             XmlNode node = this.currentNode.AppendChild(ntext);
@@ -879,51 +879,51 @@ namespace A
         }
 
         /// <summary>
-        /// Appends a new element under the current node, with its name encoded through J. The
+        /// Appends a new element under the current node, with its name encoded through EncodeName. The
         /// returned wrapper shares the document and path.
         /// </summary>
-        public AJ OB(string strTagName)
+        public IXmlNodeWrapper AddChild(string strTagName)
         {
 
-            DJ newNode = new DJ(this.document);
-            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.J(strTagName), "");
+            XmlNodeWrapper newNode = new XmlNodeWrapper(this.document);
+            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strTagName), "");
 
             XmlNode node = this.currentNode.AppendChild(childNode);
-            newNode.R = childNode;
-            newNode.go = this.go;
+            newNode.Node = childNode;
+            newNode.fileName = this.fileName;
             return newNode;
         }
 
         /// <summary>
         /// The GUID string is stored as given, without checking its format.
         /// </summary>
-        public AJ OB(string strTagName, string strGUID)
+        public IXmlNodeWrapper AddChild(string strTagName, string id)
         {
-            DJ newNode = new DJ(this.document);
-            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.J(strTagName), "");
+            XmlNodeWrapper newNode = new XmlNodeWrapper(this.document);
+            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strTagName), "");
             XmlAttribute attrib = document.CreateAttribute("GUID");
-            attrib.Value = strGUID;
+            attrib.Value = id;
             XmlAttribute attrib_Added = childNode.Attributes.Append(attrib);
             XmlNode node = this.currentNode.AppendChild(childNode);
-            newNode.R = childNode;
-            newNode.go = this.go;
+            newNode.Node = childNode;
+            newNode.fileName = this.fileName;
             return newNode;
         }
 
-        public AJ OB(string strTagName, Guid strGUID)
+        public IXmlNodeWrapper AddChild(string strTagName, Guid id)
         {
-            DJ newNode = new DJ(this.document);
-            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.J(strTagName), "");
+            XmlNodeWrapper newNode = new XmlNodeWrapper(this.document);
+            XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strTagName), "");
             XmlAttribute attrib = document.CreateAttribute("GUID");
             string guidStr = "";
 
-            guidStr = TypeDescriptor.GetConverter(strGUID.GetType()).ConvertToString(strGUID);
+            guidStr = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
 
             attrib.Value = guidStr;
             XmlAttribute attrib_Added = childNode.Attributes.Append(attrib);
             XmlNode node = this.currentNode.AppendChild(childNode);
-            newNode.R = childNode;
-            newNode.go = this.go;
+            newNode.Node = childNode;
+            newNode.fileName = this.fileName;
             return newNode;
         }
 
@@ -931,21 +931,21 @@ namespace A
         /// The node must belong to this document, or AppendChild throws. The child wrapper takes
         /// over this wrapper's file path.
         /// </summary>
-        public AJ PB(AJ childNode)
+        public IXmlNodeWrapper AppendChild(IXmlNodeWrapper childNode)
         {
             
-            XmlNode node = this.currentNode.AppendChild(childNode.R);
+            XmlNode node = this.currentNode.AppendChild(childNode.Node);
 
-            childNode.M = this.go;
+            childNode.FileName = this.fileName;
             return childNode;
         }
 
         /// <summary>
         /// Makes a name usable as an XML element name by spelling awkward characters out as words,
-        /// e.g. "a b-c" becomes "aSPACEbHIPHENc". GB, IB and OB pass names through here, so callers
+        /// e.g. "a b-c" becomes "aSPACEbHIPHENc". GetChild, FindNode and AddChild pass names through here, so callers
         /// give the raw name.
         /// </summary>
-        public string J(string nodeName)
+        public string EncodeName(string nodeName)
         {
             string r_nodeName = nodeName.Replace("^", "HAT");
             r_nodeName = r_nodeName.Replace("&", "AND");
@@ -1024,10 +1024,10 @@ namespace A
         }
 
         /// <summary>
-        /// Turns the words J produced back into characters. It replaces every occurrence of each
+        /// Turns the words EncodeName produced back into characters. It replaces every occurrence of each
         /// word wherever it appears, in this fixed order.
         /// </summary>
-        public string K(string xmlEncodedNodeName)
+        public string DecodeName(string xmlEncodedNodeName)
         {
             string r_nodeName = xmlEncodedNodeName.Replace("HAT", "^");
             r_nodeName = r_nodeName.Replace("AND", "&");
@@ -1065,7 +1065,7 @@ namespace A
         /// A null value writes nothing and leaves any existing attribute in place. Appending an
         /// attribute whose name already exists replaces the old one, so this acts as a set.
         /// </summary>
-        public void SB(string strAttrName, object objatrVal)
+        public void SetAttribute(string strAttrName, object objatrVal)
         {
             if (objatrVal == null)
             {
@@ -1080,7 +1080,7 @@ namespace A
 
         }
 
-        public int UB
+        public int AttributeCount
         {
             get
             {
@@ -1093,7 +1093,7 @@ namespace A
         /// Each attribute value is converted to T, and one value that does not convert throws out
         /// of the whole call.
         /// </summary>
-        public ArrayList VB<T>()
+        public ArrayList GetAttributeValueArrayList<T>()
         {
             ArrayList rtn = new ArrayList();
             foreach (XmlAttribute attrib in this.currentNode.Attributes)
@@ -1105,7 +1105,7 @@ namespace A
             return rtn;
         }
 
-        public List<T> WB<T>()
+        public List<T> GetAttributeValues<T>()
         {
             List<T> rtn = new List<T>();
             foreach (XmlAttribute attrib in this.currentNode.Attributes)
@@ -1121,7 +1121,7 @@ namespace A
         /// <summary>
         /// Returns attribute names only. T is not used.
         /// </summary>
-        public ArrayList XB<T>()
+        public ArrayList GetAttributeNames<T>()
         {
             ArrayList rtn = new ArrayList();
             foreach (XmlAttribute attrib in this.currentNode.Attributes)
@@ -1135,17 +1135,17 @@ namespace A
         }
 
         /// <summary>
-        /// Reading a missing attribute gives null. Setting null is ignored by SB.
+        /// Reading a missing attribute gives null. Setting null is ignored by SetAttribute.
         /// </summary>
         public string this[string att]
         {
             get
             {
-                return this.QB<string>(att);
+                return this.GetAttribute<string>(att);
             }
             set
             {
-                this.SB(att, value);
+                this.SetAttribute(att, value);
             }
         }
 
@@ -1153,7 +1153,7 @@ namespace A
         /// A missing attribute and a value that fails to convert both give default(T), so the two
         /// cases cannot be told apart.
         /// </summary>
-        public T QB<T>(string strAttrName)
+        public T GetAttribute<T>(string strAttrName)
         {
 
             string strAttVal = "";
@@ -1175,7 +1175,7 @@ namespace A
 
         }
 
-        public T QB<T>(string strAttrName, T defaultValue)
+        public T GetAttribute<T>(string strAttrName, T defaultValue)
         {
             string strAttVal = "";
             try
@@ -1199,7 +1199,7 @@ namespace A
         /// For the type object, the raw attribute string is returned unconverted. A missing
         /// attribute or a failed conversion gives null.
         /// </summary>
-        public object QB(Type type, string attributeNameToRead)
+        public object GetAttribute(Type type, string attributeNameToRead)
         {
             string Val = "";
 
@@ -1225,7 +1225,7 @@ namespace A
 
         }
 
-        public object QB(Type type, string attributeNameToRead, object defaultObject)
+        public object GetAttribute(Type type, string attributeNameToRead, object defaultObject)
         {
             string Val = "";
 
@@ -1257,7 +1257,7 @@ namespace A
         /// one new child element named after the property, and each item's properties are written
         /// onto that same child. Any exception stops the mapping partway, silently.
         /// </summary>
-        public void H(object objToMap)
+        public void WriteProperties(object objToMap)
         {
             string nodeName = "";
             object objVal = null;
@@ -1293,19 +1293,19 @@ namespace A
                                     if (info.PropertyType.IsArray)
                                     {
 
-                                        AJ newNode = this.OB(info.Name);
+                                        IXmlNodeWrapper newNode = this.AddChild(info.Name);
 
                                         // All items write onto one node, so a later item's
                                         // property replaces an earlier item's attribute of the
                                         // same name.
                                         foreach (object value in objVal as Array)
                                         {
-                                            newNode.H(value);
+                                            newNode.WriteProperties(value);
                                         }
                                     }
                                     else
                                     {
-                                        this.SB(nodeName, objVal);
+                                        this.SetAttribute(nodeName, objVal);
                                     }
                                 }
                             }
@@ -1326,7 +1326,7 @@ namespace A
         /// Fills the object's properties from same-named attributes of the current node. Properties
         /// without a matching attribute keep their values. Errors stop the mapping silently.
         /// </summary>
-        public void I(object objToMapTo)
+        public void ReadProperties(object objToMapTo)
         {
             PropertyInfo[] infos = null;
             PropertyInfo pi = null;
@@ -1360,10 +1360,10 @@ namespace A
                                     if (info.PropertyType.IsArray)
                                     {
                                         
-                                        AJ chNode = this.GB(info.Name);
+                                        IXmlNodeWrapper chNode = this.GetChild(info.Name);
                                         if (chNode != null)
                                         {
-                                            ZI ret_node = chNode.A();
+                                            IXmlNodeWrapperList ret_node = chNode.GetChildren();
 
                                             if (ret_node.Count > 0)
                                             {
@@ -1372,7 +1372,7 @@ namespace A
                                                 // node, not on the array's child element. A missing
                                                 // Count attribute gives null here, and the cast then
                                                 // throws, ending the whole mapping.
-                                                int i_len = (int)QB(typeof(int), "Count");
+                                                int i_len = (int)GetAttribute(typeof(int), "Count");
                                                 if (ret_node.Count > 0)
                                                 {
                                                     // Items are only mapped when the child element count
@@ -1382,7 +1382,7 @@ namespace A
                                                         for (int i = 0; i < i_len; i++)
                                                         {
                                                             object val = ((Array)info.GetValue(objToMapTo, null)).GetValue(i);
-                                                            ret_node[i].I(val);
+                                                            ret_node[i].ReadProperties(val);
                                                         }
                                                     }
 
@@ -1394,7 +1394,7 @@ namespace A
                                     else
                                     {
                                         
-                                        if (G(pi.Name))
+                                        if (HasAttribute(pi.Name))
                                         {
                                             
                                             Type t = pi.PropertyType;
@@ -1412,7 +1412,7 @@ namespace A
                                             // above. A value that fails to convert becomes null,
                                             // and for a value-type property SetValue then throws,
                                             // ending the mapping.
-                                            val = QB(t, pi.Name);
+                                            val = GetAttribute(t, pi.Name);
                                             info.SetValue(objToMapTo, val, null);
                                         }
 
