@@ -149,12 +149,12 @@ namespace PlaylistTools.Tests
             {
                 d.Open(d.M3u("list.m3u", "b.wav"));
                 PlaylistItem item = d.Nh.m_playlistMacro[0];
-                item.cid = Guid.NewGuid();
+                item.Pid = Guid.NewGuid();
                 d.Select(0);
                 using (Kit.Answer(d.Wav("moved/b.wav")))
                     d.Click("addSelectionAndTrackToolStripMenuItem");
 
-                Assert.Equal(new object[] { d.At("moved/b.wav"), true, Guid.Empty }, new object[] { item.FullPath, item.Found, item.cid });
+                Assert.Equal(new object[] { d.At("moved/b.wav"), true, Guid.Empty }, new object[] { item.FullPath, item.Found, item.Pid });
                 Assert.Equal(d.At("moved"), d.Grid.Rows[0].Cells[3].Value);
                 Assert.NotEqual(Color.DarkRed, d.Grid.Rows[0].Cells[1].Style.ForeColor);
                 Assert.True(d.Nh.m_playlistMacro.IsDirty);

@@ -42,7 +42,7 @@ namespace PlaylistTools.Tests
 
                 Assert.Equal(new[] { "a.wav", "b.wav" }, d.Names);
                 PlaylistItem a = d.Nh.m_playlistMacro[0];
-                Assert.Equal(new object[] { d.At("a.wav"), pid, tid, true }, new object[] { a.FullPath, a.cid, a.tid, a.Found });
+                Assert.Equal(new object[] { d.At("a.wav"), pid, tid, true }, new object[] { a.FullPath, a.Pid, a.TrackPid, a.Found });
                 Assert.Equal(Color.DarkRed, d.Grid.Rows[1].Cells[1].Style.ForeColor);
                 Assert.True(d.Nh.m_playlistMacro.IsComputerManaged);
             }

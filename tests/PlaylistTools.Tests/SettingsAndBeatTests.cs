@@ -82,14 +82,14 @@ namespace PlaylistTools.Tests
         [Fact]
         public void BpmParameters_OkWithANonNumberKeepsTheDialogOpen()
         {
-            using (var gj = new GJ { TimeFadeOut = 5 })
+            using (var dialog = new BpmParametersDialog { Shift = 5 })
             {
-                gj.Show();
-                gj.Controls["hm"].Text = "five";
-                ((Button)gj.Controls["hc"]).PerformClick();
+                dialog.Show();
+                dialog.Controls["hm"].Text = "five";
+                ((Button)dialog.Controls["hc"]).PerformClick();
 
-                Assert.Equal(new object[] { DialogResult.None, 5.0, true }, new object[] { gj.DialogResult, gj.TimeFadeOut, gj.Visible });
-                Assert.Equal("Time Fade Out must be a number!", Kit.Field<ErrorProvider>(gj, "errorProvider").GetError(gj.Controls["hm"]));
+                Assert.Equal(new object[] { DialogResult.None, 5.0, true }, new object[] { dialog.DialogResult, dialog.Shift, dialog.Visible });
+                Assert.Equal("Time Fade Out must be a number!", Kit.Field<ErrorProvider>(dialog, "errorProvider").GetError(dialog.Controls["hm"]));
             }
         }
 
@@ -104,10 +104,10 @@ namespace PlaylistTools.Tests
             CultureInfo.CurrentCulture = new CultureInfo(culture);
             try
             {
-                using (var gj = new GJ())
+                using (var dialog = new BpmParametersDialog())
                 {
                     var press = new KeyEventArgs(key);
-                    Kit.Call(gj, "TextBoxKeyDown", gj.Controls["hm"], press);
+                    Kit.Call(dialog, "TextBoxKeyDown", dialog.Controls["hm"], press);
                     Assert.Equal(refused, press.SuppressKeyPress);
                 }
             }

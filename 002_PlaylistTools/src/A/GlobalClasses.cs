@@ -18,9 +18,9 @@ namespace A
         //
         private string  fullPath;
 
-        private Guid cidValue;
+        private Guid pidValue;
 
-        private Guid tidValue;
+        private Guid trackPidValue;
 
         private bool found;
 
@@ -64,27 +64,27 @@ namespace A
             }
         }
 
-        public Guid cid
+        public Guid Pid
         {
             get
             {
-                return this.cidValue;
+                return this.pidValue;
             }
             set
             {
-                this.cidValue = value;
+                this.pidValue = value;
             }
         }
 
-        public Guid tid
+        public Guid TrackPid
         {
             get
             {
-                return this.tidValue;
+                return this.trackPidValue;
             }
             set
             {
-                this.tidValue = value;
+                this.trackPidValue = value;
             }
         }
 
@@ -129,8 +129,8 @@ namespace A
         //
         private void Initialize()
         {
-            cid = Guid.Empty;
-            tid = Guid.Empty;
+            Pid = Guid.Empty;
+            TrackPid = Guid.Empty;
             FullPath = "";
             Found = false;
             Changed = false;

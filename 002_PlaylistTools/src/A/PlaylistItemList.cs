@@ -63,7 +63,7 @@ namespace A
         public void Open(String file)
         {
             PlaylistFile = file.Trim();
-            G();
+            ReadPlaylistFile();
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace A
         /// as M3U lines. Relative paths are taken from the playlist's folder. A file that cannot
         /// be read throws, and the list ends clean.
         /// </summary>
-        private void G()
+        private void ReadPlaylistFile()
         {
             IsDirty = false;
             Changed = false;
@@ -94,8 +94,8 @@ namespace A
                         // backslash, e.g. "\song.mp3".
                         string itemPath = media.GetAttribute<string>("larget", "").Replace('\\', Path.DirectorySeparatorChar);
                         PlaylistItem item = new PlaylistItem(Path.Combine(playlistDirectory, itemPath.TrimStart(Path.DirectorySeparatorChar)));
-                        item.cid = media.GetAttribute<Guid>("pid", Guid.Empty);
-                        item.tid = media.GetAttribute<Guid>("TRACK_PID", Guid.Empty);
+                        item.Pid = media.GetAttribute<Guid>("pid", Guid.Empty);
+                        item.TrackPid = media.GetAttribute<Guid>("TRACK_PID", Guid.Empty);
                         bool exists = item.Exists;
                         Add(item);
                     }
@@ -251,14 +251,14 @@ namespace A
                                         string itemPath = itemDirectory + "\\" + Path.GetFileName(item.FullPath);
                                         media.SetAttribute("larget", itemPath);
 
-                                        if (!item.cid.Equals(Guid.Empty))
+                                        if (!item.Pid.Equals(Guid.Empty))
                                         {
-                                            media.SetAttribute("pid", item.cid);
+                                            media.SetAttribute("pid", item.Pid);
                                         }
 
-                                        if (!item.tid.Equals(Guid.Empty))
+                                        if (!item.TrackPid.Equals(Guid.Empty))
                                         {
-                                            media.SetAttribute("TRACK_PID", item.tid);
+                                            media.SetAttribute("TRACK_PID", item.TrackPid);
                                         }
                                     }
                                 }

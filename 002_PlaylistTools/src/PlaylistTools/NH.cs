@@ -902,10 +902,10 @@ namespace PlaylistTools
                                     slot.FullPath = results[0];
                                     slot.Found = true;
                                     slot.Changed = true;
-                                    // Clearing cid and tid drops the identifiers tied to the old
+                                    // Clearing Pid and TrackPid drops the identifiers tied to the old
                                     // file, so they are not carried over to the relinked path.
-                                    slot.cid = Guid.Empty;
-                                    slot.tid = Guid.Empty;
+                                    slot.Pid = Guid.Empty;
+                                    slot.TrackPid = Guid.Empty;
                                     plm.IsDirty = true;
                                     changedPlaylist = true;
                                 }
@@ -964,8 +964,8 @@ namespace PlaylistTools
                                         plm.IsDirty = true;
                                         slot.Found = true;
                                         slot.Changed = true;
-                                        slot.cid = Guid.Empty;
-                                        slot.tid = Guid.Empty;
+                                        slot.Pid = Guid.Empty;
+                                        slot.TrackPid = Guid.Empty;
                                         changedPlaylist = true;
                                     }
                                 }
@@ -2288,8 +2288,8 @@ namespace PlaylistTools
                                         // and skips the load. This triggers the relink pass and a
                                         // refresh for the edited slot.
                                         openPlaylistFile("", true);
-                                        slot.cid = Guid.Empty;
-                                        slot.tid = Guid.Empty;
+                                        slot.Pid = Guid.Empty;
+                                        slot.TrackPid = Guid.Empty;
                                     }
                                     done = true;
                                     break;
@@ -2417,8 +2417,8 @@ namespace PlaylistTools
                 // list changed.
                 if (File.Exists(openFileDialog.FileName))
                 {
-                    slot.cid = Guid.Empty;
-                    slot.tid = Guid.Empty;
+                    slot.Pid = Guid.Empty;
+                    slot.TrackPid = Guid.Empty;
                     slot.FullPath = openFileDialog.FileName;
                     slot.Found = true;
                     m_playlistMacro.IsDirty = true;
@@ -2993,21 +2993,21 @@ namespace PlaylistTools
 
         private void BPM_Parameters_Click(object sender, EventArgs e)
         {
-            GJ frmOptions = null;
+            BpmParametersDialog frmOptions = null;
             try
             {
                 try
                 {
-                    frmOptions = new GJ();
+                    frmOptions = new BpmParametersDialog();
 
-                    frmOptions.FadeIn = ang_startbpm;
-                    frmOptions.FadeOut = ang_stopbpm;
-                    frmOptions.FadeOutAfter = ang_windowsecs;
+                    frmOptions.StartBpm = ang_startbpm;
+                    frmOptions.StopBpm = ang_stopbpm;
+                    frmOptions.WindowSeconds = ang_windowsecs;
 
-                    frmOptions.FadeTrackIn = ang_fullfile;
+                    frmOptions.FullFile = ang_fullfile;
 
-                    frmOptions.TimeFadeOut = ang_shift;
-                    frmOptions.CrossFadeTime = ang_length;
+                    frmOptions.Shift = ang_shift;
+                    frmOptions.Length = ang_length;
 
                     DialogResult result = frmOptions.ShowDialog(this);
                     // Cancel keeps the current detection settings.
@@ -3016,14 +3016,14 @@ namespace PlaylistTools
                         return; //The user escaped
                     }
 
-                    ang_startbpm = frmOptions.FadeIn;
-                    ang_stopbpm = frmOptions.FadeOut;
-                    ang_windowsecs = frmOptions.FadeOutAfter;
+                    ang_startbpm = frmOptions.StartBpm;
+                    ang_stopbpm = frmOptions.StopBpm;
+                    ang_windowsecs = frmOptions.WindowSeconds;
 
-                    ang_fullfile = frmOptions.FadeTrackIn;
+                    ang_fullfile = frmOptions.FullFile;
 
-                    ang_shift = frmOptions.TimeFadeOut;
-                    ang_length = frmOptions.CrossFadeTime;
+                    ang_shift = frmOptions.Shift;
+                    ang_length = frmOptions.Length;
                 }
                 catch
                 {
