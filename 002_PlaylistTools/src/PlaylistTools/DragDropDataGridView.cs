@@ -17,7 +17,7 @@ namespace PlaylistTools
         private DragStartHandler _DragStart = null;
         private AllowMultiRowDragStateChangeHandler _AllowMultiRowDragStateChange = null;
         private AllowMultiRowDragPostChangeHandler _AllowMultiRowDragPostChange = null;
-        private DataGridViewSelectedRowCollection _searchArrayMultiRowDragSelectionItemsData = null;
+        private DataGridViewSelectedRowCollection _SelectedRowCollection = null;
         private Rectangle _SwapRect = Rectangle.Empty;
         private int _SwapRowIndex = -1;
         private MouseEventArgs _SwapMouseEventArgs = null;
@@ -40,29 +40,29 @@ namespace PlaylistTools
             // subscription is lost.
             add
             {
-                CommandKeyHandler handler = this._CommandKeyPreview;
-                CommandKeyHandler handler2;
+                CommandKeyHandler current = this._CommandKeyPreview;
+                CommandKeyHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    CommandKeyHandler handler3 = (CommandKeyHandler)System.Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<CommandKeyHandler>(ref this._CommandKeyPreview, handler3, handler2);
+                    expected = current;
+                    CommandKeyHandler updated = (CommandKeyHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<CommandKeyHandler>(ref this._CommandKeyPreview, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
             // Same retry loop as add; removing a handler that was never added leaves the list
             // unchanged.
             remove
             {
-                CommandKeyHandler handler = this._CommandKeyPreview;
-                CommandKeyHandler handler2;
+                CommandKeyHandler current = this._CommandKeyPreview;
+                CommandKeyHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    CommandKeyHandler handler3 = (CommandKeyHandler)System.Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<CommandKeyHandler>(ref this._CommandKeyPreview, handler3, handler2);
+                    expected = current;
+                    CommandKeyHandler updated = (CommandKeyHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<CommandKeyHandler>(ref this._CommandKeyPreview, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
         }
         // Declare the event
@@ -72,27 +72,27 @@ namespace PlaylistTools
         {
             add
             {
-                DragStartHandler handler = this._DragStart;
-                DragStartHandler handler2;
+                DragStartHandler current = this._DragStart;
+                DragStartHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    DragStartHandler handler3 = (DragStartHandler)System.Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DragStartHandler>(ref this._DragStart, handler3, handler2);
+                    expected = current;
+                    DragStartHandler updated = (DragStartHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<DragStartHandler>(ref this._DragStart, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
             remove
             {
-                DragStartHandler handler = this._DragStart;
-                DragStartHandler handler2;
+                DragStartHandler current = this._DragStart;
+                DragStartHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    DragStartHandler handler3 = (DragStartHandler)System.Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<DragStartHandler>(ref this._DragStart, handler3, handler2);
+                    expected = current;
+                    DragStartHandler updated = (DragStartHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<DragStartHandler>(ref this._DragStart, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
         }
         /// <summary>
@@ -105,11 +105,11 @@ namespace PlaylistTools
         {
             get
             {
-                return this._searchArrayMultiRowDragSelectionItemsData;
+                return this._SelectedRowCollection;
             }
             set
             {
-                this._searchArrayMultiRowDragSelectionItemsData = value;
+                this._SelectedRowCollection = value;
             }
         }
         [System.ComponentModel.Category("Behavior")]
@@ -118,27 +118,27 @@ namespace PlaylistTools
         {
             add
             {
-                AllowMultiRowDragStateChangeHandler handler = this._AllowMultiRowDragStateChange;
-                AllowMultiRowDragStateChangeHandler handler2;
+                AllowMultiRowDragStateChangeHandler current = this._AllowMultiRowDragStateChange;
+                AllowMultiRowDragStateChangeHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    AllowMultiRowDragStateChangeHandler handler3 = (AllowMultiRowDragStateChangeHandler)System.Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragStateChangeHandler>(ref this._AllowMultiRowDragStateChange, handler3, handler2);
+                    expected = current;
+                    AllowMultiRowDragStateChangeHandler updated = (AllowMultiRowDragStateChangeHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragStateChangeHandler>(ref this._AllowMultiRowDragStateChange, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
             remove
             {
-                AllowMultiRowDragStateChangeHandler handler = this._AllowMultiRowDragStateChange;
-                AllowMultiRowDragStateChangeHandler handler2;
+                AllowMultiRowDragStateChangeHandler current = this._AllowMultiRowDragStateChange;
+                AllowMultiRowDragStateChangeHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    AllowMultiRowDragStateChangeHandler handler3 = (AllowMultiRowDragStateChangeHandler)System.Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragStateChangeHandler>(ref this._AllowMultiRowDragStateChange, handler3, handler2);
+                    expected = current;
+                    AllowMultiRowDragStateChangeHandler updated = (AllowMultiRowDragStateChangeHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragStateChangeHandler>(ref this._AllowMultiRowDragStateChange, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
         }
 
@@ -148,27 +148,27 @@ namespace PlaylistTools
         {
             add
             {
-                AllowMultiRowDragPostChangeHandler handler = this._AllowMultiRowDragPostChange;
-                AllowMultiRowDragPostChangeHandler handler2;
+                AllowMultiRowDragPostChangeHandler current = this._AllowMultiRowDragPostChange;
+                AllowMultiRowDragPostChangeHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    AllowMultiRowDragPostChangeHandler handler3 = (AllowMultiRowDragPostChangeHandler)System.Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragPostChangeHandler>(ref this._AllowMultiRowDragPostChange, handler3, handler2);
+                    expected = current;
+                    AllowMultiRowDragPostChangeHandler updated = (AllowMultiRowDragPostChangeHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragPostChangeHandler>(ref this._AllowMultiRowDragPostChange, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
             remove
             {
-                AllowMultiRowDragPostChangeHandler handler = this._AllowMultiRowDragPostChange;
-                AllowMultiRowDragPostChangeHandler handler2;
+                AllowMultiRowDragPostChangeHandler current = this._AllowMultiRowDragPostChange;
+                AllowMultiRowDragPostChangeHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    AllowMultiRowDragPostChangeHandler handler3 = (AllowMultiRowDragPostChangeHandler)System.Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragPostChangeHandler>(ref this._AllowMultiRowDragPostChange, handler3, handler2);
+                    expected = current;
+                    AllowMultiRowDragPostChangeHandler updated = (AllowMultiRowDragPostChangeHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<AllowMultiRowDragPostChangeHandler>(ref this._AllowMultiRowDragPostChange, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
         }
         [System.ComponentModel.Category("Behavior")]
@@ -317,15 +317,15 @@ namespace PlaylistTools
         /// </summary>
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
         {
-            bool HandledResult = false;
+            bool handled = false;
             try
             {
                 if (this._CommandKeyPreview != null)
                 {
-                    HandledResult = this._CommandKeyPreview(ref msg, keyData);
-                    if (HandledResult == true)
+                    handled = this._CommandKeyPreview(ref msg, keyData);
+                    if (handled == true)
                     {
-                        return HandledResult;
+                        return handled;
                     }
                 }
             }
@@ -333,8 +333,8 @@ namespace PlaylistTools
             {
                 // Ignored
             }
-            HandledResult = base.ProcessCmdKey(ref msg, keyData);
-            return HandledResult;
+            handled = base.ProcessCmdKey(ref msg, keyData);
+            return handled;
         }
         /// <summary>
         /// Shows or hides the folder column, the grid's last column.

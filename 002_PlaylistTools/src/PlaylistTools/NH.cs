@@ -111,7 +111,7 @@ namespace PlaylistTools
 
         public List<string> libraryFolders = new List<string>();
         public PlaylistItemList m_playlistMacro;
-        public UI m_previewTimer;
+        public StatusBarText m_previewTimer;
         public XmlFormPlacement m_applicationRegistry;
         public IXmlNodeWrapper m_configuration = new XmlNodeWrapper().CreateRoot("Configuration");
 
@@ -264,7 +264,7 @@ namespace PlaylistTools
                 }
 
                 m_playlistMacro = new PlaylistItemList();
-                m_previewTimer = new UI(statusStrip1, m_previewToolStripStatusLabel);
+                m_previewTimer = new StatusBarText(statusStrip1, m_previewToolStripStatusLabel);
 
                 initializeFormState();
 

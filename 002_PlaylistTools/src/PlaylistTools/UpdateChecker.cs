@@ -55,46 +55,46 @@ namespace PlaylistTools
         private string _PeerFileRoot = "";
         private string _VersionReg = "";
         private string _DownUrlRoot = "";
-        private string _defDownload = "";
+        private string _ProductName = "";
 
         /// <summary>
-        /// downUrlRoot is stored in _defDownload and used in the dialog texts; _DownUrlRoot is a
+        /// productName is stored in _ProductName and used in the dialog texts; _DownUrlRoot is a
         /// fixed prefix plus Download.
         /// </summary>
-        public UpdateChecker(String appLocalVersion, String peerFileRoot, String versionReg, String downUrlRoot, String Download = "")
+        public UpdateChecker(String appLocalVersion, String peerFileRoot, String versionReg, String productName, String Download = "")
         {
             this._AppLocalVersion = appLocalVersion;
             this._PeerFileRoot = peerFileRoot;
             this._VersionReg = versionReg;
             this._DownUrlRoot = EncodedStrings.Get(13033) + Download;
-            this._defDownload = downUrlRoot;
+            this._ProductName = productName;
         }
 
         public event CheckStateHandler CheckStateChanged
         {
             add
             {
-                CheckStateHandler handler = this._CheckStateChanged;
-                CheckStateHandler handler2;
+                CheckStateHandler current = this._CheckStateChanged;
+                CheckStateHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    CheckStateHandler handler3 = (CheckStateHandler)System.Delegate.Combine(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<CheckStateHandler>(ref this._CheckStateChanged, handler3, handler2);
+                    expected = current;
+                    CheckStateHandler updated = (CheckStateHandler)System.Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<CheckStateHandler>(ref this._CheckStateChanged, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
             remove
             {
-                CheckStateHandler handler = this._CheckStateChanged;
-                CheckStateHandler handler2;
+                CheckStateHandler current = this._CheckStateChanged;
+                CheckStateHandler expected;
                 do
                 {
-                    handler2 = handler;
-                    CheckStateHandler handler3 = (CheckStateHandler)System.Delegate.Remove(handler2, value);
-                    handler = System.Threading.Interlocked.CompareExchange<CheckStateHandler>(ref this._CheckStateChanged, handler3, handler2);
+                    expected = current;
+                    CheckStateHandler updated = (CheckStateHandler)System.Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<CheckStateHandler>(ref this._CheckStateChanged, updated, expected);
                 }
-                while ((object)handler != (object)handler2);
+                while ((object)current != (object)expected);
             }
         }
 
@@ -148,7 +148,7 @@ namespace PlaylistTools
                         // Local is older, Remote is higher
                         if (peerVer > localCmpVer)
                         {
-                            if (System.Windows.Forms.MessageBox.Show(EncodedStrings.Get(12393) + this._defDownload + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12490) + this._defDownload + EncodedStrings.Get(12543), EncodedStrings.Get(12791) + this._defDownload + EncodedStrings.Get(12830), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                            if (System.Windows.Forms.MessageBox.Show(EncodedStrings.Get(12393) + this._ProductName + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12490) + this._ProductName + EncodedStrings.Get(12543), EncodedStrings.Get(12791) + this._ProductName + EncodedStrings.Get(12830), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                             {
                                 // Opens the peer root joined with _DownUrlRoot through the shell.
                                 Process proc = System.Diagnostics.Process.Start(this._PeerFileRoot + this._DownUrlRoot);
@@ -157,7 +157,7 @@ namespace PlaylistTools
                         else if (notifyIfCurrent)
                         {
                             // Alert user of up to date status.
-                            DialogResult dialogResult = MessageBox.Show(EncodedStrings.Get(12393) + this._defDownload + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12857) + this._defDownload + EncodedStrings.Get(12894), EncodedStrings.Get(12925) + this._defDownload, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            DialogResult dialogResult = MessageBox.Show(EncodedStrings.Get(12393) + this._ProductName + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12857) + this._ProductName + EncodedStrings.Get(12894), EncodedStrings.Get(12925) + this._ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                 }

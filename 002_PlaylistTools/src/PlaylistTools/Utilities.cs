@@ -256,14 +256,14 @@ namespace PlaylistTools
         /// </summary>
         public static void CopyList<T>(List<T> Source, List<T> Target)
         {
-            Action<T> New_Param_Target_Add = delegate(T Obj)
+            Action<T> addToTarget = delegate(T item)
             {
-                Target.Add(Obj);
+                Target.Add(item);
             };
             try
             {
                 Target.Clear();
-                Source.ForEach(New_Param_Target_Add);
+                Source.ForEach(addToTarget);
             }
             catch
             {
@@ -278,13 +278,13 @@ namespace PlaylistTools
         /// </summary>
         public static void AppendList<T>(List<T> Source, List<T> Target)
         {
-            Action<T> New_Param_Target_Add = delegate(T Obj)
+            Action<T> addToTarget = delegate(T item)
             {
-                Target.Add(Obj);
+                Target.Add(item);
             };
             try
             {
-                Source.ForEach(New_Param_Target_Add);
+                Source.ForEach(addToTarget);
             }
             catch
             {

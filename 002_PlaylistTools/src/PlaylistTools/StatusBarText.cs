@@ -7,13 +7,13 @@ namespace PlaylistTools
     /// The status bar's text: a lasting status text, and a preview text shown over it until
     /// FinishPreview puts the status text back.
     /// </summary>
-    public sealed class UI
+    public sealed class StatusBarText
     {
         private StatusStrip statusStrip;
         private ToolStripStatusLabel statusLabel;
         private string statusText = "";
 
-        public UI(StatusStrip strip, ToolStripStatusLabel label)
+        public StatusBarText(StatusStrip strip, ToolStripStatusLabel label)
         {
             statusStrip = strip;
             statusLabel = label;
