@@ -1,5 +1,5 @@
 // Stand-in for the BASS audio library's .NET wrapper (Bass.Net.dll, namespace Un4seen.Bass, with
-// the native bass.dll), which cannot be had here. Only the members NH and PlaylistItem call.
+// the native bass.dll), which cannot be had here. Only the members MainForm and PlaylistItem call.
 // Streams are decoded for real by DecodeStream (NAudio.Core for wav and aiff, NLayer for mp3);
 // loading, init and plugin calls succeed with nothing to load.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the BASS_FX add-on's .NET wrapper (Bass.Net.dll, namespace Un4seen.Bass.AddOn.Fx,
-// with the native bass_fx.dll), which cannot be had here. Only the beat calls NH makes; the beats
+// with the native bass_fx.dll), which cannot be had here. Only the beat calls MainForm makes; the beats
 // are found by BeatDetector over the samples the stream decodes.
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,7 @@ namespace PlaylistTools.Tests
                     d.Click("addTracksToolStripMenuItem");
 
                 Assert.Equal(new[] { "a.wav", "d.wav" }, d.Names);
-                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+                Assert.True(d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -34,8 +34,8 @@ namespace PlaylistTools.Tests
             {
                 d.Open(d.M3u("list.m3u", d.Wav("a.wav")));
                 DragEventArgs drop = Drag(d, d.Wav("c.wav"), d.Wav("b.wav"));
-                Kit.Call(d.Nh, "NH_DragEnter", d.Nh, drop);
-                Kit.Call(d.Nh, "NH_DragDrop", d.Nh, drop);
+                Kit.Call(d.Window, "MainForm_DragEnter", d.Window, drop);
+                Kit.Call(d.Window, "MainForm_DragDrop", d.Window, drop);
 
                 Assert.Equal(new[] { "a.wav", "c.wav", "b.wav" }, d.Names);
             }
@@ -50,9 +50,9 @@ namespace PlaylistTools.Tests
         {
             using (var d = new Desk())
             {
-                d.Nh.userSupportedTypes = userTypes;
+                d.Window.userSupportedTypes = userTypes;
                 DragEventArgs drag = Drag(d, files.Select(f => f.EndsWith(".m3u") ? d.M3u(f) : d.At(f)).ToArray());
-                Kit.Call(d.Nh, "NH_DragEnter", d.Nh, drag);
+                Kit.Call(d.Window, "MainForm_DragEnter", d.Window, drag);
                 Assert.Equal(expected, drag.Effect);
             }
         }
@@ -70,7 +70,7 @@ namespace PlaylistTools.Tests
                     d.Click("cutSelectedTrackToolStripMenuItem");
 
                 Assert.Equal(confirm ? new[] { "a.wav", "c.wav" } : new[] { "a.wav", "b.wav", "c.wav" }, d.Names);
-                Assert.Equal(confirm, d.Nh.m_playlistMacro.IsDirty);
+                Assert.Equal(confirm, d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -100,8 +100,8 @@ namespace PlaylistTools.Tests
             {
                 // Right after opening, the first row is selected: Move Up is off and does nothing.
                 d.Open(d.M3u("list.m3u", "a.wav", "b.wav"));
-                ToolStripItem up = Desk.Find(d.Nh.MainMenuStrip.Items, "UpThisTrackToolStripMenuItem");
-                ToolStripItem down = Desk.Find(d.Nh.MainMenuStrip.Items, "DownThisTrackToolStripMenuItem");
+                ToolStripItem up = Desk.Find(d.Window.MainMenuStrip.Items, "UpThisTrackToolStripMenuItem");
+                ToolStripItem down = Desk.Find(d.Window.MainMenuStrip.Items, "DownThisTrackToolStripMenuItem");
                 Assert.Equal(new[] { false, true }, new[] { up.Enabled, down.Enabled });
                 d.Click("UpThisTrackToolStripMenuItem");
                 d.Select(1);
@@ -109,7 +109,7 @@ namespace PlaylistTools.Tests
                 d.Click("DownThisTrackToolStripMenuItem");
 
                 Assert.Equal(new[] { "a.wav", "b.wav" }, d.Names);
-                Assert.False(d.Nh.m_playlistMacro.IsDirty);
+                Assert.False(d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -122,9 +122,9 @@ namespace PlaylistTools.Tests
                 d.Wav("b.wav");
                 Edit(d, "b.wav", Keys.Return);
 
-                Assert.Equal(d.At("b.wav"), Path.GetFullPath(d.Nh.m_playlistMacro[0].FullPath));
+                Assert.Equal(d.At("b.wav"), Path.GetFullPath(d.Window.m_playlist[0].FullPath));
                 Assert.Equal(new[] { "b.wav" }, d.Names);
-                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+                Assert.True(d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -136,9 +136,9 @@ namespace PlaylistTools.Tests
                 d.Open(d.M3u("list.m3u", d.Wav("a.wav")));
                 Edit(d, "b.wav", Keys.Escape);
 
-                Assert.Equal(d.At("a.wav"), d.Nh.m_playlistMacro[0].FullPath);
+                Assert.Equal(d.At("a.wav"), d.Window.m_playlist[0].FullPath);
                 Assert.Equal(new[] { "a.wav" }, d.Names);
-                Assert.False(d.Nh.m_playlistMacro.IsDirty);
+                Assert.False(d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -148,7 +148,7 @@ namespace PlaylistTools.Tests
             using (var d = new Desk())
             {
                 d.Open(d.M3u("list.m3u", "b.wav"));
-                PlaylistItem item = d.Nh.m_playlistMacro[0];
+                PlaylistItem item = d.Window.m_playlist[0];
                 item.Pid = Guid.NewGuid();
                 d.Select(0);
                 using (Kit.Answer(d.Wav("moved/b.wav")))
@@ -157,7 +157,7 @@ namespace PlaylistTools.Tests
                 Assert.Equal(new object[] { d.At("moved/b.wav"), true, Guid.Empty }, new object[] { item.FullPath, item.Found, item.Pid });
                 Assert.Equal(d.At("moved"), d.Grid.Rows[0].Cells[3].Value);
                 Assert.NotEqual(Color.DarkRed, d.Grid.Rows[0].Cells[1].Style.ForeColor);
-                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+                Assert.True(d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -167,7 +167,7 @@ namespace PlaylistTools.Tests
             using (var d = new Desk())
             {
                 // The item is offered only with a media player set.
-                d.Nh.wmplayerLocation = d.Wav("player");
+                d.Window.wmplayerLocation = d.Wav("player");
                 d.Open(d.M3u("list.m3u", "a.wav", "b.wav", "A.WAV", "a.wav"));
                 Assert.Equal(Color.DarkViolet, d.Grid.Rows[2].Cells[1].Style.ForeColor);
                 d.Click("removeTracksToolStripMenuItem");
@@ -191,9 +191,9 @@ namespace PlaylistTools.Tests
             {
                 d.Open(form == ".ddl" ? d.Ddl("list.ddl", "a.wav") : d.M3u("list.m3u", "a.wav"));
                 d.Wav("a.wav");
-                d.Nh.findMissing(null, EventArgs.Empty);
+                d.Window.findMissing(null, EventArgs.Empty);
 
-                Assert.Equal(rechecked, d.Nh.m_playlistMacro[0].Found);
+                Assert.Equal(rechecked, d.Window.m_playlist[0].Found);
                 Assert.Equal(rechecked, d.Grid.Rows[0].Cells[1].Style.ForeColor != Color.DarkRed);
             }
         }
@@ -212,13 +212,13 @@ namespace PlaylistTools.Tests
                 if (besideIt != null)
                     d.Wav(besideIt);
                 d.Open(form == ".ddl" ? d.Ddl("list.ddl", missing) : d.M3u("list.m3u", missing));
-                d.Nh.libraryFolders.Add(d.At("lib"));
-                bool changed = d.Nh.UpdateMissingSlots(d.Nh.m_playlistMacro);
+                d.Window.libraryFolders.Add(d.At("lib"));
+                bool changed = d.Window.UpdateMissingSlots(d.Window.m_playlist);
 
-                PlaylistItem item = d.Nh.m_playlistMacro[0];
+                PlaylistItem item = d.Window.m_playlist[0];
                 Assert.Equal(d.At(expected ?? missing), Path.GetFullPath(item.FullPath));
                 bool relinked = expected != null;
-                Assert.Equal(new[] { relinked, relinked, relinked }, new[] { changed, item.Found, d.Nh.m_playlistMacro.IsDirty });
+                Assert.Equal(new[] { relinked, relinked, relinked }, new[] { changed, item.Found, d.Window.m_playlist.IsDirty });
             }
         }
 
@@ -231,7 +231,7 @@ namespace PlaylistTools.Tests
                 d.Wav("a.wav");
                 d.Wav("c.wav");
                 d.Open(d.M3u("list.m3u", "c.wav", "a.wav", "b.wav"));
-                d.Nh.nce_copy_dir = Directory.CreateDirectory(d.At("usb")).FullName;
+                d.Window.nce_copy_dir = Directory.CreateDirectory(d.At("usb")).FullName;
                 using (Kit.Answer())
                     d.Click("copySelectedTrackToolStripMenuItem");
 

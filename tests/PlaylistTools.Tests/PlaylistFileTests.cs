@@ -23,9 +23,9 @@ namespace PlaylistTools.Tests
                 Assert.Equal(Color.DarkRed, d.Grid.Rows[1].Cells[1].Style.ForeColor);
                 Assert.NotEqual(Color.DarkRed, d.Grid.Rows[2].Cells[1].Style.ForeColor);
                 Assert.Equal(d.At("sub"), d.Grid.Rows[2].Cells[3].Value);
-                Assert.Equal("Items: 3  Duration: 2 Minutes", Kit.Field<ToolStripStatusLabel>(d.Nh, "m_totalsStatusLabel").Text);
+                Assert.Equal("Items: 3  Duration: 2 Minutes", Kit.Field<ToolStripStatusLabel>(d.Window, "m_totalsStatusLabel").Text);
                 // Only .ddl lists can be handed to their associated program.
-                Assert.False(Kit.Field<ToolStripMenuItem>(d.Nh, "typeToolStripMenuItem").Enabled);
+                Assert.False(Kit.Field<ToolStripMenuItem>(d.Window, "openInProgramToolStripMenuItem").Enabled);
             }
         }
 
@@ -41,10 +41,10 @@ namespace PlaylistTools.Tests
                 d.Open(d.At("list.ddl"));
 
                 Assert.Equal(new[] { "a.wav", "b.wav" }, d.Names);
-                PlaylistItem a = d.Nh.m_playlistMacro[0];
+                PlaylistItem a = d.Window.m_playlist[0];
                 Assert.Equal(new object[] { d.At("a.wav"), pid, tid, true }, new object[] { a.FullPath, a.Pid, a.TrackPid, a.Found });
                 Assert.Equal(Color.DarkRed, d.Grid.Rows[1].Cells[1].Style.ForeColor);
-                Assert.True(d.Nh.m_playlistMacro.IsComputerManaged);
+                Assert.True(d.Window.m_playlist.IsComputerManaged);
             }
         }
 
@@ -61,7 +61,7 @@ namespace PlaylistTools.Tests
                 using (Kit.Answer(d.At(name)))
                     d.Click("toolStripMenuItem4");
 
-                PlaylistItemList list = d.Nh.m_playlistMacro;
+                PlaylistItemList list = d.Window.m_playlist;
                 Assert.Equal(new object[] { d.At(name), form }, new object[] { list.PlaylistFile, list.ListType });
                 Assert.Equal(new[] { d.At("c.wav"), d.At("a.wav"), d.At("b.wav") }, list.Select(i => i.FullPath));
                 Assert.Equal(new[] { true, true, false }, list.Select(i => i.Found));
@@ -74,9 +74,9 @@ namespace PlaylistTools.Tests
             using (var d = new Desk())
             {
                 d.Wav("a.wav", 3);
-                d.Nh.UnusualFile = true;
+                d.Window.KeepBackup = true;
                 d.Open(d.Ddl("list.ddl", "a.wav", "b.wav"));
-                d.Nh.m_playlistMacro.IsDirty = true;
+                d.Window.m_playlist.IsDirty = true;
                 // The export needs no current cell.
                 d.Grid.CurrentCell = null;
                 // Asked whether to save the unsaved list, the user says Yes.
@@ -87,7 +87,7 @@ namespace PlaylistTools.Tests
                 // The export leaves the playlist file, with no backup made, and its unsaved edits.
                 Assert.StartsWith("<?playlist", File.ReadAllText(d.At("list.ddl")));
                 Assert.False(File.Exists(d.At("list.ddl.m3u-temp")));
-                Assert.True(d.Nh.m_playlistMacro.IsDirty);
+                Assert.True(d.Window.m_playlist.IsDirty);
             }
         }
 
@@ -103,7 +103,7 @@ namespace PlaylistTools.Tests
                 if (olderBackup)
                     File.WriteAllText(list + ".m3u-temp", "older");
                 string expected = File.ReadAllText(olderBackup ? list + ".m3u-temp" : list);
-                d.Nh.UnusualFile = true;
+                d.Window.KeepBackup = true;
                 d.Open(list);
                 d.Click("toolStripMenuItem6");
 
@@ -125,9 +125,9 @@ namespace PlaylistTools.Tests
                     d.Open(d.At("notes.ddl"));
                     Assert.Equal("Warning", answer.Title);
                 }
-                Assert.Empty(d.Nh.m_playlistMacro);
-                Assert.Equal("Playlist Tools", d.Nh.Text);
-                Assert.False(d.Nh.m_playlistMacro.IsDirty);
+                Assert.Empty(d.Window.m_playlist);
+                Assert.Equal("Playlist Tools", d.Window.Text);
+                Assert.False(d.Window.m_playlist.IsDirty);
             }
         }
 

@@ -19,7 +19,7 @@ namespace PlaylistTools.Tests
                 string list = d.M3u("list.m3u", d.Wav("a.wav"));
                 Rectangle screen = SystemInformation.VirtualScreen;
                 var bounds = new Rectangle(screen.Width / 4, screen.Height / 4, screen.Width / 2, screen.Height / 2);
-                var first = new NH(new string[0]);
+                var first = new MainForm(new string[0]);
                 string settings = first.nce_conf_file;
                 File.Delete(settings);
                 try
@@ -27,27 +27,27 @@ namespace PlaylistTools.Tests
                     first.Show();
                     first.openPlaylistFile(list, false);
                     first.reopenLastPlaylist = true;
-                    first.copyTracks = false;
+                    first.dragSingleTrack = false;
                     first.ang_startbpm = 33;
                     first.libraryFolders.Add(d.At("lib"));
                     first.Bounds = bounds;
                     first.Close();
 
-                    using (var second = new NH(new string[0]))
+                    using (var second = new MainForm(new string[0]))
                     {
                         second.Show();
                         Assert.Equal(bounds, second.Bounds);
-                        Assert.Equal(new object[] { false, 33f }, new object[] { second.copyTracks, second.ang_startbpm });
+                        Assert.Equal(new object[] { false, 33f }, new object[] { second.dragSingleTrack, second.ang_startbpm });
                         Assert.Equal(new[] { d.At("lib") }, second.libraryFolders);
                         // Full paths are off, so the folder column is hidden.
                         Assert.False(Kit.Field<DataGridView>(second, "m_playlistGrid").Columns["VP_FOLDER"].Visible);
-                        Assert.Equal(new[] { d.At("a.wav") }, second.m_playlistMacro.Select(i => i.FullPath));
+                        Assert.Equal(new[] { d.At("a.wav") }, second.m_playlist.Select(i => i.FullPath));
                     }
                     // A playlist given on the command line wins over the last one.
-                    using (var third = new NH(new[] { d.M3u("other.m3u", "b.wav") }))
+                    using (var third = new MainForm(new[] { d.M3u("other.m3u", "b.wav") }))
                     {
                         third.Show();
-                        Assert.Equal(new[] { d.At("b.wav") }, third.m_playlistMacro.Select(i => i.FullPath));
+                        Assert.Equal(new[] { d.At("b.wav") }, third.m_playlist.Select(i => i.FullPath));
                     }
                 }
                 finally
@@ -63,9 +63,9 @@ namespace PlaylistTools.Tests
         {
             using (var d = new Desk())
             {
-                d.Nh.ang_startbpm = 1000;
-                d.Nh.ang_fullfile = false;
-                d.Nh.ang_shift = 5;
+                d.Window.ang_startbpm = 1000;
+                d.Window.ang_fullfile = false;
+                d.Window.ang_shift = 5;
                 using (Kit.Answer(act: f =>
                 {
                     f.Controls["hm"].Text = "7";
@@ -75,7 +75,7 @@ namespace PlaylistTools.Tests
 
                 // 1000 is beyond the slider, which stops at 500.
                 Assert.Equal(new object[] { 500f, 90f, 20f, false, 7.0, 3600.0 },
-                    new object[] { d.Nh.ang_startbpm, d.Nh.ang_stopbpm, d.Nh.ang_windowsecs, d.Nh.ang_fullfile, d.Nh.ang_shift, d.Nh.ang_length });
+                    new object[] { d.Window.ang_startbpm, d.Window.ang_stopbpm, d.Window.ang_windowsecs, d.Window.ang_fullfile, d.Window.ang_shift, d.Window.ang_length });
             }
         }
 
@@ -159,7 +159,7 @@ namespace PlaylistTools.Tests
                 d.Open(d.M3u("list.m3u", d.Wav("click.wav", 4, 8000, 0.75)));
                 d.Select(0);
                 // At most 60 BPM: of two clicks closer than a second, the first one counts.
-                d.Nh.ang_stopbpm = 60;
+                d.Window.ang_stopbpm = 60;
                 using (Kit.Answer())
                     d.Click("ReSampleSelectedTrackToolStripMenuItem");
 

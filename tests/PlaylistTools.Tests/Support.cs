@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
-// NH instances share one settings file and the forms share the X display.
+// MainForm instances share one settings file and the forms share the X display.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PlaylistTools.Tests
@@ -18,7 +18,7 @@ namespace PlaylistTools.Tests
     internal sealed class Desk : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "pltest" + Guid.NewGuid().ToString("N"));
-        public readonly NH Nh;
+        public readonly MainForm Window;
         // A dialog no answer took care of is cancelled, so an unexpected prompt fails the test
         // instead of blocking the run.
         private readonly Answer guard = new Answer(f => f.DialogResult = DialogResult.Cancel, 1000, false);
@@ -28,8 +28,8 @@ namespace PlaylistTools.Tests
             Directory.CreateDirectory(Dir);
             if (withWindow)
             {
-                Nh = new NH(new string[0]);
-                Nh.Show();
+                Window = new MainForm(new string[0]);
+                Window.Show();
             }
         }
 
@@ -75,10 +75,10 @@ namespace PlaylistTools.Tests
 
         public void Open(string file)
         {
-            Nh.openPlaylistFile(file, false);
+            Window.openPlaylistFile(file, false);
         }
 
-        public DragDropDataGridView Grid { get { return Kit.Field<DragDropDataGridView>(Nh, "m_playlistGrid"); } }
+        public DragDropDataGridView Grid { get { return Kit.Field<DragDropDataGridView>(Window, "m_playlistGrid"); } }
 
         public string[] Names { get { return Grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray(); } }
 
@@ -92,7 +92,7 @@ namespace PlaylistTools.Tests
         /// <summary>Clicks a main-menu or Track-menu item, found by Name.</summary>
         public void Click(string item)
         {
-            Find(Nh.MainMenuStrip.Items, item).PerformClick();
+            Find(Window.MainMenuStrip.Items, item).PerformClick();
         }
 
         public static ToolStripItem Find(ToolStripItemCollection items, string name)
@@ -110,8 +110,8 @@ namespace PlaylistTools.Tests
         public void Dispose()
         {
             guard.Dispose();
-            if (Nh != null)
-                Nh.Dispose();
+            if (Window != null)
+                Window.Dispose();
             Directory.Delete(Dir, true);
         }
     }

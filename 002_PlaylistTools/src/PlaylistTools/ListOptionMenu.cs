@@ -6,7 +6,7 @@ namespace PlaylistTools
 {
     /// <summary>
     /// The options dialog. Values set before ShowDialog are shown in the controls, and the values
-    /// read after OK are those of the controls. Updatepaths is edited in place by Add and Remove.
+    /// read after OK are those of the controls. LibraryFolders is edited in place by Add and Remove.
     /// </summary>
     public sealed class ListOptionMenu : Form
     {
@@ -30,14 +30,14 @@ namespace PlaylistTools
         private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button cancelButton;
 
-        private List<string> updatepaths = new List<string>();
+        private List<string> libraryFolders = new List<string>();
 
         public ListOptionMenu()
         {
             InitializeComponent();
         }
 
-        public bool CopyTracks
+        public bool DragSingleTrack
         {
             get { return copyTracksCheckBox.Checked; }
             set { copyTracksCheckBox.Checked = value; }
@@ -49,13 +49,13 @@ namespace PlaylistTools
             set { updateMissingCheckBox.Checked = value; }
         }
 
-        public bool Cleanup
+        public bool SaveAfterUpdate
         {
             get { return cleanupCheckBox.Checked; }
             set { cleanupCheckBox.Checked = value; }
         }
 
-        public bool UnusualFile
+        public bool KeepBackup
         {
             get { return unusualFileCheckBox.Checked; }
             set { unusualFileCheckBox.Checked = value; }
@@ -73,7 +73,7 @@ namespace PlaylistTools
             set { showFullPathsCheckBox.Checked = value; }
         }
 
-        public string StartupPath
+        public string PlaylistFolder
         {
             get { return startupPathTextBox.Text; }
             set { startupPathTextBox.Text = value; }
@@ -95,9 +95,9 @@ namespace PlaylistTools
         /// The library folders. The caller fills this list before ShowDialog and copies it back
         /// after OK.
         /// </summary>
-        public List<string> Updatepaths
+        public List<string> LibraryFolders
         {
-            get { return updatepaths; }
+            get { return libraryFolders; }
         }
 
         protected override void Dispose(bool disposing)
@@ -348,9 +348,9 @@ namespace PlaylistTools
             object sender,
             EventArgs e)
         {
-            // The caller fills Updatepaths after the constructor, so the list box is filled here.
+            // The caller fills LibraryFolders after the constructor, so the list box is filled here.
             this.libraryFoldersListBox.Items.Clear();
-            foreach (string folder in this.updatepaths)
+            foreach (string folder in this.libraryFolders)
             {
                 this.libraryFoldersListBox.Items.Add(folder);
             }
@@ -381,13 +381,13 @@ namespace PlaylistTools
                 }
 
                 // A folder already in the list is selected, not added twice.
-                int index = this.updatepaths.FindIndex(delegate(string item)
+                int index = this.libraryFolders.FindIndex(delegate(string item)
                 {
                     return string.Equals(item, folder, StringComparison.CurrentCultureIgnoreCase);
                 });
                 if (index == -1)
                 {
-                    this.updatepaths.Add(folder);
+                    this.libraryFolders.Add(folder);
                     index = this.libraryFoldersListBox.Items.Add(folder);
                 }
                 this.libraryFoldersListBox.SelectedIndex = index;
@@ -404,7 +404,7 @@ namespace PlaylistTools
                 return;
             }
 
-            this.updatepaths.RemoveAt(index);
+            this.libraryFolders.RemoveAt(index);
             this.libraryFoldersListBox.Items.RemoveAt(index);
 
             if (this.libraryFoldersListBox.Items.Count > 0)

@@ -13,7 +13,7 @@ namespace PlaylistTools
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new NH(args));
+            Application.Run(new MainForm(args));
         }
     }
 }

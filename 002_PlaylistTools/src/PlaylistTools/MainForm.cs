@@ -13,74 +13,74 @@ using Un4seen.Bass.AddOn.Fx;
 
 namespace PlaylistTools
 {
-    public sealed partial class NH : Form
+    public sealed partial class MainForm : Form
     {
         private const String vendor_email = "registration@example.com";
         private const String vendor_code = "BASS-REGISTRATION-KEY";
 
         private System.ComponentModel.IContainer components;
         private MenuStrip menuStrip1;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem fileMenu;
+        private ToolStripMenuItem newToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
+        private ToolStripMenuItem openToolStripMenuItem;
+        private ToolStripMenuItem saveAsToolStripMenuItem;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel m_totalsStatusLabel;
         private DragDropDataGridView m_playlistGrid;
-        private ToolStripMenuItem saveasToolStripMenuItem;
+        private ToolStripMenuItem trackMenu;
         private ToolStripSeparator toolStripSeparator2;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private ToolStripMenuItem toolStripMenuItem6;
-        private ToolStripMenuItem toolStripMenuItem7;
-        private ToolStripMenuItem toolStripMenuItem8;
+        private ToolStripMenuItem saveAsM3u8ToolStripMenuItem;
+        private ToolStripMenuItem saveToolStripMenuItem;
+        private ToolStripMenuItem exitToolStripMenuItem;
+        private ToolStripMenuItem openTrackToolStripMenuItem;
         private ContextMenuStrip contextMenuStrip1;
-        private ToolStripMenuItem typeToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem9;
-        private ToolStripMenuItem toolStripMenuItem10;
+        private ToolStripMenuItem openInProgramToolStripMenuItem;
+        private ToolStripMenuItem exploreTrackToolStripMenuItem;
+        private ToolStripMenuItem playTrackToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripMenuItem toolStripMenuItem11;
+        private ToolStripMenuItem renameTrackToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator4;
         private ToolStripStatusLabel m_previewToolStripStatusLabel;
-        private ToolStripMenuItem toolStripMenuItem12;
-        private ToolStripMenuItem toolStripMenuItem13;
+        private ToolStripMenuItem removeTrackToolStripMenuItem;
+        private ToolStripMenuItem addTracksToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator5;
-        private ToolStripMenuItem toolStripMenuItem14;
-        private ToolStripMenuItem toolStripMenuItem15;
-        private ToolStripMenuItem toolStripMenuItem16;
+        private ToolStripMenuItem changeFileToolStripMenuItem;
+        private ToolStripMenuItem moveUpToolStripMenuItem;
+        private ToolStripMenuItem moveDownToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator6;
-        private ToolStripMenuItem toolStripMenuItem17;
-        private ToolStripMenuItem toolStripMenuItem18;
-        private ToolStripMenuItem toolStripMenuItem19;
-        private ToolStripMenuItem toolStripMenuItem20;
+        private ToolStripMenuItem updateMissingToolStripMenuItem;
+        private ToolStripMenuItem removeDuplicatesToolStripMenuItem;
+        private ToolStripMenuItem copyTracksToFolderToolStripMenuItem;
+        private ToolStripMenuItem detectBeatsToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator7;
-        private ToolStripMenuItem toolStripMenuItem21;
+        private ToolStripMenuItem openInDjSoftwareToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator8;
-        private ToolStripMenuItem toolStripMenuItem22;
+        private ToolStripMenuItem helpToolStripMenuItem;
         private DataGridViewTextBoxColumn trackColumn;
         private DataGridViewTextBoxColumn fileColumn;
         private DataGridViewTextBoxColumn bpmColumn;
         private DataGridViewTextBoxColumn folderColumn;
-        private ToolStripMenuItem toolStripMenuItem23;
-        private ToolStripMenuItem toolStripMenuItem24;
+        private ToolStripMenuItem showPlaylistInFileManagerToolStripMenuItem;
+        private ToolStripMenuItem toolsMenu;
         private HelpProvider helpProvider1;
-        private ToolStripMenuItem toolStripMenuItem25;
+        private ToolStripMenuItem findMissingToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator9;
-        private ToolStripMenuItem toolStripMenuItem26;
+        private ToolStripMenuItem optionsToolStripMenuItem;
         private Timer updateTimer;
-        private ToolStripMenuItem toolStripMenuItem27;
+        private ToolStripMenuItem bpmParametersToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator10;
-        private ToolStripMenuItem toolStripMenuItem28;
+        private ToolStripMenuItem helpMenu;
 
         public String nce_copy_dir = "";
         public String nce_playlist = "";
-        public String nce_target_dir = "";
+        public String nce_playlist_dir = "";
         public String nce_app_data_dir = "";
         public String nce_conf_file = "";
         public String wmplayerLocation = "";
-        public String cache_clipBoard = "";
+        public String cache_nameBeforeEdit = "";
         public String userSupportedTypes = "";
-        public String wavefilepath = "";
+        public String beatFileFolder = "";
 
         /// <summary>
         /// Beat detection defaults: BPM range 10 to 90, a 20-second window, and the whole file
@@ -100,19 +100,19 @@ namespace PlaylistTools
         public string glob_bassLib = "";
 
         public bool reopenLastPlaylist;
-        public bool playlistChanging;
-        public bool copyTracks = true;
+        public bool draggingFromGrid;
+        public bool dragSingleTrack = true;
         public bool UpdateMissingonLoad;
-        public bool Cleanup;
-        public bool UnusualFile;
-        public bool fileDropped;
+        public bool SaveAfterUpdate;
+        public bool KeepBackup;
+        public bool playlistFromCommandLine;
         public bool populatingSlots;
         public bool showFullPaths;
 
         public List<string> libraryFolders = new List<string>();
-        public PlaylistItemList m_playlistMacro;
-        public StatusBarText m_previewTimer;
-        public XmlFormPlacement m_applicationRegistry;
+        public PlaylistItemList m_playlist;
+        public StatusBarText m_statusBar;
+        public XmlFormPlacement m_formPlacement;
         public IXmlNodeWrapper m_configuration = new XmlNodeWrapper().CreateRoot("Configuration");
 
         private DRAGTYPE dragType;
@@ -122,26 +122,26 @@ namespace PlaylistTools
         private Dictionary<int, string> glob_pluginlist;
         private bool glob_startBass;
         private string beatFileOut = "";
-        private List<string> tagData = new List<string>();
+        private List<string> beatPositions = new List<string>();
 
         /// <summary>
         /// A first argument that IsM3uPlaylist accepts is remembered as the playlist to open. The
         /// load itself waits until the form's Load event, after the settings are read.
         /// </summary>
-        public NH(String[] acmdl)
+        public MainForm(String[] args)
         {
             try
             {
                 InitializeComponent();
                 InitializeBASS();
 
-                if (acmdl.GetLength(0) > 0)
+                if (args.GetLength(0) > 0)
                 {
-                    if (PlaylistItemList.IsM3uPlaylist(acmdl[0]))
+                    if (PlaylistItemList.IsM3uPlaylist(args[0]))
                     {
-                        fileDropped = true;
-                        nce_playlist = acmdl[0];
-                        nce_target_dir = Path.GetDirectoryName(nce_playlist);
+                        playlistFromCommandLine = true;
+                        nce_playlist = args[0];
+                        nce_playlist_dir = Path.GetDirectoryName(nce_playlist);
                     }
                 }
             }
@@ -162,18 +162,18 @@ namespace PlaylistTools
             base.Dispose(disposing);
         }
 
-        private void NH_Load(Object sender, EventArgs e)
+        private void MainForm_Load(Object sender, EventArgs e)
         {
             try
             {
-                m_applicationRegistry = new XmlFormPlacement(this, ref m_configuration, nce_conf_file);
-                m_applicationRegistry.Load(this.Name);
+                m_formPlacement = new XmlFormPlacement(this, ref m_configuration, nce_conf_file);
+                m_formPlacement.Load(this.Name);
 
                 // The settings must be read before a file from the command line is opened.
                 // Otherwise the relink and cleanup options would still hold their defaults.
                 bool lastFileLoadedOk = loadConfiguration();
 
-                if (fileDropped)
+                if (playlistFromCommandLine)
                 {
                     openPlaylistFile(nce_playlist, false);
                 }
@@ -183,7 +183,7 @@ namespace PlaylistTools
             }
         }
 
-        private DialogResult HandlePlaylistChanged()
+        private DialogResult ConfirmSaveChanges()
         {
             DialogResult dr = DialogResult.Yes;
 
@@ -191,12 +191,12 @@ namespace PlaylistTools
             {
                 // The default button is Cancel, so pressing Enter in the prompt neither saves nor
                 // discards.
-                if (m_playlistMacro.IsDirty)
+                if (m_playlist.IsDirty)
                 {
                     dr = MessageBox.Show(this, "Playlist changed, save changes?", "Playlist Changed", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
                     if (dr == DialogResult.Yes)
                     {
-                        m_playlistMacro.Save(UnusualFile, false, true);
+                        m_playlist.Save(KeepBackup, false, true);
                     }
                 }
             }
@@ -207,13 +207,13 @@ namespace PlaylistTools
             return dr;
         }
 
-        private void NH_FormClosing(Object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(Object sender, FormClosingEventArgs e)
         {
             try
             {
                 // Cancel keeps the form open and BASS loaded. Window position and settings are
                 // saved either way.
-                if (HandlePlaylistChanged() == DialogResult.Cancel)
+                if (ConfirmSaveChanges() == DialogResult.Cancel)
                 {
                     e.Cancel = true;
                 }
@@ -222,7 +222,7 @@ namespace PlaylistTools
                     FreeBASS();
                 }
 
-                m_applicationRegistry.Update(this.Name);
+                m_formPlacement.Update(this.Name);
 
                 bool lastFileSavedOk = saveConfiguration();
             }
@@ -263,8 +263,8 @@ namespace PlaylistTools
                     glob_startBass = true;
                 }
 
-                m_playlistMacro = new PlaylistItemList();
-                m_previewTimer = new StatusBarText(statusStrip1, m_previewToolStripStatusLabel);
+                m_playlist = new PlaylistItemList();
+                m_statusBar = new StatusBarText(statusStrip1, m_previewToolStripStatusLabel);
 
                 initializeFormState();
 
@@ -286,9 +286,9 @@ namespace PlaylistTools
                 // and not after 1.
                 m_playlistGrid.Columns["VP_TRACK"].ValueType = typeof(int);
 
-                m_playlistMacro.DirtyStateChanged += new PlaylistItemList.DirtyStateHandler(PlaylistChanged);
-                m_playlistMacro.PlaylistTypeChanged += new PlaylistItemList.PlaylistTypeHandler(PlaylisTypeChanged);
-                m_playlistMacro.PlaylistFileRequired += new PlaylistItemList.PlaylistFileRequiredHandler(BanksChanged);
+                m_playlist.DirtyStateChanged += new PlaylistItemList.DirtyStateHandler(PlaylistChanged);
+                m_playlist.PlaylistTypeChanged += new PlaylistItemList.PlaylistTypeHandler(PlaylistTypeChanged);
+                m_playlist.PlaylistFileRequired += new PlaylistItemList.PlaylistFileRequiredHandler(PlaylistFileRequired);
 
                 // The context menu is built once, copying the main track menu. Names, text and
                 // shortcuts are copied, and each copy forwards its click to the item of the same
@@ -296,7 +296,7 @@ namespace PlaylistTools
                 if (contextMenuStrip1.Items.Count == 0)
                 {
                     List<ToolStripItem> contextItems = new List<ToolStripItem>();
-                    foreach (ToolStripItem item in saveasToolStripMenuItem.DropDownItems)
+                    foreach (ToolStripItem item in trackMenu.DropDownItems)
                     {
                         try
                         {
@@ -371,7 +371,7 @@ namespace PlaylistTools
             }
         }
 
-        private void BanksChanged()
+        private void PlaylistFileRequired()
         {
             // A bank change runs Save As without saving or reloading, only to pick the new file
             // and type.
@@ -382,12 +382,12 @@ namespace PlaylistTools
         {
         }
 
-        private void PlaylisTypeChanged(PlaylistItemList.PlaylistTypeEnum ptype)
+        private void PlaylistTypeChanged(PlaylistItemList.PlaylistTypeEnum ptype)
         {
             try
             {
                 // The type item is available only for DDL playlists.
-                typeToolStripMenuItem.Enabled = ptype == PlaylistItemList.PlaylistTypeEnum.Xml;
+                openInProgramToolStripMenuItem.Enabled = ptype == PlaylistItemList.PlaylistTypeEnum.Xml;
             }
             catch
             {
@@ -400,10 +400,10 @@ namespace PlaylistTools
             {
                 // The hover text is read from the Tag of the original main-menu item, because the
                 // copies have no Tag.
-                ToolStripMenuItem gr = saveasToolStripMenuItem.DropDownItems[(sender as ToolStripMenuItem).Name] as ToolStripMenuItem;
-                if (gr != null)
+                ToolStripMenuItem menuItem = trackMenu.DropDownItems[(sender as ToolStripMenuItem).Name] as ToolStripMenuItem;
+                if (menuItem != null)
                 {
-                    m_previewTimer.PreviewText = gr.Tag as string;
+                    m_statusBar.PreviewText = menuItem.Tag as string;
                 }
             }
             catch
@@ -415,7 +415,7 @@ namespace PlaylistTools
         {
             try
             {
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
             }
             catch
             {
@@ -426,7 +426,7 @@ namespace PlaylistTools
         {
             // The clicked copy and the original share a Name, so the click runs the original's
             // handler.
-            saveasToolStripMenuItem.DropDownItems[(sender as ToolStripMenuItem).Name].PerformClick();
+            trackMenu.DropDownItems[(sender as ToolStripMenuItem).Name].PerformClick();
         }
 
         public bool loadConfiguration()
@@ -450,7 +450,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        copyTracks = settings.GetAttribute<bool>("CopyTracks", true);
+                        dragSingleTrack = settings.GetAttribute<bool>("CopyTracks", true);
                     }
                     catch
                     {
@@ -466,7 +466,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        Cleanup = settings.GetAttribute<bool>("Cleanup", false);
+                        SaveAfterUpdate = settings.GetAttribute<bool>("Cleanup", false);
                     }
                     catch
                     {
@@ -474,7 +474,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        UnusualFile = settings.GetAttribute<bool>("UnusualFile", false);
+                        KeepBackup = settings.GetAttribute<bool>("UnusualFile", false);
                     }
                     catch
                     {
@@ -506,7 +506,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        wavefilepath = settings.GetAttribute<string>("BeatFileFolder", "");
+                        beatFileFolder = settings.GetAttribute<string>("BeatFileFolder", "");
                     }
                     catch
                     {
@@ -530,7 +530,7 @@ namespace PlaylistTools
                     }
                     try
                     {
-                        nce_target_dir = settings.GetAttribute<string>("PlaylistFolder", "");
+                        nce_playlist_dir = settings.GetAttribute<string>("PlaylistFolder", "");
                     }
                     catch
                     {
@@ -617,7 +617,7 @@ namespace PlaylistTools
 
             // Holding Ctrl at startup skips reopening the last playlist. If any setting failed to
             // load, or a playlist was given on the command line, it is not reopened either.
-            if (reopenLastPlaylist && loadedOk && !string.IsNullOrEmpty(lastPlaylist) && !fileDropped)
+            if (reopenLastPlaylist && loadedOk && !string.IsNullOrEmpty(lastPlaylist) && !playlistFromCommandLine)
             {
                 if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
                 {
@@ -640,11 +640,11 @@ namespace PlaylistTools
                 settings.Clear();
                 // LastPlaylist is stored only when the playlist exists on disk, so an unsaved new
                 // list does not replace the last one.
-                if (File.Exists(m_playlistMacro.PlaylistFile))
+                if (File.Exists(m_playlist.PlaylistFile))
                 {
                     try
                     {
-                        settings.SetAttribute("LastPlaylist", m_playlistMacro.PlaylistFile);
+                        settings.SetAttribute("LastPlaylist", m_playlist.PlaylistFile);
                     }
                     catch
                     {
@@ -653,7 +653,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SetAttribute("CopyTracks", copyTracks);
+                    settings.SetAttribute("CopyTracks", dragSingleTrack);
                 }
                 catch
                 {
@@ -669,7 +669,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SetAttribute("Cleanup", Cleanup);
+                    settings.SetAttribute("Cleanup", SaveAfterUpdate);
                 }
                 catch
                 {
@@ -677,7 +677,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SetAttribute("UnusualFile", UnusualFile);
+                    settings.SetAttribute("UnusualFile", KeepBackup);
                 }
                 catch
                 {
@@ -709,7 +709,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SetAttribute("BeatFileFolder", wavefilepath);
+                    settings.SetAttribute("BeatFileFolder", beatFileFolder);
                 }
                 catch
                 {
@@ -733,7 +733,7 @@ namespace PlaylistTools
                 }
                 try
                 {
-                    settings.SetAttribute("PlaylistFolder", nce_target_dir);
+                    settings.SetAttribute("PlaylistFolder", nce_playlist_dir);
                 }
                 catch
                 {
@@ -829,11 +829,11 @@ namespace PlaylistTools
         /// <summary>
         /// Format version units as a string
         /// </summary>
-        /// <param name="doVersion"></param>
+        /// <param name="withBits"></param>
         /// <returns></returns>
-        public string FormatVersion(bool doVersion = false)
+        public string FormatVersion(bool withBits = false)
         {
-            string strProgramBits = "";
+            string versionText = "";
 
             // IntPtr.Size is 8 in a 64-bit process, giving 64, and 4 in a 32-bit one, giving 32.
             int appBits = (IntPtr.Size) * 8;
@@ -842,14 +842,14 @@ namespace PlaylistTools
 
             string versionstring = "Version: " + appVersion.ToString();
 
-            strProgramBits = versionstring.Substring(0, versionstring.Length - 2);
+            versionText = versionstring.Substring(0, versionstring.Length - 2);
 
-            if (doVersion)
+            if (withBits)
             {
-                strProgramBits = strProgramBits + " (" + appBits.ToString() + " Bits)";
+                versionText = versionText + " (" + appBits.ToString() + " Bits)";
             }
 
-            return strProgramBits;
+            return versionText;
         }
 
         /// <summary>
@@ -858,40 +858,40 @@ namespace PlaylistTools
         private void initializeFormState()
         {
             this.Text = "Playlist Tools";
-            m_previewTimer.PreviewText = "";
+            m_statusBar.PreviewText = "";
         }
 
         private void applyFormText(String playlistFile)
         {
             // A trailing "*" marks unsaved changes.
-            this.Text = "Playlist Tools " + FormatVersion(false) + " - " + playlistFile + (m_playlistMacro.IsDirty ? "*" : "");
+            this.Text = "Playlist Tools " + FormatVersion(false) + " - " + playlistFile + (m_playlist.IsDirty ? "*" : "");
         }
 
-        public bool UpdateMissingSlots(PlaylistItemList plm, PlaylistItem theslot = null)
+        public bool UpdateMissingSlots(PlaylistItemList playlist, PlaylistItem selectSlot = null)
         {
             bool changedPlaylist = false;
 
             // Holding Ctrl forces a new search. Every track is searched again, found or not, and
             // computer-managed playlists are searched too.
-            bool ResearchPath = (Control.ModifierKeys & Keys.Control) == Keys.Control;
+            bool searchAll = (Control.ModifierKeys & Keys.Control) == Keys.Control;
             try
             {
                 try
                 {
-                    m_previewTimer.PreviewText = "Finding missing tracks...";
+                    m_statusBar.PreviewText = "Finding missing tracks...";
 
                     foreach (string searchdir in libraryFolders)
                     {
                         // Without Ctrl, computer-managed playlists are never relinked. The break
                         // leaves the folder loop before any search.
-                        if (plm.IsComputerManaged && !ResearchPath)
+                        if (playlist.IsComputerManaged && !searchAll)
                         {
                             break;
                         }
 
-                        foreach (PlaylistItem slot in plm)
+                        foreach (PlaylistItem slot in playlist)
                         {
-                            if (!slot.Found || ResearchPath)
+                            if (!slot.Found || searchAll)
                             {
                                 // An exact filename match anywhere under the library folder wins
                                 // first. Only the first hit is used, so with duplicates the choice
@@ -906,12 +906,12 @@ namespace PlaylistTools
                                     // file, so they are not carried over to the relinked path.
                                     slot.Pid = Guid.Empty;
                                     slot.TrackPid = Guid.Empty;
-                                    plm.IsDirty = true;
+                                    playlist.IsDirty = true;
                                     changedPlaylist = true;
                                 }
                                 else
                                 {
-                                    bool fndFile = false;
+                                    bool fileFound = false;
                                     // A wildcard of the track's own extension, for example
                                     // "*.mp3". Only candidates of the same type are compared in
                                     // the fuzzy passes.
@@ -926,42 +926,42 @@ namespace PlaylistTools
                                         // GetPhoneticValue on both sides before comparing. The
                                         // track's own folder is tried before the whole library
                                         // tree.
-                                        String shortfilename = Utilities.GetPhoneticValue(slot.FileName.ToLower());
+                                        String phoneticName = Utilities.GetPhoneticValue(slot.FileName.ToLower());
                                         candidatefiles = new List<string>(Directory.GetFiles(Path.GetDirectoryName(slot.FullPath), origExtension));
-                                        foreach (string kfile in candidatefiles)
+                                        foreach (string candidate in candidatefiles)
                                         {
-                                            if (shortfilename == Utilities.GetPhoneticValue(Path.GetFileName(kfile).ToLower()))
+                                            if (phoneticName == Utilities.GetPhoneticValue(Path.GetFileName(candidate).ToLower()))
                                             {
-                                                slot.FullPath = kfile;
-                                                fndFile = true;
+                                                slot.FullPath = candidate;
+                                                fileFound = true;
                                                 changedPlaylist = true;
                                                 break;
                                             }
                                         }
                                     }
 
-                                    if (!fndFile)
+                                    if (!fileFound)
                                     {
-                                        String shortfilename = Utilities.GetPhoneticValue(slot.FileName.ToLower());
+                                        String phoneticName = Utilities.GetPhoneticValue(slot.FileName.ToLower());
                                         candidatefiles = new List<string>(Directory.GetFiles(searchdir, origExtension, SearchOption.AllDirectories));
-                                        foreach (string kfile in candidatefiles)
+                                        foreach (string candidate in candidatefiles)
                                         {
-                                            String candidateKeyword = kfile;
-                                            String kwf = Utilities.GetPhoneticValue(Path.GetFileName(candidateKeyword).ToLower());
+                                            String candidateKeyword = candidate;
+                                            String candidatePhonetic = Utilities.GetPhoneticValue(Path.GetFileName(candidateKeyword).ToLower());
 
-                                            if (shortfilename == kwf)
+                                            if (phoneticName == candidatePhonetic)
                                             {
                                                 slot.FullPath = candidateKeyword;
-                                                fndFile = true;
+                                                fileFound = true;
                                                 changedPlaylist = true;
                                                 break;
                                             }
                                         }
                                     }
 
-                                    if (fndFile)
+                                    if (fileFound)
                                     {
-                                        plm.IsDirty = true;
+                                        playlist.IsDirty = true;
                                         slot.Found = true;
                                         slot.Changed = true;
                                         slot.Pid = Guid.Empty;
@@ -973,9 +973,9 @@ namespace PlaylistTools
                         }
                     }
 
-                    // Refreshes even when nothing changed, passing theslot so the row the user
+                    // Refreshes even when nothing changed, passing selectSlot so the row the user
                     // started from stays selected.
-                    populateSlots(theslot);
+                    populateSlots(selectSlot);
                 }
                 catch
                 {
@@ -983,7 +983,7 @@ namespace PlaylistTools
             }
             finally
             {
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
             }
             return changedPlaylist;
         }
@@ -994,11 +994,11 @@ namespace PlaylistTools
             // half-applied.
             if (m_playlistGrid.IsCurrentCellInEditMode) { return; }
 
-            m_previewTimer.FinishPreview();
+            m_statusBar.FinishPreview();
 
-            if (m_playlistMacro.IsDirty)
+            if (m_playlist.IsDirty)
             {
-                if (HandlePlaylistChanged() == DialogResult.Cancel)
+                if (ConfirmSaveChanges() == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -1019,7 +1019,7 @@ namespace PlaylistTools
                 return; //The user escaped
 
             nce_playlist = openFileDialog.FileName.Trim();
-            nce_target_dir = Path.GetDirectoryName(nce_playlist);
+            nce_playlist_dir = Path.GetDirectoryName(nce_playlist);
 
             openPlaylistFile(nce_playlist, false);
         }
@@ -1028,26 +1028,26 @@ namespace PlaylistTools
         /// Open the playlist file located on the path: <paramref name="path" />
         /// </summary>
         /// <param name="path">Directory+Filename where the file will be found</param>
-        public void openPlaylistFile(string path, bool ignoreCheckChanges = false)
+        public void openPlaylistFile(string path, bool keepCurrentList = false)
         {
-            // When ignoreCheckChanges is false, the playlist is cleared and read from path. When
+            // When keepCurrentList is false, the playlist is cleared and read from path. When
             // it is true, nothing is reloaded: the path comes from the current playlist and the
             // in-memory slots are kept. Editing a file name in the grid relies on this.
-            if (!ignoreCheckChanges)
+            if (!keepCurrentList)
             {
-                m_playlistMacro.Reset();
-                m_playlistMacro.PlaylistFile = path;
+                m_playlist.Reset();
+                m_playlist.PlaylistFile = path;
             }
             else
             {
-                path = m_playlistMacro.PlaylistFile;
+                path = m_playlist.PlaylistFile;
             }
 
-            if (!ignoreCheckChanges)
+            if (!keepCurrentList)
             {
                 try
                 {
-                    m_playlistMacro.Open(path);
+                    m_playlist.Open(path);
                 }
                 catch (Exception ex)
                 {
@@ -1064,18 +1064,18 @@ namespace PlaylistTools
             {
                 try
                 {
-                    // The relink pass always runs on the ignoreCheckChanges path. On a normal open
+                    // The relink pass always runs on the keepCurrentList path. On a normal open
                     // it runs only when the option is on and the playlist is not computer-managed.
-                    if (ignoreCheckChanges || (UpdateMissingonLoad && !m_playlistMacro.IsComputerManaged))
+                    if (keepCurrentList || (UpdateMissingonLoad && !m_playlist.IsComputerManaged))
                     {
-                        bool changedPlaylist = UpdateMissingSlots(m_playlistMacro, null);
+                        bool changedPlaylist = UpdateMissingSlots(m_playlist, null);
 
-                        // Cleanup saves at once after relinking, without asking.
-                        if (Cleanup)
+                        // SaveAfterUpdate saves at once after relinking, without asking.
+                        if (SaveAfterUpdate)
                         {
-                            m_playlistMacro.Save(UnusualFile, false, true);
+                            m_playlist.Save(KeepBackup, false, true);
                         }
-                        m_playlistMacro.Changed = true;
+                        m_playlist.Changed = true;
                     }
                     if (!string.IsNullOrEmpty(path))
                     {
@@ -1091,7 +1091,7 @@ namespace PlaylistTools
         }
 
         //Method to display the information contained in the playlist
-        void populateSlots(PlaylistItem slotFound = null)
+        void populateSlots(PlaylistItem selectSlot = null)
         {
             using (WaitCursor wc = new WaitCursor())
             {
@@ -1117,11 +1117,11 @@ namespace PlaylistTools
 
                     m_playlistGrid.Rows.Clear();
 
-                    m_playlistMacro.MarkDuplicates();
+                    m_playlist.MarkDuplicates();
                     int position = 1;
                     TimeSpan total = new TimeSpan();
 
-                    foreach (PlaylistItem slot in m_playlistMacro)
+                    foreach (PlaylistItem slot in m_playlist)
                     {
                         int index = m_playlistGrid.Rows.Add();
 
@@ -1165,12 +1165,12 @@ namespace PlaylistTools
 
                         // A given slot is re-selected by identity. Otherwise the previously
                         // selected row index is re-selected.
-                        if (slotFound != null)
+                        if (selectSlot != null)
                         {
                             PlaylistItem lineSlot = r.Tag as PlaylistItem;
                             if (lineSlot != null)
                             {
-                                if (lineSlot.Equals(slotFound))
+                                if (lineSlot.Equals(selectSlot))
                                 {
                                     r.Selected = true;
                                     m_playlistGrid.CurrentCell = r.Cells[0];
@@ -1219,30 +1219,30 @@ namespace PlaylistTools
                     // reports that the playlist could not be opened.
                     if (m_playlistGrid.RowCount == 0)
                     {
-                        m_previewTimer.StatusText = noPlaylist;
+                        m_statusBar.StatusText = noPlaylist;
                     }
-                    else if (!m_playlistMacro.IsDirty && !m_playlistMacro.AllFilesExist && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
+                    else if (!m_playlist.IsDirty && !m_playlist.AllFilesExist && !m_playlist.Changed && m_playlist.IsComputerManaged)
                     {
-                        m_previewTimer.StatusText = managedNew;
+                        m_statusBar.StatusText = managedNew;
                     }
-                    else if (!m_playlistMacro.IsDirty && !m_playlistMacro.Changed && !m_playlistMacro.IsComputerManaged)
+                    else if (!m_playlist.IsDirty && !m_playlist.Changed && !m_playlist.IsComputerManaged)
                     {
-                        m_previewTimer.StatusText = savedformat;
+                        m_statusBar.StatusText = savedformat;
                     }
-                    else if (m_playlistMacro.AllFilesExist && !m_playlistMacro.Changed && m_playlistMacro.IsComputerManaged)
+                    else if (m_playlist.AllFilesExist && !m_playlist.Changed && m_playlist.IsComputerManaged)
                     {
-                        m_previewTimer.StatusText = managedSaved;
+                        m_statusBar.StatusText = managedSaved;
                     }
-                    else if (m_playlistMacro.IsDirty)
+                    else if (m_playlist.IsDirty)
                     {
-                        m_previewTimer.StatusText = editedStr;
+                        m_statusBar.StatusText = editedStr;
                     }
 
                     // Math.Round on the total minutes rounds halves to the even number. For
                     // example, 61 min 30 s (61.5) shows as 62, and 62 min 30 s (62.5) also shows
                     // as 62.
-                    m_totalsStatusLabel.Text = "Items: " + m_playlistMacro.Count + "  Duration: " + Math.Round(total.TotalMinutes) + " Minutes";
-                    applyFormText(m_playlistMacro.PlaylistFile);
+                    m_totalsStatusLabel.Text = "Items: " + m_playlist.Count + "  Duration: " + Math.Round(total.TotalMinutes) + " Minutes";
+                    applyFormText(m_playlist.PlaylistFile);
                     m_playlistGrid.Focus();
                     // The grid selects its first row before that row has its track, so the menu
                     // state is refreshed once the rows are complete.
@@ -1271,7 +1271,7 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 using (WaitCursor wc = new WaitCursor())
                 {
@@ -1282,7 +1282,7 @@ namespace PlaylistTools
                         DataGridViewRow selectedRow = selectedRows[0];
                         PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
-                        bool changedPlaylist = UpdateMissingSlots(m_playlistMacro, slot);
+                        bool changedPlaylist = UpdateMissingSlots(m_playlist, slot);
                     }
                 }
             }
@@ -1291,7 +1291,7 @@ namespace PlaylistTools
             }
         }
 
-        private void MenuStripSetup_Click(object sender, EventArgs e)
+        private void OptionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (m_playlistGrid.IsCurrentCellInEditMode)
             {
@@ -1304,16 +1304,16 @@ namespace PlaylistTools
                 try
                 {
                     frmOptions = new ListOptionMenu();
-                    frmOptions.CopyTracks = copyTracks;
+                    frmOptions.DragSingleTrack = dragSingleTrack;
                     frmOptions.UpdateMissingonLoad = UpdateMissingonLoad;
-                    frmOptions.Cleanup = Cleanup;
-                    frmOptions.UnusualFile = UnusualFile;
+                    frmOptions.SaveAfterUpdate = SaveAfterUpdate;
+                    frmOptions.KeepBackup = KeepBackup;
                     frmOptions.ReopenLastPlaylist = reopenLastPlaylist;
                     frmOptions.ShowFullPaths = showFullPaths;
-                    frmOptions.StartupPath = nce_target_dir;
+                    frmOptions.PlaylistFolder = nce_playlist_dir;
                     frmOptions.PlayerPath = wmplayerLocation;
                     frmOptions.SupportedTypes = userSupportedTypes;
-                    Utilities.CopyList<string>(libraryFolders, frmOptions.Updatepaths);
+                    Utilities.CopyList<string>(libraryFolders, frmOptions.LibraryFolders);
 
                     // Cancel keeps every current setting. Only OK copies values back and saves the
                     // file.
@@ -1322,21 +1322,21 @@ namespace PlaylistTools
                         return;
                     }
 
-                    copyTracks = frmOptions.CopyTracks;
+                    dragSingleTrack = frmOptions.DragSingleTrack;
                     UpdateMissingonLoad = frmOptions.UpdateMissingonLoad;
-                    Cleanup = frmOptions.Cleanup;
-                    UnusualFile = frmOptions.UnusualFile;
+                    SaveAfterUpdate = frmOptions.SaveAfterUpdate;
+                    KeepBackup = frmOptions.KeepBackup;
                     wmplayerLocation = frmOptions.PlayerPath;
                     reopenLastPlaylist = frmOptions.ReopenLastPlaylist;
                     userSupportedTypes = frmOptions.SupportedTypes;
                     showFullPaths = frmOptions.ShowFullPaths;
                     // The library folders are copied back from the options dialog, replacing the
                     // list.
-                    Utilities.CopyList<string>(frmOptions.Updatepaths, libraryFolders);
+                    Utilities.CopyList<string>(frmOptions.LibraryFolders, libraryFolders);
 
                     m_playlistGrid.ShowFullPaths = showFullPaths;
 
-                    bool slotsaved = saveConfiguration();
+                    bool saved = saveConfiguration();
                 }
                 catch
                 {
@@ -1355,12 +1355,12 @@ namespace PlaylistTools
         {
             try
             {
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
                 {
                     // Uses the last copy folder, falling back to the playlist folder.
-                    folderDialog.SelectedPath = !string.IsNullOrEmpty(nce_copy_dir) ? nce_copy_dir : nce_target_dir;
+                    folderDialog.SelectedPath = !string.IsNullOrEmpty(nce_copy_dir) ? nce_copy_dir : nce_playlist_dir;
                     folderDialog.ShowNewFolderButton = true;
                     folderDialog.Description = "Choose the folder to copy the playlist tracks to";
 
@@ -1375,7 +1375,7 @@ namespace PlaylistTools
                     int copiedCount = 0;
                     try
                     {
-                        foreach (PlaylistItem slot in m_playlistMacro)
+                        foreach (PlaylistItem slot in m_playlist)
                         {
                             bool skipFile = false;
                             string targetFile = nce_copy_dir + "\\" + slot.FileName;
@@ -1430,16 +1430,16 @@ namespace PlaylistTools
                 return;
             }
 
-            m_previewTimer.FinishPreview();
-            m_playlistMacro.Save(UnusualFile, false, false);
+            m_statusBar.FinishPreview();
+            m_playlist.Save(KeepBackup, false, false);
             populateSlots();
         }
 
-        private void NH_DragDrop(object sender, DragEventArgs e)
+        private void MainForm_DragDrop(object sender, DragEventArgs e)
         {
             try
             {
-                if (playlistChanging)
+                if (draggingFromGrid)
                 {
                     return;
                 }
@@ -1448,21 +1448,21 @@ namespace PlaylistTools
                 List<String> files = new List<String>((String[])e.Data.GetData(DataFormats.FileDrop, false));
                 if (dragType == DRAGTYPE.DRAGTYPE_PLAYLISTFILE)
                 {
-                    string acceptFile = files[0];
-                    if (PlaylistItemList.IsM3uPlaylist(acceptFile))
+                    string playlistFile = files[0];
+                    if (PlaylistItemList.IsM3uPlaylist(playlistFile))
                     {
                         // Unsaved changes are offered for saving before the dropped playlist
                         // replaces the current one. Cancel keeps the current playlist.
-                        if (m_playlistMacro.IsDirty)
+                        if (m_playlist.IsDirty)
                         {
-                            if (HandlePlaylistChanged() == DialogResult.Cancel)
+                            if (ConfirmSaveChanges() == DialogResult.Cancel)
                             {
                                 return;
                             }
                         }
 
-                        nce_playlist = acceptFile;
-                        nce_target_dir = Path.GetDirectoryName(nce_playlist);
+                        nce_playlist = playlistFile;
+                        nce_playlist_dir = Path.GetDirectoryName(nce_playlist);
                         openPlaylistFile(nce_playlist, false);
                     }
                 }
@@ -1474,16 +1474,16 @@ namespace PlaylistTools
                         Point pm = new Point(e.X, e.Y);
                         p = m_playlistGrid.PointToClient(pm);
                         int colidx = m_playlistGrid.HitTest(p.X, p.Y).ColumnIndex;
-                        int clickrow = m_playlistGrid.HitTest(p.X, p.Y).RowIndex;
-                        bool dragout = false;
+                        int dropRow = m_playlistGrid.HitTest(p.X, p.Y).RowIndex;
+                        bool appendAtEnd = false;
 
                         // The hit test gives -1 both above the rows and below them. Only a point
                         // with positive Y counts as below, and the new tracks are then appended.
-                        if (clickrow == -1)
+                        if (dropRow == -1)
                         {
                             if (p.Y > 0)
                             {
-                                dragout = true;
+                                appendAtEnd = true;
                             }
                         }
 
@@ -1492,16 +1492,16 @@ namespace PlaylistTools
                             if (File.Exists(file))
                             {
                                 PlaylistItem newslot = new PlaylistItem(file, true);
-                                if (dragout)
+                                if (appendAtEnd)
                                 {
-                                    m_playlistMacro.AddItem(newslot);
+                                    m_playlist.AddItem(newslot);
                                 }
                                 else
                                 {
-                                    // clickrow is increased after each insert, so several dropped
+                                    // dropRow is increased after each insert, so several dropped
                                     // files land one after another in the order they were given,
                                     // not reversed.
-                                    m_playlistMacro.InsertItem(clickrow++, newslot);
+                                    m_playlist.InsertItem(dropRow++, newslot);
                                 }
                             }
                         }
@@ -1515,16 +1515,16 @@ namespace PlaylistTools
             catch
             {
             }
-            // Runs on every exit path except the early return on playlistChanging, so a stale drag
+            // Runs on every exit path except the early return on draggingFromGrid, so a stale drag
             // type is not reused.
             dragType = DRAGTYPE.DRAGTYPE_NONE;
         }
 
-        private void NH_DragEnter(object sender, DragEventArgs e)
+        private void MainForm_DragEnter(object sender, DragEventArgs e)
         {
             try
             {
-                if (playlistChanging)
+                if (draggingFromGrid)
                 {
                     return;
                 }
@@ -1552,7 +1552,7 @@ namespace PlaylistTools
                             }
                         }
 
-                        bool isplaylistscreen = true;
+                        bool allSupported = true;
                         foreach (String file in typeList)
                         {
                             String ext = Path.GetExtension(file).ToLower();
@@ -1573,29 +1573,29 @@ namespace PlaylistTools
 
                                     if (usrTypesList.Count > 0)
                                     {
-                                        bool getout = false;
+                                        bool typeMatched = false;
                                         foreach (String usrType in usrTypesList)
                                         {
                                             if (ext.Equals(usrType, StringComparison.CurrentCultureIgnoreCase))
                                             {
-                                                getout = true;
+                                                typeMatched = true;
                                                 break;
                                             }
                                         }
-                                        if (!getout)
+                                        if (!typeMatched)
                                         {
-                                            isplaylistscreen = false;
+                                            allSupported = false;
                                         }
                                     }
                                     else
                                     {
-                                        isplaylistscreen = false;
+                                        allSupported = false;
                                     }
                                     break;
                             }
                         }
 
-                        if (isplaylistscreen)
+                        if (allSupported)
                         {
                             e.Effect = DragDropEffects.Copy;
                             dragType = DRAGTYPE.DRAGTYPE_FROMWMP;
@@ -1610,40 +1610,40 @@ namespace PlaylistTools
 
         private void menuStrip_MouseEnter(object sender, EventArgs e)
         {
-            m_previewTimer.PreviewText = "";
+            m_statusBar.PreviewText = "";
         }
 
         private void menuStrip_MouseLeave(object sender, EventArgs e)
         {
-            m_previewTimer.FinishPreview();
+            m_statusBar.FinishPreview();
         }
 
         private void statusStrip_MouseEnter(object sender, EventArgs e)
         {
-            m_previewTimer.PreviewText = "";
+            m_statusBar.PreviewText = "";
         }
 
         private void statusStrip_MouseLeave(object sender, EventArgs e)
         {
-            m_previewTimer.FinishPreview();
+            m_statusBar.FinishPreview();
         }
 
         private void playlistGrid_MouseEnter(object sender, EventArgs e)
         {
-            m_previewTimer.PreviewText = "";
+            m_statusBar.PreviewText = "";
         }
 
         private void playlistGrid_MouseLeave(object sender, EventArgs e)
         {
-            m_previewTimer.FinishPreview();
+            m_statusBar.FinishPreview();
         }
 
         private void m_playlistGrid_DoubleClick(object sender, EventArgs e)
         {
-            BrowseToolStripMenuItem_Click(null, null);
+            OpenTrackToolStripMenuItem_Click(null, null);
         }
 
-        private void MenuStripInsertSongs_Click(object sender, EventArgs e)
+        private void RemoveTrackToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1656,8 +1656,8 @@ namespace PlaylistTools
 
                 if (selectedRows.Count > 0)
                 {
-                    DataGridViewRow gr = selectedRows[0];
-                    PlaylistItem slot = gr.Tag as PlaylistItem;
+                    DataGridViewRow selectedRow = selectedRows[0];
+                    PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
                     if (slot == null)
                     {
@@ -1665,28 +1665,28 @@ namespace PlaylistTools
                     }
 
                     // Nothing is removed unless the user confirms.
-                    DialogResult dlgr = MessageBox.Show(this, "Are You Sure?", "Confirm Delete", MessageBoxButtons.OKCancel);
-                    if (dlgr == DialogResult.Cancel)
+                    DialogResult answer = MessageBox.Show(this, "Are You Sure?", "Confirm Delete", MessageBoxButtons.OKCancel);
+                    if (answer == DialogResult.Cancel)
                     {
                         return;
                     }
 
-                    m_playlistMacro.RemoveItem(slot);
-                    m_playlistMacro.IsDirty = true;
+                    m_playlist.RemoveItem(slot);
+                    m_playlist.IsDirty = true;
 
                     // DDL playlists also keep the track in a node tree. The matching node is found
                     // by resolving its relative VP_FILE against the playlist folder and comparing
                     // it to the slot path, ignoring case. Only the first match is deleted.
-                    if (m_playlistMacro.ListType == PlaylistItemList.PlaylistTypeEnum.Xml)
+                    if (m_playlist.ListType == PlaylistItemList.PlaylistTypeEnum.Xml)
                     {
-                        String filedir = System.IO.Path.GetDirectoryName(m_playlistMacro.PlaylistFile);
-                        IXmlNodeWrapper Node = m_playlistMacro.PlaylistDocument.FindNode("List of Tracks");
-                        if (Node != null)
+                        String filedir = System.IO.Path.GetDirectoryName(m_playlist.PlaylistFile);
+                        IXmlNodeWrapper tracksNode = m_playlist.PlaylistDocument.FindNode("List of Tracks");
+                        if (tracksNode != null)
                         {
-                            IXmlNodeWrapperList Nodes = Node.GetChildren();
-                            if (Nodes != null)
+                            IXmlNodeWrapperList trackNodes = tracksNode.GetChildren();
+                            if (trackNodes != null)
                             {
-                                foreach (IXmlNodeWrapper node in Nodes)
+                                foreach (IXmlNodeWrapper node in trackNodes)
                                 {
                                     String relpath = node.GetAttribute<string>("VP_FILE", "");
 
@@ -1710,7 +1710,7 @@ namespace PlaylistTools
             }
         }
 
-        private void MenuStripCopySongsto_Click(object sender, EventArgs e)
+        private void PlayTrackToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1724,7 +1724,7 @@ namespace PlaylistTools
                 string wmpblocation = wmplayerLocation;
 
                 string commandparam = "";
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
@@ -1743,7 +1743,7 @@ namespace PlaylistTools
             }
         }
 
-        private void WindowsMediaToolStripMenuItem_Click(object sender, EventArgs e)
+        private void SaveAsM3u8ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1752,16 +1752,16 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
-                m_playlistMacro.Save(UnusualFile, true, false);
+                m_playlist.Save(KeepBackup, true, false);
             }
             catch
             {
             }
         }
 
-        private void MenuStrip4_Click(object sender, EventArgs e)
+        private void OpenPlaylistInProgram_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1770,24 +1770,24 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 // Only computer-managed playlists are handed to the program associated with their
                 // extension.
-                if (!m_playlistMacro.IsComputerManaged)
+                if (!m_playlist.IsComputerManaged)
                 {
                     DialogResult result = MessageBox.Show(this, "Playlist needs to be saved in an E()J format first!", "Save Playlist", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
-                string doccument = m_playlistMacro.PlaylistFile;
-                FileAssociation r_CDJ = new FileAssociation();
-                String savepath = r_CDJ.GetExecutable(Path.GetExtension(doccument));
+                string playlistFile = m_playlist.PlaylistFile;
+                FileAssociation association = new FileAssociation();
+                String executable = association.GetExecutable(Path.GetExtension(playlistFile));
 
                 // An empty result means no program is associated with that extension.
-                if (savepath.Length > 0)
+                if (executable.Length > 0)
                 {
-                    Process process = Process.Start(savepath, '"' + doccument + '"');
+                    Process process = Process.Start(executable, '"' + playlistFile + '"');
                 }
                 else
                 {
@@ -1799,7 +1799,7 @@ namespace PlaylistTools
             }
         }
 
-        private void BrowseToolStripMenuItem_Click(object sender, EventArgs e)
+        private void OpenTrackToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1808,7 +1808,7 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
@@ -1832,12 +1832,12 @@ namespace PlaylistTools
                     return;
                 }
 
-                FileAssociation r_CDJ = new FileAssociation();
-                String savepath = r_CDJ.GetExecutable(Path.GetExtension(slot.FullPath));
+                FileAssociation association = new FileAssociation();
+                String executable = association.GetExecutable(Path.GetExtension(slot.FullPath));
 
-                if (savepath.Length > 0)
+                if (executable.Length > 0)
                 {
-                    Process process = Process.Start(savepath, '"' + slot.FullPath + '"');
+                    Process process = Process.Start(executable, '"' + slot.FullPath + '"');
                 }
                 else
                 {
@@ -1860,14 +1860,14 @@ namespace PlaylistTools
             }
         }
 
-        private void MyDrag(DragDropEffects dgType, MouseEventArgs e)
+        private void DragRowFile(DragDropEffects allowedEffects, MouseEventArgs e)
         {
             DataGridView.HitTestInfo gridCell = m_playlistGrid.HitTest(e.X, e.Y);
 
             if (gridCell.RowIndex >= 0)
             {
-                DataGridViewRow dgr = m_playlistGrid.Rows[gridCell.RowIndex];
-                PlaylistItem slot = dgr.Tag as PlaylistItem;
+                DataGridViewRow row = m_playlistGrid.Rows[gridCell.RowIndex];
+                PlaylistItem slot = row.Tag as PlaylistItem;
                 if (slot != null)
                 {
                     String filename = slot.FullPath;
@@ -1876,12 +1876,12 @@ namespace PlaylistTools
                     int away = stringcol.Add(filename);
                     DataObject dgData = new DataObject();
                     dgData.SetData(DataFormats.FileDrop, stringcol.Cast<String>().ToArray());
-                    DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, dgType);
+                    DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, allowedEffects);
                 }
             }
         }
 
-        private void MouseMove_Handler(object sender, MouseEventArgs e)
+        private void m_playlistGrid_DragStart(object sender, MouseEventArgs e)
         {
             if (Control.ModifierKeys == Keys.Shift)
             {
@@ -1893,39 +1893,39 @@ namespace PlaylistTools
                     {
                         return;
                     }
-                    // playlistChanging marks a drag started from this grid. The form's DragEnter
+                    // draggingFromGrid marks a drag started from this grid. The form's DragEnter
                     // and DragDrop then ignore it, so the tracks are not added back to the same
                     // list.
-                    playlistChanging = true;
+                    draggingFromGrid = true;
                     m_playlistGrid.AllowDrop = true;
                     rowLocation = m_playlistGrid.HitTest(e.X, e.Y).RowIndex;
-                    MyDrag(DragDropEffects.Move, e);
+                    DragRowFile(DragDropEffects.Move, e);
                     return;
                 }
             }
 
-            // The Alt key flips the stored copyTracks choice for this drag only.
-            bool mDoCopyTracks = copyTracks;
+            // The Alt key flips the stored dragSingleTrack choice for this drag only.
+            bool singleTrack = dragSingleTrack;
 
-            playlistChanging = true;
+            draggingFromGrid = true;
 
             // Let the altkey flip the direction of the drag.  The Shift Key Jumps to the other behaviour all together
             if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
             {
-                mDoCopyTracks = !mDoCopyTracks;
+                singleTrack = !singleTrack;
             }
 
-            if (mDoCopyTracks)
+            if (singleTrack)
             {
                 // A copy drag carries only the file of the row under the mouse.
-                MyDrag(DragDropEffects.Copy, e);
+                DragRowFile(DragDropEffects.Copy, e);
                 return;
             }
 
             // A whole-list drag is offered only when the playlist exists on disk and has tracks.
-            if (File.Exists(m_playlistMacro.PlaylistFile))
+            if (File.Exists(m_playlist.PlaylistFile))
             {
-                if (m_playlistMacro.Count > 0)
+                if (m_playlist.Count > 0)
                 {
                     DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRowCollection;
                     StringCollection stringcol = new StringCollection();
@@ -1934,13 +1934,13 @@ namespace PlaylistTools
                     // selection drags just those rows.
                     if (selectedRows.Count == 1)
                     {
-                        m_playlistMacro.ForEach((PlaylistItem slot) => { int away = stringcol.Add(slot.FullPath); });
+                        m_playlist.ForEach((PlaylistItem slot) => { int away = stringcol.Add(slot.FullPath); });
                     }
                     else
                     {
-                        foreach (DataGridViewRow dgr in selectedRows)
+                        foreach (DataGridViewRow row in selectedRows)
                         {
-                            PlaylistItem slot = dgr.Tag as PlaylistItem;
+                            PlaylistItem slot = row.Tag as PlaylistItem;
                             if (slot != null)
                             {
                                 int away = stringcol.Add(slot.FullPath);
@@ -1975,33 +1975,33 @@ namespace PlaylistTools
 
                     // Take the slot out first, then insert it. Moving a row down shifts every
                     // later index by one, and the checks below work on the already-shortened list.
-                    PlaylistItem theslottodigandinsert = m_playlistMacro[rowLocation];
+                    PlaylistItem movedSlot = m_playlist[rowLocation];
 
-                    m_playlistMacro.RemoveItemAt(rowLocation);
+                    m_playlist.RemoveItemAt(rowLocation);
 
                     // A drop below the last row hits no row (index -1), so the slot goes to the
                     // end.
                     if (rowDestination == -1)
                     {
-                        m_playlistMacro.AddItem(theslottodigandinsert);
+                        m_playlist.AddItem(movedSlot);
                     }
                     else if (rowLocation < rowDestination)
                     {
                         // After the removal the list is one shorter, so a destination on the old
                         // last row is now past the end. For example, with 5 rows, moving row 1 to
                         // row 4 leaves Count 4, and since 4 > 3 the slot is appended.
-                        if (rowDestination > m_playlistMacro.Count - 1)
+                        if (rowDestination > m_playlist.Count - 1)
                         {
-                            m_playlistMacro.AddItem(theslottodigandinsert);
+                            m_playlist.AddItem(movedSlot);
                         }
                         else
                         {
-                            m_playlistMacro.InsertItem(rowDestination, theslottodigandinsert);
+                            m_playlist.InsertItem(rowDestination, movedSlot);
                         }
                     }
                     else
                     {
-                        m_playlistMacro.InsertItem(rowDestination, theslottodigandinsert);
+                        m_playlist.InsertItem(rowDestination, movedSlot);
                     }
                     m_playlistGrid.AllowDrop = false;
                     populateSlots();
@@ -2009,7 +2009,7 @@ namespace PlaylistTools
             }
         }
 
-        private void RemoveHendles_MouseDown(Object sender, MouseEventArgs e)
+        private void m_playlistGrid_MouseDown(Object sender, MouseEventArgs e)
         {
             try
             {
@@ -2053,24 +2053,24 @@ namespace PlaylistTools
             {
                 return;
             }
-            playlistChanging = false;
+            draggingFromGrid = false;
         }
 
-        private void NH_KeyUp(object sender, EventArgs e)
+        private void MainForm_KeyUp(object sender, EventArgs e)
         {
             Keys keys = Control.ModifierKeys;
         }
 
-        private void NH_KeyDown(object sender, EventArgs e)
+        private void MainForm_KeyDown(object sender, EventArgs e)
         {
-            playlistChanging = false;
+            draggingFromGrid = false;
         }
 
-        private void TestPopText(object sender, EventArgs e)
+        private void m_previewToolStripStatusLabel_TextChanged(object sender, EventArgs e)
         {
         }
 
-        private void NH_DragOver(object sender, DragEventArgs e)
+        private void MainForm_DragOver(object sender, DragEventArgs e)
         {
         }
 
@@ -2083,15 +2083,15 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
-                if (m_playlistMacro.Count > 0)
+                if (m_playlist.Count > 0)
                 {
-                    if (m_playlistMacro.IsComputerManaged)
+                    if (m_playlist.IsComputerManaged)
                     {
                         // Applies only to computer-managed playlists. Other lists are left
                         // unchanged.
-                        bool allFound = m_playlistMacro.AllFilesExist;
+                        bool allFound = m_playlist.AllFilesExist;
                         populateSlots();
                     }
                 }
@@ -2101,7 +2101,7 @@ namespace PlaylistTools
             }
         }
 
-        private void copyToolStripMenuItem_Click(object sender, EventArgs e)
+        private void RenameTrackToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -2110,11 +2110,11 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
-                if (File.Exists(m_playlistMacro.PlaylistFile))
+                if (File.Exists(m_playlist.PlaylistFile))
                 {
-                    if (m_playlistMacro.Count > 0)
+                    if (m_playlist.Count > 0)
                     {
                         if (m_playlistGrid.IsCurrentCellInEditMode)
                         {
@@ -2127,12 +2127,12 @@ namespace PlaylistTools
                         {
                             DataGridViewRow selectedRow = selectedRows[0];
 
-                            DataGridViewCell playlistCell = selectedRow.Cells[1];
+                            DataGridViewCell fileCell = selectedRow.Cells[1];
 
                             // Keeps the name from before the edit, so Tab, Escape or a blank or
                             // unchanged entry can restore it.
-                            cache_clipBoard = (String)playlistCell.Value;
-                            m_playlistGrid.CurrentCell = playlistCell;
+                            cache_nameBeforeEdit = (String)fileCell.Value;
+                            m_playlistGrid.CurrentCell = fileCell;
                             m_playlistGrid.BeginEdit(false);
 
                             TextBox tb = m_playlistGrid.EditingControl as TextBox;
@@ -2149,7 +2149,7 @@ namespace PlaylistTools
             }
         }
 
-        private bool parsePlaylistMenuKeyDown(ref Message m, Keys keyData)
+        private bool m_playlistGrid_CommandKeyPreview(ref Message m, Keys keyData)
         {
             bool done = false;
             try
@@ -2170,10 +2170,10 @@ namespace PlaylistTools
                 // through unchanged.
                 if (m_playlistGrid.CurrentCell.IsInEditMode)
                 {
-                    DataGridViewSelectedRowCollection sel = m_playlistGrid.SelectedRows;
-                    DataGridViewRow gr = sel[0];
-                    DataGridViewCell dgc = gr.Cells[1];
-                    PlaylistItem slot = gr.Tag as PlaylistItem;
+                    DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
+                    DataGridViewRow selectedRow = selectedRows[0];
+                    DataGridViewCell fileCell = selectedRow.Cells[1];
+                    PlaylistItem slot = selectedRow.Tag as PlaylistItem;
                     TextBox tbox = null;
                     switch (keyData)
                     {
@@ -2182,8 +2182,8 @@ namespace PlaylistTools
                             // through with done left false.
                             if (!Clipboard.GetDataObject().GetDataPresent(DataFormats.Text)) break;
                             String text = Clipboard.GetDataObject().GetData(DataFormats.Text).ToString();
-                            m_playlistGrid.CurrentCell = dgc;
-                            dgc.Value = text;
+                            m_playlistGrid.CurrentCell = fileCell;
+                            fileCell.Value = text;
                             m_playlistGrid.RefreshEdit();
                             tbox = m_playlistGrid.EditingControl as TextBox;
                             if (tbox != null)
@@ -2211,10 +2211,10 @@ namespace PlaylistTools
                         case Keys.X | Keys.Control:
                             tbox = m_playlistGrid.EditingControl as TextBox;
                             if (tbox == null) break;
-                            String text2 = tbox.Text;
+                            String editedText = tbox.Text;
                             Clipboard.SetText(tbox.SelectedText);
-                            text2 = text2.Remove(tbox.SelectionStart, tbox.SelectionLength);
-                            tbox.Text = text2;
+                            editedText = editedText.Remove(tbox.SelectionStart, tbox.SelectionLength);
+                            tbox.Text = editedText;
                             done = true;
                             break;
                         case Keys.B | Keys.Control:
@@ -2240,50 +2240,50 @@ namespace PlaylistTools
                         case Keys.Escape:
                             // Return, Tab and Escape all end the edit and restore full-row
                             // selection before handling each key.
-                            bool autoSale = m_playlistGrid.EndEdit();
+                            bool editResult = m_playlistGrid.EndEdit();
                             m_playlistGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                             switch (keyData)
                             {
                                 case Keys.Return:
                                     using (new WaitCursor())
                                     {
-                                        String candidateFile = (String)dgc.Value;
-                                        String targetDir = string.IsNullOrEmpty(candidateFile) ? "" : Path.GetDirectoryName(candidateFile);
-                                        String candidateFilename = Path.GetFileName(candidateFile);
-                                        String possibleFile = "";
+                                        String enteredPath = (String)fileCell.Value;
+                                        String enteredDir = string.IsNullOrEmpty(enteredPath) ? "" : Path.GetDirectoryName(enteredPath);
+                                        String enteredFileName = Path.GetFileName(enteredPath);
+                                        String newPath = "";
 
                                         // Both parts are empty when the edited text is blank, so
                                         // the cached original name is put back.
-                                        if (string.IsNullOrEmpty(targetDir) && string.IsNullOrEmpty(candidateFilename))
+                                        if (string.IsNullOrEmpty(enteredDir) && string.IsNullOrEmpty(enteredFileName))
                                         {
-                                            dgc.Value = cache_clipBoard;
-                                            autoSale = m_playlistGrid.RefreshEdit();
+                                            fileCell.Value = cache_nameBeforeEdit;
+                                            editResult = m_playlistGrid.RefreshEdit();
                                             return true;
                                         }
 
-                                        if (string.IsNullOrEmpty(targetDir))
+                                        if (string.IsNullOrEmpty(enteredDir))
                                         {
                                             // A bare file name with no folder is taken as a rename
                                             // within the slot's current folder.
-                                            possibleFile = Path.GetDirectoryName(slot.FullPath) + "\\" + candidateFile;
+                                            newPath = Path.GetDirectoryName(slot.FullPath) + "\\" + enteredPath;
                                         }
                                         else
                                         {
-                                            possibleFile = targetDir + "\\" + candidateFilename;
+                                            newPath = enteredDir + "\\" + enteredFileName;
                                         }
 
                                         // If the edit gives the same path, ignoring case, it is a
                                         // no-op. The original text is restored and nothing is
                                         // marked changed.
-                                        if (possibleFile.Equals(slot.FullPath, StringComparison.CurrentCultureIgnoreCase))
+                                        if (newPath.Equals(slot.FullPath, StringComparison.CurrentCultureIgnoreCase))
                                         {
-                                            dgc.Value = cache_clipBoard;
-                                            autoSale = m_playlistGrid.RefreshEdit();
+                                            fileCell.Value = cache_nameBeforeEdit;
+                                            editResult = m_playlistGrid.RefreshEdit();
                                             return true;
                                         }
 
-                                        slot.FullPath = possibleFile;
-                                        m_playlistMacro.IsDirty = true;
+                                        slot.FullPath = newPath;
+                                        m_playlist.IsDirty = true;
                                         // An empty path with true reuses the current playlist file
                                         // and skips the load. This triggers the relink pass and a
                                         // refresh for the edited slot.
@@ -2300,8 +2300,8 @@ namespace PlaylistTools
                                 case Keys.Escape:
                                     using (new WaitCursor())
                                     {
-                                        dgc.Value = cache_clipBoard;
-                                        autoSale = m_playlistGrid.RefreshEdit();
+                                        fileCell.Value = cache_nameBeforeEdit;
+                                        editResult = m_playlistGrid.RefreshEdit();
                                     }
                                     done = true;
                                     break;
@@ -2330,7 +2330,7 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.CheckPathExists = true;
@@ -2341,7 +2341,7 @@ namespace PlaylistTools
                 //Enable multi-select
                 openFileDialog.Multiselect = true;
 
-                if (!string.IsNullOrEmpty(m_playlistMacro.PlaylistFile))
+                if (!string.IsNullOrEmpty(m_playlist.PlaylistFile))
                 {
                     if (m_playlistGrid.RowCount > 0)
                     {
@@ -2368,7 +2368,7 @@ namespace PlaylistTools
                     if (File.Exists(openfile))
                     {
                         slot = new PlaylistItem(openfile, true);
-                        m_playlistMacro.AddItem(slot);
+                        m_playlist.AddItem(slot);
                     }
                 }
                 populateSlots();
@@ -2387,7 +2387,7 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.CheckPathExists = true;
@@ -2421,8 +2421,8 @@ namespace PlaylistTools
                     slot.TrackPid = Guid.Empty;
                     slot.FullPath = openFileDialog.FileName;
                     slot.Found = true;
-                    m_playlistMacro.IsDirty = true;
-                    m_playlistMacro.Changed = true;
+                    m_playlist.IsDirty = true;
+                    m_playlist.Changed = true;
                     populateSlots(slot);
                 }
                 m_playlistGrid.Focus();
@@ -2432,7 +2432,7 @@ namespace PlaylistTools
             }
         }
 
-        private void VP_SLOT_TO_UP_Click(object sender, EventArgs e)
+        private void MoveUpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -2441,15 +2441,15 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
-                DataGridViewRow gr = selectedRows[0];
-                PlaylistItem slot = gr.Tag as PlaylistItem;
+                DataGridViewRow selectedRow = selectedRows[0];
+                PlaylistItem slot = selectedRow.Tag as PlaylistItem;
                 // The slot is selected again after the refresh, so it stays highlighted at its new
                 // place.
-                int newlocation = m_playlistMacro.MoveItemUp(slot);
+                int newlocation = m_playlist.MoveItemUp(slot);
                 populateSlots(slot);
             }
             catch
@@ -2457,7 +2457,7 @@ namespace PlaylistTools
             }
         }
 
-        private void m_playlist_down_Click(object sender, EventArgs e)
+        private void MoveDownToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -2466,13 +2466,13 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
-                DataGridViewRow gr = selectedRows[0];
-                PlaylistItem slot = gr.Tag as PlaylistItem;
-                int newlocation = m_playlistMacro.MoveItemDown(slot);
+                DataGridViewRow selectedRow = selectedRows[0];
+                PlaylistItem slot = selectedRow.Tag as PlaylistItem;
+                int newlocation = m_playlist.MoveItemDown(slot);
                 populateSlots(slot);
             }
             catch
@@ -2495,10 +2495,10 @@ namespace PlaylistTools
         {
             try
             {
-                ToolStripMenuItem gr = sender as ToolStripMenuItem;
-                if (gr != null)
+                ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
+                if (menuItem != null)
                 {
-                    m_previewTimer.PreviewText = gr.Tag as string;
+                    m_statusBar.PreviewText = menuItem.Tag as string;
                 }
             }
             catch
@@ -2508,7 +2508,7 @@ namespace PlaylistTools
 
         private void MenuStripItem_MouseLeave(object sender, EventArgs e)
         {
-            m_previewTimer.FinishPreview();
+            m_statusBar.FinishPreview();
         }
 
         private void SaveAsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2520,7 +2520,7 @@ namespace PlaylistTools
         {
             try
             {
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                 saveFileDialog1.Filter = "DJ PlaylistFile Files (*.m3u,*.ddl,*.txt)|*.m3u;*.ddl;*.txt";
@@ -2532,11 +2532,11 @@ namespace PlaylistTools
 
                 // Starts the dialog in the current playlist's folder, or the default folder for a
                 // new list.
-                saveFileDialog1.InitialDirectory = !string.IsNullOrEmpty(m_playlistMacro.PlaylistFile) ? Path.GetDirectoryName(m_playlistMacro.PlaylistFile) : "";
+                saveFileDialog1.InitialDirectory = !string.IsNullOrEmpty(m_playlist.PlaylistFile) ? Path.GetDirectoryName(m_playlist.PlaylistFile) : "";
 
-                saveFileDialog1.FileName = Path.GetFileName(m_playlistMacro.PlaylistFile);
+                saveFileDialog1.FileName = Path.GetFileName(m_playlist.PlaylistFile);
 
-                saveFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(SaveCancel);
+                saveFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(SaveFileDialog_FileOk);
 
                 saveFileDialog1.ShowHelp = true;
                 saveFileDialog1.HelpRequest += new EventHandler(PlaylistTypeHelp);
@@ -2546,31 +2546,31 @@ namespace PlaylistTools
                 if (result == DialogResult.Cancel)
                     return; //The user escaped
 
-                String neworkingfilename = saveFileDialog1.FileName;
-                String neworkingfileext = Path.GetExtension(neworkingfilename).ToLower();
+                String newFileName = saveFileDialog1.FileName;
+                String newExtension = Path.GetExtension(newFileName).ToLower();
                 // The extension chosen sets the playlist type. Any other extension leaves the
                 // playlist file unchanged.
-                switch (neworkingfileext)
+                switch (newExtension)
                 {
                     case ".ddl":
-                        m_playlistMacro.ListType = PlaylistItemList.PlaylistTypeEnum.Xml;
+                        m_playlist.ListType = PlaylistItemList.PlaylistTypeEnum.Xml;
                         break;
                     case ".m3u":
-                        m_playlistMacro.ListType = PlaylistItemList.PlaylistTypeEnum.M3u;
+                        m_playlist.ListType = PlaylistItemList.PlaylistTypeEnum.M3u;
                         break;
                     default:
-                        FailExtension();
+                        WarnUnsupportedExtension();
                         return;
                 }
 
-                m_playlistMacro.PlaylistFile = neworkingfilename;
+                m_playlist.PlaylistFile = newFileName;
 
                 // With reload false only the file name and type are set. Nothing is written or
                 // reopened.
                 if (reload)
                 {
-                    m_playlistMacro.Save(UnusualFile, false, false);
-                    openPlaylistFile(neworkingfilename, false);
+                    m_playlist.Save(KeepBackup, false, false);
+                    openPlaylistFile(newFileName, false);
                 }
             }
             catch
@@ -2583,16 +2583,16 @@ namespace PlaylistTools
             Help.ShowHelp(m_playlistGrid, "PlaylistTools.chm", "control_play.htm");
         }
 
-        private void SaveCancel(object sender, System.ComponentModel.CancelEventArgs e)
+        private void SaveFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
             try
             {
-                SaveFileDialog dsave = sender as SaveFileDialog;
-                if (dsave != null)
+                SaveFileDialog dialog = sender as SaveFileDialog;
+                if (dialog != null)
                 {
-                    String namein = dsave.FileName.ToLower();
+                    String fileName = dialog.FileName.ToLower();
 
-                    String extension = Path.GetExtension(namein);
+                    String extension = Path.GetExtension(fileName);
 
                     // Cancelling FileOk keeps the save dialog open, so a name other than .ddl or
                     // .m3u can be corrected there.
@@ -2603,7 +2603,7 @@ namespace PlaylistTools
                             break;
                         default:
                             e.Cancel = true;
-                            FailExtension();
+                            WarnUnsupportedExtension();
                             break;
                     }
                 }
@@ -2613,7 +2613,7 @@ namespace PlaylistTools
             }
         }
 
-        private void FailExtension()
+        private void WarnUnsupportedExtension()
         {
             DialogResult result = MessageBox.Show(this, "File not supported, please enter a supported playlist format (.ddl, .m3u)", "Fail Extension Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
@@ -2626,13 +2626,13 @@ namespace PlaylistTools
                 DataGridViewRow selectedRow = null;
                 PlaylistItem slot = null;
 
-                bool DoubleExists = false;
-                bool SelectSong = false;
-                bool WmpAllow = false;
-                bool MoveUp = false;
-                bool MoveDown = false;
-                bool SaveCopy = false;
-                bool UnsavedMove = true;
+                bool trackFound = false;
+                bool hasTrack = false;
+                bool playerAvailable = false;
+                bool canMoveUp = false;
+                bool canMoveDown = false;
+                bool canOpenPlaylist = false;
+                bool singleSelection = true;
 
                 if (m_playlistGrid.Rows.Count > 0)
                 {
@@ -2640,58 +2640,58 @@ namespace PlaylistTools
 
                     // Menu items that act on one track are turned off when several rows are
                     // selected.
-                    UnsavedMove = selectedRows.Count == 1;
+                    singleSelection = selectedRows.Count == 1;
 
                     // When rows exist, this assumes at least one is selected. Otherwise indexing
                     // throws and the catch leaves every menu item as it was.
                     selectedRow = selectedRows[0];
                     slot = selectedRow.Tag as PlaylistItem;
 
-                    DoubleExists = m_playlistMacro.Count > 0 && slot.Found && m_playlistGrid.Rows.Count > 0;
-                    SelectSong = m_playlistMacro.Count > 0 && m_playlistGrid.Rows.Count > 0;
-                    WmpAllow = m_playlistMacro.Count > 0 && !String.IsNullOrEmpty(wmplayerLocation) && File.Exists(wmplayerLocation);
-                    MoveUp = SelectSong && selectedRow.Index > 0;
-                    MoveDown = SelectSong && selectedRow.Index < m_playlistGrid.RowCount - 1;
+                    trackFound = m_playlist.Count > 0 && slot.Found && m_playlistGrid.Rows.Count > 0;
+                    hasTrack = m_playlist.Count > 0 && m_playlistGrid.Rows.Count > 0;
+                    playerAvailable = m_playlist.Count > 0 && !String.IsNullOrEmpty(wmplayerLocation) && File.Exists(wmplayerLocation);
+                    canMoveUp = hasTrack && selectedRow.Index > 0;
+                    canMoveDown = hasTrack && selectedRow.Index < m_playlistGrid.RowCount - 1;
                     // Saving a copy needs a computer-managed playlist with no unsaved edits.
-                    SaveCopy = SelectSong && m_playlistMacro.IsComputerManaged && !m_playlistMacro.IsDirty;
-                    DoubleExists &= UnsavedMove;
-                    SelectSong &= UnsavedMove;
-                    WmpAllow &= UnsavedMove;
+                    canOpenPlaylist = hasTrack && m_playlist.IsComputerManaged && !m_playlist.IsDirty;
+                    trackFound &= singleSelection;
+                    hasTrack &= singleSelection;
+                    playerAvailable &= singleSelection;
                 }
 
                 // Items are looked up by Name in both menus. This works only because the context
                 // menu copies carry the same names as the main menu items.
-                saveasToolStripMenuItem.DropDownItems["ReSampleSelectedTrackToolStripMenuItem"].Enabled = DoubleExists;
-                saveasToolStripMenuItem.DropDownItems["BackToFileManagerToolStripMenuItem"].Enabled = SaveCopy;
-                saveasToolStripMenuItem.DropDownItems["playThisSongToolStripMenuItem"].Enabled = WmpAllow;
-                saveasToolStripMenuItem.DropDownItems["helpToolStripMenuItem"].Enabled = true;
-                saveasToolStripMenuItem.DropDownItems["clearAllMissingTracksToolStripMenuItem"].Enabled = SelectSong;
-                saveasToolStripMenuItem.DropDownItems["addSelectionAndTrackToolStripMenuItem"].Enabled = SelectSong;
-                saveasToolStripMenuItem.DropDownItems["addTracksToolStripMenuItem"].Enabled = SelectSong;
-                saveasToolStripMenuItem.DropDownItems["renameTrackToolStripMenuItem"].Enabled = SelectSong;
-                saveasToolStripMenuItem.DropDownItems["cutSelectedTrackToolStripMenuItem"].Enabled = SelectSong;
-                saveasToolStripMenuItem.DropDownItems["copySelectedTrackToolStripMenuItem"].Enabled = SelectSong;
-                saveasToolStripMenuItem.DropDownItems["removeTracksToolStripMenuItem"].Enabled = WmpAllow;
-                saveasToolStripMenuItem.DropDownItems["UpThisTrackToolStripMenuItem"].Enabled = MoveUp;
-                saveasToolStripMenuItem.DropDownItems["DownThisTrackToolStripMenuItem"].Enabled = MoveDown;
-                saveasToolStripMenuItem.DropDownItems["exploreTrackToolStripMenuItem"].Enabled = DoubleExists;
-                saveasToolStripMenuItem.DropDownItems["openTrackToolStripMenuItem"].Enabled = DoubleExists;
+                trackMenu.DropDownItems["ReSampleSelectedTrackToolStripMenuItem"].Enabled = trackFound;
+                trackMenu.DropDownItems["BackToFileManagerToolStripMenuItem"].Enabled = canOpenPlaylist;
+                trackMenu.DropDownItems["playThisSongToolStripMenuItem"].Enabled = playerAvailable;
+                trackMenu.DropDownItems["helpToolStripMenuItem"].Enabled = true;
+                trackMenu.DropDownItems["clearAllMissingTracksToolStripMenuItem"].Enabled = hasTrack;
+                trackMenu.DropDownItems["addSelectionAndTrackToolStripMenuItem"].Enabled = hasTrack;
+                trackMenu.DropDownItems["addTracksToolStripMenuItem"].Enabled = hasTrack;
+                trackMenu.DropDownItems["renameTrackToolStripMenuItem"].Enabled = hasTrack;
+                trackMenu.DropDownItems["cutSelectedTrackToolStripMenuItem"].Enabled = hasTrack;
+                trackMenu.DropDownItems["copySelectedTrackToolStripMenuItem"].Enabled = hasTrack;
+                trackMenu.DropDownItems["removeTracksToolStripMenuItem"].Enabled = playerAvailable;
+                trackMenu.DropDownItems["UpThisTrackToolStripMenuItem"].Enabled = canMoveUp;
+                trackMenu.DropDownItems["DownThisTrackToolStripMenuItem"].Enabled = canMoveDown;
+                trackMenu.DropDownItems["exploreTrackToolStripMenuItem"].Enabled = trackFound;
+                trackMenu.DropDownItems["openTrackToolStripMenuItem"].Enabled = trackFound;
 
-                contextMenuStrip1.Items["ReSampleSelectedTrackToolStripMenuItem"].Enabled = DoubleExists;
-                contextMenuStrip1.Items["BackToFileManagerToolStripMenuItem"].Enabled = SaveCopy;
-                contextMenuStrip1.Items["playThisSongToolStripMenuItem"].Enabled = WmpAllow;
+                contextMenuStrip1.Items["ReSampleSelectedTrackToolStripMenuItem"].Enabled = trackFound;
+                contextMenuStrip1.Items["BackToFileManagerToolStripMenuItem"].Enabled = canOpenPlaylist;
+                contextMenuStrip1.Items["playThisSongToolStripMenuItem"].Enabled = playerAvailable;
                 contextMenuStrip1.Items["helpToolStripMenuItem"].Enabled = true;
-                contextMenuStrip1.Items["clearAllMissingTracksToolStripMenuItem"].Enabled = SelectSong;
-                contextMenuStrip1.Items["addSelectionAndTrackToolStripMenuItem"].Enabled = SelectSong;
-                contextMenuStrip1.Items["addTracksToolStripMenuItem"].Enabled = SelectSong;
-                contextMenuStrip1.Items["renameTrackToolStripMenuItem"].Enabled = SelectSong;
-                contextMenuStrip1.Items["cutSelectedTrackToolStripMenuItem"].Enabled = SelectSong;
-                contextMenuStrip1.Items["copySelectedTrackToolStripMenuItem"].Enabled = SelectSong;
-                contextMenuStrip1.Items["removeTracksToolStripMenuItem"].Enabled = WmpAllow;
-                contextMenuStrip1.Items["UpThisTrackToolStripMenuItem"].Enabled = MoveUp;
-                contextMenuStrip1.Items["DownThisTrackToolStripMenuItem"].Enabled = MoveDown;
-                contextMenuStrip1.Items["exploreTrackToolStripMenuItem"].Enabled = DoubleExists;
-                contextMenuStrip1.Items["openTrackToolStripMenuItem"].Enabled = DoubleExists;
+                contextMenuStrip1.Items["clearAllMissingTracksToolStripMenuItem"].Enabled = hasTrack;
+                contextMenuStrip1.Items["addSelectionAndTrackToolStripMenuItem"].Enabled = hasTrack;
+                contextMenuStrip1.Items["addTracksToolStripMenuItem"].Enabled = hasTrack;
+                contextMenuStrip1.Items["renameTrackToolStripMenuItem"].Enabled = hasTrack;
+                contextMenuStrip1.Items["cutSelectedTrackToolStripMenuItem"].Enabled = hasTrack;
+                contextMenuStrip1.Items["copySelectedTrackToolStripMenuItem"].Enabled = hasTrack;
+                contextMenuStrip1.Items["removeTracksToolStripMenuItem"].Enabled = playerAvailable;
+                contextMenuStrip1.Items["UpThisTrackToolStripMenuItem"].Enabled = canMoveUp;
+                contextMenuStrip1.Items["DownThisTrackToolStripMenuItem"].Enabled = canMoveDown;
+                contextMenuStrip1.Items["exploreTrackToolStripMenuItem"].Enabled = trackFound;
+                contextMenuStrip1.Items["openTrackToolStripMenuItem"].Enabled = trackFound;
             }
             catch
             {
@@ -2712,7 +2712,7 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
 
@@ -2724,11 +2724,11 @@ namespace PlaylistTools
                     String explorer = "explorer";
                     // "/e,/select," opens Explorer at the file's folder with the file highlighted.
                     // This runs only for tracks marked found.
-                    String variables = "/e,/select," + slot.FullPath;
+                    String arguments = "/e,/select," + slot.FullPath;
 
                     if (slot.Found)
                     {
-                        Process process = Process.Start(explorer, variables);
+                        Process process = Process.Start(explorer, arguments);
                     }
                 }
             }
@@ -2741,15 +2741,15 @@ namespace PlaylistTools
         {
             try
             {
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 String explorer = "explorer";
 
-                String variables = "/e,/select," + m_playlistMacro.PlaylistFile;
+                String arguments = "/e,/select," + m_playlist.PlaylistFile;
 
-                if (File.Exists(m_playlistMacro.PlaylistFile))
+                if (File.Exists(m_playlist.PlaylistFile))
                 {
-                    Process process = Process.Start(explorer, variables);
+                    Process process = Process.Start(explorer, arguments);
                 }
             }
             catch
@@ -2767,15 +2767,15 @@ namespace PlaylistTools
                     return;
                 }
 
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
 
                 // Walks backwards so that removing a slot does not shift the index of any slot not
                 // yet checked.
-                for (int index = m_playlistMacro.Count - 1; index >= 0; index--)
+                for (int index = m_playlist.Count - 1; index >= 0; index--)
                 {
-                    if (m_playlistMacro[index].Duplicate)
+                    if (m_playlist[index].Duplicate)
                     {
-                        m_playlistMacro.RemoveItemAt(index);
+                        m_playlist.RemoveItemAt(index);
                         removedAny = true;
                     }
                 }
@@ -2798,20 +2798,20 @@ namespace PlaylistTools
         private void RefreshFileMenu()
         {
             // Save, type and related items need a playlist file name.
-            bool hasPlaylistFile = !string.IsNullOrEmpty(m_playlistMacro.PlaylistFile);
-            toolStripMenuItem6.Enabled = hasPlaylistFile;
-            typeToolStripMenuItem.Enabled = hasPlaylistFile;
-            toolStripMenuItem23.Enabled = hasPlaylistFile;
+            bool hasPlaylistFile = !string.IsNullOrEmpty(m_playlist.PlaylistFile);
+            saveToolStripMenuItem.Enabled = hasPlaylistFile;
+            openInProgramToolStripMenuItem.Enabled = hasPlaylistFile;
+            showPlaylistInFileManagerToolStripMenuItem.Enabled = hasPlaylistFile;
         }
 
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogResult dr = HandlePlaylistChanged();
+            DialogResult dr = ConfirmSaveChanges();
             if (dr == DialogResult.Cancel)
             {
                 return;
             }
-            m_playlistMacro.ClearPlaylist();
+            m_playlist.ClearPlaylist();
             populateSlots();
         }
 
@@ -2819,30 +2819,30 @@ namespace PlaylistTools
         /// Returns the first selected row and clears the selection. Returns null when the grid is
         /// empty.
         /// </summary>
-        private object findFirstSlot(bool tsongslot)
+        private object findFirstSelectedRow(bool tsongslot)
         {
             if (m_playlistGrid.RowCount > 0)
             {
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
-                DataGridViewRow gr = selectedRows[0];
+                DataGridViewRow row = selectedRows[0];
                 m_playlistGrid.ClearSelection();
 
-                return gr;
+                return row;
             }
             return null;
         }
 
         private void highlightSlot(Object slotPointer)
         {
-            DataGridViewRow gr = slotPointer as DataGridViewRow;
-            if (gr != null)
+            DataGridViewRow row = slotPointer as DataGridViewRow;
+            if (row != null)
             {
-                gr.Selected = true;
+                row.Selected = true;
                 m_playlistGrid.Refresh();
             }
         }
 
-        private void Preview_Timer_Tick(object sender, EventArgs e)
+        private void CheckForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The update timer is started from here, and its tick turns it off again, so the check
             // runs once per start.
@@ -2867,10 +2867,10 @@ namespace PlaylistTools
         {
             if (state == UpdateChecker.CheckState.Started)
             {
-                m_previewTimer.PreviewText = "Checking for updates...";
+                m_statusBar.PreviewText = "Checking for updates...";
                 return;
             }
-            m_previewTimer.FinishPreview();
+            m_statusBar.FinishPreview();
         }
 
         private void DetectBeats()
@@ -2883,8 +2883,8 @@ namespace PlaylistTools
                 }
 
                 DataGridViewSelectedRowCollection selectedRows = m_playlistGrid.SelectedRows;
-                DataGridViewRow slotPointer = selectedRows[0];
-                PlaylistItem slot = slotPointer.Tag as PlaylistItem;
+                DataGridViewRow selectedRow = selectedRows[0];
+                PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
                 if (slot == null)
                 {
@@ -2892,7 +2892,7 @@ namespace PlaylistTools
                 }
 
                 // Beats from an earlier run are dropped first.
-                tagData.Clear();
+                beatPositions.Clear();
 
                 beatFileOut = Path.ChangeExtension(slot.FullPath, ".debug.txt");
 
@@ -2903,7 +2903,7 @@ namespace PlaylistTools
                 saveFileDialog1.DefaultExt = ".debug.txt";
                 saveFileDialog1.AddExtension = false;
                 saveFileDialog1.OverwritePrompt = true;
-                saveFileDialog1.InitialDirectory = !String.IsNullOrEmpty(wavefilepath) ? wavefilepath : Path.GetDirectoryName(slot.FullPath);
+                saveFileDialog1.InitialDirectory = !String.IsNullOrEmpty(beatFileFolder) ? beatFileFolder : Path.GetDirectoryName(slot.FullPath);
                 saveFileDialog1.FileName = beatFileOut;
 
                 DialogResult result = saveFileDialog1.ShowDialog(this);
@@ -2922,40 +2922,40 @@ namespace PlaylistTools
 
                 beatFileOut = saveFileDialog1.FileName;
                 // The chosen folder becomes the default for the next beat file.
-                wavefilepath = Path.GetDirectoryName(saveFileDialog1.FileName);
+                beatFileFolder = Path.GetDirectoryName(saveFileDialog1.FileName);
 
                 // A decode-only stream is created, since detection reads samples and plays
                 // nothing.
-                int slotHandle = Bass.BASS_StreamCreateFile(slot.FullPath, 0L, 0L, BASSFlag.BASS_STREAM_DECODE);
+                int stream = Bass.BASS_StreamCreateFile(slot.FullPath, 0L, 0L, BASSFlag.BASS_STREAM_DECODE);
 
-                if (slotHandle != 0)
+                if (stream != 0)
                 {
                     using (WaitCursor wc = new WaitCursor())
                     {
-                        m_previewTimer.PreviewText = "Detecting Possible BPM!";
+                        m_statusBar.PreviewText = "Detecting Possible BPM!";
 
                         BPMBEATPROC beatProc = new BPMBEATPROC(OnBeat);
 
-                        bool plss = BassFx.BASS_FX_BPM_BeatCallbackSet(slotHandle, beatProc, IntPtr.Zero);
+                        bool plss = BassFx.BASS_FX_BPM_BeatCallbackSet(stream, beatProc, IntPtr.Zero);
 
                         // The stored start BPM, stop BPM and window seconds are applied to this
                         // stream before the scan.
-                        bool dpss = BassFx.BASS_FX_BPM_BeatSetParameters(slotHandle, ang_startbpm, ang_stopbpm, ang_windowsecs);
+                        bool dpss = BassFx.BASS_FX_BPM_BeatSetParameters(stream, ang_startbpm, ang_stopbpm, ang_windowsecs);
 
                         // A full-file scan covers 0 to 3600 seconds. Otherwise the stored shift
                         // and length set the range.
-                        double startram = 0.0;
-                        double endram = 3600.0;
+                        double startSeconds = 0.0;
+                        double endSeconds = 3600.0;
 
                         if (!ang_fullfile)
                         {
-                            startram = ang_shift;
-                            endram = ang_length;
+                            startSeconds = ang_shift;
+                            endSeconds = ang_length;
                         }
 
-                        bool procss = BassFx.BASS_FX_BPM_BeatDecodeGet(slotHandle, startram, endram, BASSFXBpm.BASS_FX_BPM_DEFAULT, beatProc, IntPtr.Zero);
+                        bool procss = BassFx.BASS_FX_BPM_BeatDecodeGet(stream, startSeconds, endSeconds, BASSFXBpm.BASS_FX_BPM_DEFAULT, beatProc, IntPtr.Zero);
 
-                        bool payoff = BassFx.BASS_FX_BPM_BeatFree(slotHandle);
+                        bool payoff = BassFx.BASS_FX_BPM_BeatFree(stream);
                     }
                 }
                 else
@@ -2964,18 +2964,18 @@ namespace PlaylistTools
                 }
                 // Runs on both paths. A zero handle is passed when the stream could not be
                 // created.
-                bool mm = Bass.BASS_StreamFree(slotHandle);
+                bool mm = Bass.BASS_StreamFree(stream);
 
                 // One beat position per line, in the order OnBeat reported them. A stream that
                 // failed gives an empty file.
-                File.WriteAllLines(beatFileOut, tagData.ToArray());
+                File.WriteAllLines(beatFileOut, beatPositions.ToArray());
             }
             catch (Exception)
             {
             }
             finally
             {
-                m_previewTimer.FinishPreview();
+                m_statusBar.FinishPreview();
             }
         }
 
@@ -2983,10 +2983,10 @@ namespace PlaylistTools
         {
             // Called by BASS_FX for each detected beat. The position is stored as text and written
             // out later.
-            tagData.Add(beat.ToString());
+            beatPositions.Add(beat.ToString());
         }
 
-        private void BPM_Click(Object sender, EventArgs e)
+        private void DetectBeatsToolStripMenuItem_Click(Object sender, EventArgs e)
         {
             DetectBeats();
         }
