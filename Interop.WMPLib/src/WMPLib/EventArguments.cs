@@ -8,7 +8,7 @@ namespace WMPLib {
     /// event argument can be cast to it. No member is declared because nothing here calls one, so
     /// no vtable slot can be called wrongly.
     /// </summary>
-    [ComImport, Guid("82A2986C-0293-4FD0-B279-B21B86C058BE"), TypeLibType((short)256)]
+    [ComImport, Guid("82A2986C-0293-4FD0-B279-B21B86C058BE"), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWMPSyncDevice {
     }
@@ -30,7 +30,7 @@ namespace WMPLib {
     /// The CD rip operation (IWMPCdromRip) of the rip events. Declared like IWMPSyncDevice: IUnknown, the
     /// player's interface ID, no members.
     /// </summary>
-    [ComImport, Guid("56E2294F-69ED-4629-A869-AEA72C0DCC2C"), TypeLibType((short)256)]
+    [ComImport, Guid("56E2294F-69ED-4629-A869-AEA72C0DCC2C"), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWMPCdromRip {
     }
@@ -44,7 +44,7 @@ namespace WMPLib {
     /// <summary>
     /// The CD burn operation (IWMPCdromBurn) of the burn events. Declared like IWMPSyncDevice.
     /// </summary>
-    [ComImport, Guid("BD94DBEB-417F-4928-AA06-087D56ED9B59"), TypeLibType((short)256)]
+    [ComImport, Guid("BD94DBEB-417F-4928-AA06-087D56ED9B59"), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWMPCdromBurn {
     }
@@ -58,7 +58,7 @@ namespace WMPLib {
     /// <summary>
     /// The media library (IWMPLibrary) of LibraryConnect and LibraryDisconnect. Declared like IWMPSyncDevice.
     /// </summary>
-    [ComImport, Guid("3DF47861-7DF1-4C1F-A81B-4C26F0F7A7C6"), TypeLibType((short)256)]
+    [ComImport, Guid("3DF47861-7DF1-4C1F-A81B-4C26F0F7A7C6"), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWMPLibrary {
     }

@@ -3,11 +3,11 @@ namespace WMPLib {
 	using System.Runtime.InteropServices;
 
 	/// <summary>
-	/// The player control's event interface. A dispinterface (flags 4112: hidden, dispatchable):
+	/// The player control's event interface. A dispinterface (hidden, dispatchable):
 	/// the player raises each event through IDispatch::Invoke by DispId, so every DispId must match
 	/// the type library entry, while member order does not matter. _WMPOCXEvents_SinkHelper implements it.
 	/// </summary>
-	[ComImport, Guid("6BF52A51-394A-11D3-B153-00C04F79FAA6"), TypeLibType((short)4112)]
+	[ComImport, Guid("6BF52A51-394A-11D3-B153-00C04F79FAA6"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _WMPOCXEvents {
 		
@@ -202,9 +202,9 @@ namespace WMPLib {
 	}
 
 	/// <summary>
-	/// Events of the skin button control (flags 4096: dispatchable). IWMPButtonCtrlEvents_SinkHelper implements it.
+	/// Events of the skin button control (dispatchable). IWMPButtonCtrlEvents_SinkHelper implements it.
 	/// </summary>
-	[ComImport, Guid("BB17FFF7-1692-4555-918A-6AF7BFACEDD2"), TypeLibType((short)4096)]
+	[ComImport, Guid("BB17FFF7-1692-4555-918A-6AF7BFACEDD2"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IWMPButtonCtrlEvents {
 		
@@ -213,9 +213,9 @@ namespace WMPLib {
 	}
 
 	/// <summary>
-	/// Events of the skin video control (flags 4096: dispatchable). IWMPVideoCtrlEvents_SinkHelper implements it.
+	/// Events of the skin video control (dispatchable). IWMPVideoCtrlEvents_SinkHelper implements it.
 	/// </summary>
-	[ComImport, Guid("A85C0477-714C-4A06-B9F6-7C8CA38B45DC"), TypeLibType((short)4096)]
+	[ComImport, Guid("A85C0477-714C-4A06-B9F6-7C8CA38B45DC"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IWMPVideoCtrlEvents {
 		
@@ -227,9 +227,9 @@ namespace WMPLib {
 	}
 
 	/// <summary>
-	/// Events of the skin slider control (flags 4096: dispatchable). IWMPSliderCtrlEvents_SinkHelper implements it.
+	/// Events of the skin slider control (dispatchable). IWMPSliderCtrlEvents_SinkHelper implements it.
 	/// </summary>
-	[ComImport, Guid("CDAC14D2-8BE4-11D3-BB48-00A0C93CA73A"), TypeLibType((short)4096)]
+	[ComImport, Guid("CDAC14D2-8BE4-11D3-BB48-00A0C93CA73A"), TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IWMPSliderCtrlEvents {
 		

@@ -2,12 +2,12 @@ namespace WMPLib {
     
     
     /// <summary>
-    /// The GUID must match the player's interface ID; flags 4160 mark it dual, so member order must
+    /// The GUID must match the player's interface ID; the FDual flag marks it dual, so member order must
     /// follow the native vtable.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("769A72DB-13D2-45E2-9C48-53CA9D5B7450")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     public interface IWMPMetadataText {
         
         [System.Runtime.InteropServices.DispIdAttribute(1056)]

@@ -6,7 +6,7 @@ namespace WMPLib {
 	/// ComImport with this Guid binds the interface to the existing COM type by IID; changing the
 	/// Guid breaks the cast from the player object.
 	/// </summary>
-	[ComImport, Guid ("891EADB1-1C45-48B0-B704-49A888DA98C4"), TypeLibType ((short)4160)]
+	[ComImport, Guid ("891EADB1-1C45-48B0-B704-49A888DA98C4"), TypeLibType (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	public interface ITaskCntrCtrl {
 		
 		[DispId(1610743808)]
@@ -23,7 +23,7 @@ namespace WMPLib {
 		void Activate ();
 	}
 
-	[ComImport, TypeLibType ((short)4160), Guid ("1AD13E0B-4F3A-41DF-9BE2-F9E6FE0A7875")]
+	[ComImport, TypeLibType (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid ("1AD13E0B-4F3A-41DF-9BE2-F9E6FE0A7875")]
 	public interface IWMPAutoMenuCtrl
 	{
 		/// <summary>

@@ -494,15 +494,15 @@ namespace A
             {
                 return returnValue;
             }
-            if ((e.KeyValue >= 96) &&
-                (e.KeyValue <= 105))
+            if ((e.KeyValue >= (int)Keys.NumPad0) &&
+                (e.KeyValue <= (int)Keys.NumPad9))
             {
-                return e.KeyValue - 96;
+                return e.KeyValue - (int)Keys.NumPad0;
             }
-            if ((e.KeyValue >= 48) &&
-                (e.KeyValue <= 57))
+            if ((e.KeyValue >= (int)Keys.D0) &&
+                (e.KeyValue <= (int)Keys.D9))
             {
-                return e.KeyValue - 48;
+                return e.KeyValue - (int)Keys.D0;
             }
             return -1;
         }
