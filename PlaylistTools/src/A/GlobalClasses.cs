@@ -206,8 +206,7 @@ namespace A
                     WMPLib.IWMPMedia media = player.newMedia(FullPath);
                     if (media != null)
                     {
-                        string durationString = media.durationString;
-                        duration = durationString;
+                        duration = media.durationString;
                     }
                     player.close();
                 }
@@ -232,7 +231,7 @@ namespace A
             if (stream != 0)
             {
                 info = Un4seen.Bass.Bass.BASS_ChannelGetInfo(stream);
-                bool freed = Un4seen.Bass.Bass.BASS_StreamFree(stream);
+                Un4seen.Bass.Bass.BASS_StreamFree(stream);
             }
 
             return info;
@@ -315,8 +314,7 @@ namespace A
                     WMPLib.IWMPMedia media = player.newMedia(FullPath);
                     if (media != null)
                     {
-                        string durationString = media.durationString ;
-                        duration = durationString;
+                        duration = media.durationString;
                     }
                     player.close();
                 }
@@ -676,8 +674,7 @@ namespace A
         public Int32 MoveUp(Int32 position)
         {
             int index = position;
-            var item = new PlaylistItem();
-            item = this[index];
+            var item = this[index];
             RemoveItemAt(index);
             this.InsertItem((index = index - 1), item);
 
@@ -702,8 +699,7 @@ namespace A
         public Int32 MoveDown(Int32 position)
         {
             int index = position;
-            var item = new PlaylistItem();
-            item = this[index];
+            var item = this[index];
             RemoveItemAt(index++);
             this.InsertItem(index, item);
             IsDirty = true;

@@ -104,9 +104,7 @@ namespace A
             {
                 Rectangle screen = SystemInformation.VirtualScreen;
 
-                float percent = ((float)form.Top / (float)screen.Height) * 100.0f;
-
-                return percent;
+                return ((float)form.Top / screen.Height) * 100.0f;
             }
             set
             {
@@ -126,9 +124,7 @@ namespace A
             {
                 Rectangle screen = SystemInformation.VirtualScreen;
 
-                float percent = ((float)form.Left / (float)screen.Width) * 100.0f;
-
-                return percent;
+                return ((float)form.Left / screen.Width) * 100.0f;
             }
             set
             {
@@ -150,9 +146,7 @@ namespace A
             {
                 Rectangle screen = SystemInformation.VirtualScreen;
 
-                float percent = ((float)form.Height / (float)screen.Height) * 100.0f;
-
-                return percent;
+                return ((float)form.Height / screen.Height) * 100.0f;
             }
             set
             {
@@ -169,9 +163,7 @@ namespace A
             {
                 Rectangle screen = SystemInformation.VirtualScreen;
 
-                float percent = ((float)form.Width / (float)screen.Width) * 100.0f;
-
-                return percent;
+                return ((float)form.Width / screen.Width) * 100.0f;
             }
             set
             {

@@ -35,7 +35,7 @@ namespace A
 
         public void RemoveItem(PlaylistItem item)
         {
-            bool removed = Remove(item);
+            Remove(item);
             IsDirty = true;
         }
 
@@ -47,7 +47,7 @@ namespace A
 
         public void RemoveItems(Predicate<PlaylistItem> match)
         {
-            Int32 removed = RemoveAll(match);
+            RemoveAll(match);
             IsDirty = true;
         }
 

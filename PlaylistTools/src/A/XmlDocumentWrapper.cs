@@ -35,7 +35,7 @@ namespace A
             if (rootName.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             document = new XmlDocument();
@@ -44,7 +44,7 @@ namespace A
             // The root element becomes the cursor, so children can be added without selecting
             // first.
             currentNode = document.CreateNode(XmlNodeType.Element, rootName, "");
-            XmlNode root = document.AppendChild(currentNode);
+            document.AppendChild(currentNode);
         }
 
         public void Close()
@@ -125,7 +125,7 @@ namespace A
             if (name.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             XmlNodeWrapper wrapper = new XmlNodeWrapper(document);
@@ -134,7 +134,7 @@ namespace A
             XmlNode match = document.SelectSingleNode(this.rootName);
             XmlNode newNode = document.CreateNode(XmlNodeType.Element, name, "");
             lastChildName = name;
-            XmlNode res = match.AppendChild(newNode);
+            match.AppendChild(newNode);
             wrapper.Node = newNode;
             wrapper.fileName = this.fileName;
             return wrapper;
@@ -145,7 +145,7 @@ namespace A
             if (XPath.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             XmlNodeWrapper wrapper = new XmlNodeWrapper(document);
@@ -172,7 +172,7 @@ namespace A
         public void AddComment(string comment)
         {
             XmlComment newComment = document.CreateComment(comment);
-            XmlNode returnNode = currentNode.AppendChild(newComment);
+            currentNode.AppendChild(newComment);
         }
 
         public ArrayList GetTexts()
@@ -189,7 +189,7 @@ namespace A
         public void AddText(string text)
         {
             XmlText newText = document.CreateTextNode(text);
-            XmlNode returnNode = currentNode.AppendChild(newText);
+            currentNode.AppendChild(newText);
         }
 
         public IXmlNodeWrapper AddChild(string name)
@@ -198,12 +198,12 @@ namespace A
             if (name.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             XmlNode newNode = document.CreateNode(XmlNodeType.Element, name, "");
             // The cursor stays on the parent, so repeated AddChild calls create siblings.
-            XmlNode res = currentNode.AppendChild(newNode);
+            currentNode.AppendChild(newNode);
             wrapper.Node = newNode;
             wrapper.fileName = this.fileName;
             return wrapper;
@@ -225,15 +225,14 @@ namespace A
             if (attrName.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             XmlAttribute attr = document.CreateAttribute(attrName);
-            string s = TypeDescriptor.GetConverter(value.GetType()).ConvertToString(value);
-            attr.Value = s;
+            attr.Value = TypeDescriptor.GetConverter(value.GetType()).ConvertToString(value);
             // An existing attribute with the same name is replaced, not duplicated. value must not
             // be null, since GetType is called on it.
-            XmlAttribute res = currentNode.Attributes.Append(attr);
+            currentNode.Attributes.Append(attr);
         }
 
         public T GetAttribute<T>(string attrName)
@@ -242,7 +241,7 @@ namespace A
             if (attrName.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             // A missing attribute yields default(T), for example 0 for int or null for string. A
@@ -261,7 +260,7 @@ namespace A
             if (attrName.IndexOf(' ') != -1)
             {
                 Exception ex = new XmlNameContainsSpaceException();
-                DialogResult dlg = MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
+                MessageBox.Show(ex.Message, PlaylistTools.Properties.Resources.ARG_TYPE);
                 throw ex;
             }
             XmlAttribute attr = currentNode.Attributes[attrName];

@@ -93,7 +93,7 @@ namespace A
                 StringReader sr = new StringReader(this.currentNode.OuterXml);
                 using (XmlReader reader = XmlReader.Create(sr))
                 {
-                    object obj = xml.Deserialize(reader);
+                    xml.Deserialize(reader);
 
                 }
             }
@@ -367,8 +367,7 @@ namespace A
 
                 
                 
-                XmlNode node = this.document.AppendChild(this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strNewChildTagName), ""));
-                this.currentNode = node;
+                this.currentNode = this.document.AppendChild(this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strNewChildTagName), ""));
             }
             catch (System.Exception ex)
             {
@@ -392,7 +391,7 @@ namespace A
                 XmlNode pNode = this.document.SelectSingleNode(Abs_XPath);
                 XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
                 
-                XmlNode CNode = pNode.AppendChild(childNode);
+                pNode.AppendChild(childNode);
                 ret.Node = childNode;
                 ret.fileName = this.fileName;
                 return ret;
@@ -420,11 +419,10 @@ namespace A
                 XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, strNewChildTagName, "");
                 XmlAttribute nAtt = this.document.CreateAttribute("GUID");
 
-                string val = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
-                nAtt.Value = val;
+                nAtt.Value = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
 
-                XmlAttribute nNewAtt = childNode.Attributes.Append(nAtt);
-                XmlNode CNode = pNode.AppendChild(childNode);
+                childNode.Attributes.Append(nAtt);
+                pNode.AppendChild(childNode);
                 ret.Node = childNode;
                 ret.fileName = this.fileName;
                 return ret;
@@ -634,7 +632,6 @@ namespace A
         public IXmlNodeWrapper FindNode(string r_nodeName)
         {
             XmlNodeWrapper _ret = null;
-            XmlNodeList nodeList = this.currentNode.ChildNodes;
             XmlNode resultNode = this.FindDescendant(this.currentNode.ChildNodes, this.EncodeName(r_nodeName));
 
             if (resultNode != null)
@@ -704,7 +701,7 @@ namespace A
                 if (parentNode != null)
                 {
 
-                    XmlNode childNode = parentNode.RemoveChild(this.currentNode);
+                    parentNode.RemoveChild(this.currentNode);
                 }
             }
             catch
@@ -718,7 +715,7 @@ namespace A
         /// </summary>
         public void RemoveChild(IXmlNodeWrapper child)
         {
-            XmlNode x2 = this.currentNode.RemoveChild(child.Node);
+            this.currentNode.RemoveChild(child.Node);
 
         }
 
@@ -758,7 +755,7 @@ namespace A
                 if (att.Name == attrName)
                 {
 
-                    XmlAttribute toRemove = this.currentNode.Attributes.RemoveAt(i);
+                    this.currentNode.Attributes.RemoveAt(i);
                     break;
                 }
                 i++;
@@ -775,14 +772,13 @@ namespace A
             XmlNodeList nodeList = this.currentNode.ChildNodes;
 
 
-            foreach (var node in nodeList)
+            foreach (XmlNode xmlNode in nodeList)
             {
-                var xmlNode = node as XmlNode;
 
                 if (xmlNode.NodeType == XmlNodeType.Comment)
                 {
 
-                    int n_index = r_obj.Add(xmlNode.Value);
+                    r_obj.Add(xmlNode.Value);
                 }
 
             }
@@ -795,14 +791,14 @@ namespace A
         public void AddComment(string strCommentValue)
         {
             XmlComment cmnt = this.document.CreateComment(strCommentValue);
-            XmlNode node = this.currentNode.AppendChild(cmnt);
+            this.currentNode.AppendChild(cmnt);
 
         }
 
         public void AddAttribute(string attributeName)
         {
             XmlAttribute attr = this.document.CreateAttribute(attributeName);
-            XmlAttribute att0 = this.currentNode.Attributes.Append(attr);
+            this.currentNode.Attributes.Append(attr);
         }
 
         /// <summary>
@@ -812,7 +808,7 @@ namespace A
         {
             XmlElement element = this.document.CreateElement(strChildNodeTagName);
             element.InnerText = sTextNodeValue;
-            XmlNode node = this.currentNode.AppendChild(element);
+            this.currentNode.AppendChild(element);
             
         }
 
@@ -823,7 +819,7 @@ namespace A
         public IXmlNodeWrapper AddProcessingInstruction(string strProcessingInstructionTarget, string strProcessingInstructionData)
         {
             XmlProcessingInstruction process = this.document.CreateProcessingInstruction(strProcessingInstructionTarget, strProcessingInstructionData);
-            XmlNode node = this.document.AppendChild(process);
+            this.document.AppendChild(process);
             return this;
 
         }
@@ -837,7 +833,7 @@ namespace A
 
 
             XmlDeclaration dclrtn = this.document.CreateXmlDeclaration("1.0", null, null);
-            XmlNode node = this.document.AppendChild(dclrtn);
+            this.document.AppendChild(dclrtn);
             return this;
 
         }
@@ -853,14 +849,13 @@ namespace A
             XmlNodeList nodeList = this.currentNode.ChildNodes;
 
 
-            foreach (var node in nodeList)
+            foreach (XmlNode xmlNode in nodeList)
             {
-                var xmlNode = node as XmlNode;
 
                 if (xmlNode.NodeType == XmlNodeType.Text)
                 {
 
-                    int n_index = r_obj.Add(xmlNode.Value);
+                    r_obj.Add(xmlNode.Value);
                 }
 
             }
@@ -873,7 +868,7 @@ namespace A
         public void AddText(string strTextNodeValue)
         {
             XmlText ntext = this.document.CreateTextNode(strTextNodeValue);
-            XmlNode node = this.currentNode.AppendChild(ntext);
+            this.currentNode.AppendChild(ntext);
 
 
         }
@@ -888,7 +883,7 @@ namespace A
             XmlNodeWrapper newNode = new XmlNodeWrapper(this.document);
             XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strTagName), "");
 
-            XmlNode node = this.currentNode.AppendChild(childNode);
+            this.currentNode.AppendChild(childNode);
             newNode.Node = childNode;
             newNode.fileName = this.fileName;
             return newNode;
@@ -903,8 +898,8 @@ namespace A
             XmlNode childNode = this.document.CreateNode(XmlNodeType.Element, this.EncodeName(strTagName), "");
             XmlAttribute attrib = document.CreateAttribute("GUID");
             attrib.Value = id;
-            XmlAttribute attrib_Added = childNode.Attributes.Append(attrib);
-            XmlNode node = this.currentNode.AppendChild(childNode);
+            childNode.Attributes.Append(attrib);
+            this.currentNode.AppendChild(childNode);
             newNode.Node = childNode;
             newNode.fileName = this.fileName;
             return newNode;
@@ -920,8 +915,8 @@ namespace A
             guidStr = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
 
             attrib.Value = guidStr;
-            XmlAttribute attrib_Added = childNode.Attributes.Append(attrib);
-            XmlNode node = this.currentNode.AppendChild(childNode);
+            childNode.Attributes.Append(attrib);
+            this.currentNode.AppendChild(childNode);
             newNode.Node = childNode;
             newNode.fileName = this.fileName;
             return newNode;
@@ -934,7 +929,7 @@ namespace A
         public IXmlNodeWrapper AppendChild(IXmlNodeWrapper childNode)
         {
             
-            XmlNode node = this.currentNode.AppendChild(childNode.Node);
+            this.currentNode.AppendChild(childNode.Node);
 
             childNode.FileName = this.fileName;
             return childNode;
@@ -1073,10 +1068,8 @@ namespace A
                 return;
             }
             XmlAttribute attrib = document.CreateAttribute(strAttrName);
-            string objStr = TypeDescriptor.GetConverter(objatrVal.GetType()).ConvertToString(objatrVal);
-
-            attrib.Value = objStr;
-            XmlAttribute attrib_Added = this.currentNode.Attributes.Append(attrib);
+            attrib.Value = TypeDescriptor.GetConverter(objatrVal.GetType()).ConvertToString(objatrVal);
+            this.currentNode.Attributes.Append(attrib);
 
         }
 
@@ -1098,7 +1091,7 @@ namespace A
             ArrayList rtn = new ArrayList();
             foreach (XmlAttribute attrib in this.currentNode.Attributes)
             {
-                int i = rtn.Add((T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(attrib.Value));
+                rtn.Add((T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromString(attrib.Value));
 
             }
 
@@ -1127,7 +1120,7 @@ namespace A
             foreach (XmlAttribute attrib in this.currentNode.Attributes)
             {
 
-                int i = rtn.Add(attrib.Name);
+                rtn.Add(attrib.Name);
 
             }
 

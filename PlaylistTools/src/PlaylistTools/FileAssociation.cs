@@ -50,12 +50,12 @@ namespace PlaylistTools
                 uint pcchOut = 0;
 
                 string trimmedFileExtension = fileExtension.Trim();
-                uint resultCode = AssocQueryString(AssocFlags.Verify, AssocString.Executable, trimmedFileExtension, null, null, ref pcchOut);
+                AssocQueryString(AssocFlags.Verify, AssocString.Executable, trimmedFileExtension, null, null, ref pcchOut);
 
                 if ((int)pcchOut > 0)
                 {
                     System.Text.StringBuilder buffer = new System.Text.StringBuilder((int)pcchOut);
-                    uint resultCode2 = AssocQueryString(AssocFlags.Verify, AssocString.Executable, trimmedFileExtension, null, buffer, ref pcchOut);
+                    AssocQueryString(AssocFlags.Verify, AssocString.Executable, trimmedFileExtension, null, buffer, ref pcchOut);
                     result = buffer.ToString();
                 }
             }

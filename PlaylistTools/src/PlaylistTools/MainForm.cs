@@ -171,7 +171,7 @@ namespace PlaylistTools
 
                 // The settings must be read before a file from the command line is opened.
                 // Otherwise the relink and cleanup options would still hold their defaults.
-                bool lastFileLoadedOk = loadConfiguration();
+                loadConfiguration();
 
                 if (playlistFromCommandLine)
                 {
@@ -224,7 +224,7 @@ namespace PlaylistTools
 
                 m_formPlacement.Update(this.Name);
 
-                bool lastFileSavedOk = saveConfiguration();
+                saveConfiguration();
             }
             catch
             {
@@ -250,9 +250,9 @@ namespace PlaylistTools
                 }
 
                 // Preload the Bass and BassFx libraries dynamically and which must be first!
-                bool c_bass = Bass.LoadMe(glob_bassLib);
+                Bass.LoadMe(glob_bassLib);
 
-                bool c_bassfx = BassFx.LoadMe(glob_bassLib);
+                BassFx.LoadMe(glob_bassLib);
 
                 glob_pluginlist = Bass.BASS_PluginLoadDirectory(glob_bassLib);
 
@@ -341,7 +341,7 @@ namespace PlaylistTools
                 {
                     try
                     {
-                        bool success = Bass.BASS_PluginFree(plugin);
+                        Bass.BASS_PluginFree(plugin);
                     }
                     catch
                     {
@@ -1054,7 +1054,7 @@ namespace PlaylistTools
                     // A load failure shows the message and resets the title. The grid is not
                     // refilled here.
                     string msg = ex.Message;
-                    DialogResult result = MessageBox.Show(msg, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(msg, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     initializeFormState();
                     return;
                 }
@@ -1068,7 +1068,7 @@ namespace PlaylistTools
                     // it runs only when the option is on and the playlist is not computer-managed.
                     if (keepCurrentList || (UpdateMissingonLoad && !m_playlist.IsComputerManaged))
                     {
-                        bool changedPlaylist = UpdateMissingSlots(m_playlist, null);
+                        UpdateMissingSlots(m_playlist, null);
 
                         // SaveAfterUpdate saves at once after relinking, without asking.
                         if (SaveAfterUpdate)
@@ -1282,7 +1282,7 @@ namespace PlaylistTools
                         DataGridViewRow selectedRow = selectedRows[0];
                         PlaylistItem slot = selectedRow.Tag as PlaylistItem;
 
-                        bool changedPlaylist = UpdateMissingSlots(m_playlist, slot);
+                        UpdateMissingSlots(m_playlist, slot);
                     }
                 }
             }
@@ -1336,7 +1336,7 @@ namespace PlaylistTools
 
                     m_playlistGrid.ShowFullPaths = showFullPaths;
 
-                    bool saved = saveConfiguration();
+                    saveConfiguration();
                 }
                 catch
                 {
@@ -1414,7 +1414,7 @@ namespace PlaylistTools
                     }
                     catch (Exception ex)
                     {
-                        DialogResult result = MessageBox.Show(this, "Unable to copy " + currentSlot.FullPath + ": " + ex.Message, "Copy Failed");
+                        MessageBox.Show(this, "Unable to copy " + currentSlot.FullPath + ": " + ex.Message, "Copy Failed");
                     }
                 }
             }
@@ -1473,7 +1473,6 @@ namespace PlaylistTools
                         Point p;
                         Point pm = new Point(e.X, e.Y);
                         p = m_playlistGrid.PointToClient(pm);
-                        int colidx = m_playlistGrid.HitTest(p.X, p.Y).ColumnIndex;
                         int dropRow = m_playlistGrid.HitTest(p.X, p.Y).RowIndex;
                         bool appendAtEnd = false;
 
@@ -1735,7 +1734,7 @@ namespace PlaylistTools
 
                     commandparam = "\"" + slot.FullPath + "\"";
 
-                    Process process = Process.Start(wmpblocation, commandparam);
+                    Process.Start(wmpblocation, commandparam);
                 }
             }
             catch
@@ -1776,7 +1775,7 @@ namespace PlaylistTools
                 // extension.
                 if (!m_playlist.IsComputerManaged)
                 {
-                    DialogResult result = MessageBox.Show(this, "Playlist needs to be saved in an E()J format first!", "Save Playlist", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, "Playlist needs to be saved in an E()J format first!", "Save Playlist", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
@@ -1787,11 +1786,11 @@ namespace PlaylistTools
                 // An empty result means no program is associated with that extension.
                 if (executable.Length > 0)
                 {
-                    Process process = Process.Start(executable, '"' + playlistFile + '"');
+                    Process.Start(executable, '"' + playlistFile + '"');
                 }
                 else
                 {
-                    DialogResult result = MessageBox.Show(this, "Saved playlist has no program associated with it!", "Choose save location", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, "Saved playlist has no program associated with it!", "Choose save location", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             catch
@@ -1828,7 +1827,7 @@ namespace PlaylistTools
                 // A missing track is reported, and no associated program is launched.
                 if (!File.Exists(slot.FullPath))
                 {
-                    DialogResult result = MessageBox.Show(this, "Cannot do this, file not found!", "No file found", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, "Cannot do this, file not found!", "No file found", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
@@ -1837,11 +1836,11 @@ namespace PlaylistTools
 
                 if (executable.Length > 0)
                 {
-                    Process process = Process.Start(executable, '"' + slot.FullPath + '"');
+                    Process.Start(executable, '"' + slot.FullPath + '"');
                 }
                 else
                 {
-                    DialogResult result = MessageBox.Show(this, "Load track has no program associated with it!", "Choose load location");
+                    MessageBox.Show(this, "Load track has no program associated with it!", "Choose load location");
                 }
             }
             catch
@@ -1873,10 +1872,10 @@ namespace PlaylistTools
                     String filename = slot.FullPath;
 
                     StringCollection stringcol = new StringCollection();
-                    int away = stringcol.Add(filename);
+                    stringcol.Add(filename);
                     DataObject dgData = new DataObject();
                     dgData.SetData(DataFormats.FileDrop, stringcol.Cast<String>().ToArray());
-                    DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, allowedEffects);
+                    m_playlistGrid.DoDragDrop(dgData, allowedEffects);
                 }
             }
         }
@@ -1934,7 +1933,7 @@ namespace PlaylistTools
                     // selection drags just those rows.
                     if (selectedRows.Count == 1)
                     {
-                        m_playlist.ForEach((PlaylistItem slot) => { int away = stringcol.Add(slot.FullPath); });
+                        m_playlist.ForEach((PlaylistItem slot) => { stringcol.Add(slot.FullPath); });
                     }
                     else
                     {
@@ -1943,14 +1942,14 @@ namespace PlaylistTools
                             PlaylistItem slot = row.Tag as PlaylistItem;
                             if (slot != null)
                             {
-                                int away = stringcol.Add(slot.FullPath);
+                                stringcol.Add(slot.FullPath);
                             }
                         }
                     }
 
                     DataObject dgData = new DataObject();
                     dgData.SetData(DataFormats.FileDrop, stringcol.Cast<String>().ToArray());
-                    DragDropEffects dgDropEffect = m_playlistGrid.DoDragDrop(dgData, DragDropEffects.Copy);
+                    m_playlistGrid.DoDragDrop(dgData, DragDropEffects.Copy);
                 }
             }
         }
@@ -1971,7 +1970,7 @@ namespace PlaylistTools
                 rowDestination = m_playlistGrid.HitTest(p.X, p.Y).RowIndex;
                 if (e.Effect == DragDropEffects.Move)
                 {
-                    object sel = e.Data.GetData(typeof(DataGridViewRow));
+                    e.Data.GetData(typeof(DataGridViewRow));
 
                     // Take the slot out first, then insert it. Moving a row down shifts every
                     // later index by one, and the checks below work on the already-shortened list.
@@ -2449,7 +2448,7 @@ namespace PlaylistTools
                 PlaylistItem slot = selectedRow.Tag as PlaylistItem;
                 // The slot is selected again after the refresh, so it stays highlighted at its new
                 // place.
-                int newlocation = m_playlist.MoveItemUp(slot);
+                m_playlist.MoveItemUp(slot);
                 populateSlots(slot);
             }
             catch
@@ -2472,7 +2471,7 @@ namespace PlaylistTools
 
                 DataGridViewRow selectedRow = selectedRows[0];
                 PlaylistItem slot = selectedRow.Tag as PlaylistItem;
-                int newlocation = m_playlist.MoveItemDown(slot);
+                m_playlist.MoveItemDown(slot);
                 populateSlots(slot);
             }
             catch
@@ -2488,7 +2487,7 @@ namespace PlaylistTools
         private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PopAbout dlg = new PopAbout(); //Define a new form
-            DialogResult dr = dlg.ShowDialog(this);
+            dlg.ShowDialog(this);
         }
 
         private void MenuItem_MouseEnter(object sender, EventArgs e)
@@ -2615,7 +2614,7 @@ namespace PlaylistTools
 
         private void WarnUnsupportedExtension()
         {
-            DialogResult result = MessageBox.Show(this, "File not supported, please enter a supported playlist format (.ddl, .m3u)", "Fail Extension Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(this, "File not supported, please enter a supported playlist format (.ddl, .m3u)", "Fail Extension Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         private void RefreshMenuSelections()
@@ -2728,7 +2727,7 @@ namespace PlaylistTools
 
                     if (slot.Found)
                     {
-                        Process process = Process.Start(explorer, arguments);
+                        Process.Start(explorer, arguments);
                     }
                 }
             }
@@ -2749,7 +2748,7 @@ namespace PlaylistTools
 
                 if (File.Exists(m_playlist.PlaylistFile))
                 {
-                    Process process = Process.Start(explorer, arguments);
+                    Process.Start(explorer, arguments);
                 }
             }
             catch
@@ -2936,11 +2935,11 @@ namespace PlaylistTools
 
                         BPMBEATPROC beatProc = new BPMBEATPROC(OnBeat);
 
-                        bool plss = BassFx.BASS_FX_BPM_BeatCallbackSet(stream, beatProc, IntPtr.Zero);
+                        BassFx.BASS_FX_BPM_BeatCallbackSet(stream, beatProc, IntPtr.Zero);
 
                         // The stored start BPM, stop BPM and window seconds are applied to this
                         // stream before the scan.
-                        bool dpss = BassFx.BASS_FX_BPM_BeatSetParameters(stream, ang_startbpm, ang_stopbpm, ang_windowsecs);
+                        BassFx.BASS_FX_BPM_BeatSetParameters(stream, ang_startbpm, ang_stopbpm, ang_windowsecs);
 
                         // A full-file scan covers 0 to 3600 seconds. Otherwise the stored shift
                         // and length set the range.
@@ -2953,9 +2952,9 @@ namespace PlaylistTools
                             endSeconds = ang_length;
                         }
 
-                        bool procss = BassFx.BASS_FX_BPM_BeatDecodeGet(stream, startSeconds, endSeconds, BASSFXBpm.BASS_FX_BPM_DEFAULT, beatProc, IntPtr.Zero);
+                        BassFx.BASS_FX_BPM_BeatDecodeGet(stream, startSeconds, endSeconds, BASSFXBpm.BASS_FX_BPM_DEFAULT, beatProc, IntPtr.Zero);
 
-                        bool payoff = BassFx.BASS_FX_BPM_BeatFree(stream);
+                        BassFx.BASS_FX_BPM_BeatFree(stream);
                     }
                 }
                 else
@@ -2964,7 +2963,7 @@ namespace PlaylistTools
                 }
                 // Runs on both paths. A zero handle is passed when the stream could not be
                 // created.
-                bool mm = Bass.BASS_StreamFree(stream);
+                Bass.BASS_StreamFree(stream);
 
                 // One beat position per line, in the order OnBeat reported them. A stream that
                 // failed gives an empty file.

@@ -151,13 +151,13 @@ namespace PlaylistTools
                             if (System.Windows.Forms.MessageBox.Show(EncodedStrings.Get(12393) + this._ProductName + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12490) + this._ProductName + EncodedStrings.Get(12543), EncodedStrings.Get(12791) + this._ProductName + EncodedStrings.Get(12830), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                             {
                                 // Opens the peer root joined with _DownUrlRoot through the shell.
-                                Process proc = System.Diagnostics.Process.Start(this._PeerFileRoot + this._DownUrlRoot);
+                                System.Diagnostics.Process.Start(this._PeerFileRoot + this._DownUrlRoot);
                             }
                         }
                         else if (notifyIfCurrent)
                         {
                             // Alert user of up to date status.
-                            DialogResult dialogResult = MessageBox.Show(EncodedStrings.Get(12393) + this._ProductName + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12857) + this._ProductName + EncodedStrings.Get(12894), EncodedStrings.Get(12925) + this._ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(EncodedStrings.Get(12393) + this._ProductName + EncodedStrings.Get(12426) + strLocalVer + EncodedStrings.Get(12439) + strVer + EncodedStrings.Get(12857) + this._ProductName + EncodedStrings.Get(12894), EncodedStrings.Get(12925) + this._ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                 }
@@ -165,7 +165,7 @@ namespace PlaylistTools
             catch (Exception Ex)
             {
                 //Display Error Message
-                DialogResult dialogResult = MessageBox.Show(Ex.Message, EncodedStrings.Get(12988), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Ex.Message, EncodedStrings.Get(12988), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -25,8 +25,7 @@ namespace PlaylistTools
         {
 
             int numChar = MapVirtualKey((uint)e.KeyData, 2);
-            char character = Convert.ToChar(numChar);
-            return character;
+            return Convert.ToChar(numChar);
 
         }
         public static bool IsKeyPressed(Keys key)
@@ -322,8 +321,7 @@ namespace PlaylistTools
         public static T Clamp<T>(T i_Min, T i_Input, T i_Max)
         {
             T minAdjustedInput = Utilities.AtLeast<T>(i_Min, i_Input);
-            T maxAdjustedInput = AtMost<T>(minAdjustedInput, i_Max);
-            return maxAdjustedInput;
+            return AtMost<T>(minAdjustedInput, i_Max);
         }
         #endregion
         #region WinAPI Entries
