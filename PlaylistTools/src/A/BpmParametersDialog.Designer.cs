@@ -16,7 +16,6 @@ namespace A
             FadeInOut = 3,
         }
 
-        // private fields
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TrackBar startBpmTrackBar;
         private System.Windows.Forms.TrackBar stopBpmTrackBar;
@@ -45,13 +44,11 @@ namespace A
         public double Length;
         public bool FullFile = true;
 
-        // public constructor
         public BpmParametersDialog()
         {
             InitializeComponent();
         }
 
-        // protected methods
 
         protected override void Dispose(bool disposing)
         {
@@ -63,7 +60,6 @@ namespace A
             base.Dispose(disposing);
         }
 
-        // private methods
 
         #region Windows Form Designer generated code
 

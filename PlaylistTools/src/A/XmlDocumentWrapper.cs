@@ -12,14 +12,12 @@ namespace A
     /// </summary>
     public sealed class XmlDocumentWrapper
     {
-        // private fields
         private XmlNode currentNode;
         private XmlDocument document;
         private string rootName = "";
         private string lastChildName = "";
         private string fileName = "";
 
-        // public constructor
         public XmlDocumentWrapper()
         {
             document = new XmlDocument();
