@@ -373,8 +373,8 @@ namespace PlaylistTools
 
         private void PlaylistFileRequired()
         {
-            // A bank change runs Save As without saving or reloading, only to pick the new file
-            // and type.
+            // A playlist with no file name runs Save As without saving or reloading, only to pick
+            // the new file and type.
             SaveAs(false);
         }
 
@@ -386,7 +386,7 @@ namespace PlaylistTools
         {
             try
             {
-                // The type item is available only for DDL playlists.
+                // The Open in Associated Program item is available only for DDL playlists.
                 openInProgramToolStripMenuItem.Enabled = ptype == PlaylistItemList.PlaylistTypeEnum.Xml;
             }
             catch
@@ -2856,7 +2856,7 @@ namespace PlaylistTools
                 UpdateChecker checker = new UpdateChecker(this.ProductVersion, "https://updates.example/playlisttools/version.xml", "https://updates.example/playlisttools/", "Playlist Tools", "PlaylistTools");
                 checker.CheckStateChanged += new UpdateChecker.CheckStateHandler(UpdateStatusChanged);
                 checker.CheckForUpdate(true);
-                // CheckForUpdates returns before this line, so status events are taken only during
+                // CheckForUpdate returns before this line, so status events are taken only during
                 // the check.
                 checker.CheckStateChanged -= new UpdateChecker.CheckStateHandler(UpdateStatusChanged);
             }
